@@ -1,5 +1,5 @@
 using MK9_System_Manager.Common;
-using MK9_System_Manager.Common.CommonLog;
+using static MK9_System_Manager.Common.CommonLog;
 using System;
 using System.Windows.Forms;
 using System.Timers;

@@ -14,7 +14,7 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using MK9_System_Manager.Common;
-using MK9_System_Manager.Common.CommonLog;
+using static MK9_System_Manager.Common.CommonLog;
 using MK9_System_Manager.Properties;
 
 namespace MK9_System_Manager
@@ -700,7 +700,7 @@ namespace MK9_System_Manager
 				}));
 				return;
 			}
-			CommonLogInstance<CommonLog>.CLog.AddLog(enLogLevel.LINFO, "メインコントローラシステム状態取得完了");
+			CLog.AddLog(enLogLevel.LINFO, "メインコントローラシステム状態取得完了");
 			this.monitorInfoMC = e.MonitorInfo;
 			if (this.isShowWindow)
 			{

@@ -12,7 +12,7 @@ using System.IO;
 
 using MK9_System_Manager.Common;
 using static MK9_System_Manager.Common.AppCommon;
-using MK9_System_Manager.Common.CommonLog;
+using static MK9_System_Manager.Common.CommonLog;
 using Renci.SshNet;
 
 namespace MK9_System_Manager {

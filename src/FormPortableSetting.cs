@@ -9,9 +9,9 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Text;
 using MK9_System_Manager.Common;
-using MK9_System_Manager.Common.CommonLog;
+using static MK9_System_Manager.Common.CommonLog;
 using MK9_System_Manager.Properties;
-using TcpClient;
+using static MK9_System_Manager.TcpClient;
 using MessageBox = System.Windows.Forms.MessageBox;
 
 namespace MK9_System_Manager

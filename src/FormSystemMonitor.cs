@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using MK9_System_Manager.Common;
-using MK9_System_Manager.Common.CommonLog;
+using static MK9_System_Manager.Common.CommonLog;
 using MK9_System_Manager.Properties;
 using System.Drawing;
 using System.Diagnostics;

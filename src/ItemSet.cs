@@ -1,4 +1,4 @@
-namespace MK9_System_Manager
+namespace MK9_System_Manager.Common
 {
     using System.Windows.Forms;
 

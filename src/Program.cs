@@ -4,7 +4,7 @@ using System.Threading;
 using System.Windows.Forms;
 
 using MK9_System_Manager.Common;
-using MK9_System_Manager.Common.CommonLog;
+using static MK9_System_Manager.Common.CommonLog;
 
 namespace MK9_System_Manager
 {

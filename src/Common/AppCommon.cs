@@ -113,6 +113,15 @@ namespace MK9_System_Manager.Common
             /// </summary>
             InNum = HS + 1,
             OutNum = HS,
+            // 音声マトリクスでの別名
+            CON1 = GPL1,
+            CON2 = GPL2,
+            CON3 = GPL3,
+            CON4 = GPL4,
+            SP1 = Analog1,
+            SP2 = Analog2,
+            SP3 = Analog3,
+            SP4 = Analog4,
         };
 
         public enum SoundSourcePortable : int
@@ -129,6 +138,9 @@ namespace MK9_System_Manager.Common
             /// </summary>
             InNum = PGM + 1,
             OutNum = PGM,
+            // 音声マトリクスでの別名
+            HYB1 = Analog1,
+            HYB2 = Analog2,
         }
 
         /// <summary>

@@ -1,0 +1,69 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+
+namespace MK9_System_Manager.Tests
+{
+    /// <summary>
+    /// The program started as a user starts it (mono MK9_System_Manager.exe) on the tests' X display,
+    /// driven with xdotool.
+    /// </summary>
+    public sealed class ProgramRun : IDisposable
+    {
+        public static readonly string ExeDir = Path.GetDirectoryName(typeof(ProgramRun).Assembly.Location);
+        public readonly Process Process;
+
+        public ProgramRun(string workDir = null, string args = "")
+        {
+            var info = new ProcessStartInfo("mono", "MK9_System_Manager.exe " + args)
+            {
+                WorkingDirectory = workDir ?? ExeDir,
+                UseShellExecute = false,
+            };
+            info.FileName = "mono";
+            info.Arguments = Path.Combine(ExeDir, "MK9_System_Manager.exe") + " " + args;
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            Process = Process.Start(info);
+        }
+
+        public static string Run(string file, string args)
+        {
+            var info = new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process p = Process.Start(info))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return output.Trim();
+            }
+        }
+
+        /// <summary>Waits for a visible window with this exact title; returns its id or null.</summary>
+        public string WaitForWindow(string title, int timeoutMs = 20000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (DateTime.Now < end)
+            {
+                foreach (string id in Run("xdotool", "search --onlyvisible --name .").Split('\n'))
+                {
+                    if (id.Length > 0 && Run("xdotool", "getwindowname " + id) == title) return id;
+                }
+                Thread.Sleep(300);
+            }
+            return null;
+        }
+
+        /// <summary>Clicks at a point of the window's client area.</summary>
+        public void Click(string window, int x, int y)
+        {
+            Run("xdotool", string.Format("mousemove --window {0} {1} {2} click 1", window, x, y));
+            Thread.Sleep(500);
+        }
+
+        public void Dispose()
+        {
+            if (!Process.HasExited) Process.Kill();
+            Process.Dispose();
+        }
+    }
+}
