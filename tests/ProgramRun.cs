@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 
 namespace MK9_System_Manager.Tests
@@ -14,15 +15,29 @@ namespace MK9_System_Manager.Tests
         public static readonly string ExeDir = Path.GetDirectoryName(typeof(ProgramRun).Assembly.Location);
         public readonly Process Process;
 
-        public ProgramRun(string workDir = null, string args = "")
+        /// <summary>The folder the program runs from: a copy of it, with its own config and log.</summary>
+        public readonly string Dir;
+
+        /// <summary>Windows that were there before the program started (Mono's windows carry no pid).</summary>
+        private readonly string[] before = Run("xdotool", "search --name .").Split('\n');
+
+        public ProgramRun(int port = 2001, string args = "")
         {
-            var info = new ProcessStartInfo("mono", "MK9_System_Manager.exe " + args)
+            Dir = Path.Combine(Path.GetTempPath(), "program-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Dir);
+            foreach (string file in Directory.GetFiles(ExeDir))
             {
-                WorkingDirectory = workDir ?? ExeDir,
+                if (file.EndsWith(".dll") || file.EndsWith(".exe")) File.Copy(file, Path.Combine(Dir, Path.GetFileName(file)));
+            }
+            string config = File.ReadAllText(Path.Combine(ExeDir, "MK9_System_Manager.exe.config"));
+            File.WriteAllText(Path.Combine(Dir, "MK9_System_Manager.exe.config"),
+                config.Replace("key=\"Port\" value=\"2001\"", "key=\"Port\" value=\"" + port + "\""));
+
+            var info = new ProcessStartInfo("mono", Path.Combine(Dir, "MK9_System_Manager.exe") + " " + args)
+            {
+                WorkingDirectory = Dir,
                 UseShellExecute = false,
             };
-            info.FileName = "mono";
-            info.Arguments = Path.Combine(ExeDir, "MK9_System_Manager.exe") + " " + args;
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
             Process = Process.Start(info);
         }
@@ -46,7 +61,7 @@ namespace MK9_System_Manager.Tests
             {
                 foreach (string id in Run("xdotool", "search --onlyvisible --name .").Split('\n'))
                 {
-                    if (id.Length > 0 && Run("xdotool", "getwindowname " + id) == title) return id;
+                    if (id.Length > 0 && !before.Contains(id) && Run("xdotool", "getwindowname " + id) == title) return id;
                 }
                 Thread.Sleep(300);
             }
@@ -64,6 +79,7 @@ namespace MK9_System_Manager.Tests
         {
             if (!Process.HasExited) Process.Kill();
             Process.Dispose();
+            Directory.Delete(Dir, true);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace MK9_System_Manager.Tests
             {
                 string menu = program.WaitForWindow("メインメニュー");
                 Assert.NotNull(menu);
-                string log = Path.Combine(ProgramRun.ExeDir, DateTime.Now.ToString("yyyyMM"),
+                string log = Path.Combine(program.Dir, DateTime.Now.ToString("yyyyMM"),
                     "MK9_System_Manager" + DateTime.Now.ToString("yyyyMMdd") + ".log");
                 Assert.Contains("アプリケーション起動", File.ReadAllText(log, System.Text.Encoding.GetEncoding("Shift_JIS")));
 
@@ -29,7 +29,7 @@ namespace MK9_System_Manager.Tests
         [Fact]
         public void VersionMenuShowsTheProgramVersion()
         {
-            FormMainMenu menu = Ui.Run(() => { var m = new FormMainMenu(); m.Show(); return m; });
+            FormMainMenu menu = Ui.MainMenu;
             Ui.Post(() => Ui.Field<ToolStripMenuItem>(menu, "ToolStripMenuItemVersion").PerformClick());
             Assert.True(Ui.WaitFor(() => Ui.OpenForm("FormVersionDisplay") != null));
             Ui.Run(() =>
@@ -40,7 +40,6 @@ namespace MK9_System_Manager.Tests
                 Ui.Field<Button>(dialog, "buttonOK").PerformClick();
             });
             Assert.True(Ui.WaitFor(() => Ui.OpenForm("FormVersionDisplay") == null));
-            Ui.Run(() => menu.Close());
         }
     }
 }

@@ -39,6 +39,18 @@ namespace MK9_System_Manager.Tests
             marshal = control;
         }
 
+        private static FormMainMenu mainMenu;
+
+        /// <summary>The program's main menu, shown once as Program.Main shows it; it owns the shared TCP client.</summary>
+        public static FormMainMenu MainMenu
+        {
+            get
+            {
+                if (mainMenu == null) mainMenu = Run(() => { var m = new FormMainMenu(); m.Show(); return m; });
+                return mainMenu;
+            }
+        }
+
         public static T Run<T>(Func<T> func)
         {
             return (T)marshal.Invoke(func);
@@ -77,6 +89,21 @@ namespace MK9_System_Manager.Tests
                 type = type.BaseType;
             }
             throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        /// <summary>Closes the message box that is showing and returns its text, or null if none shows.</summary>
+        public static string CloseMessageBox(int timeoutMs = 10000)
+        {
+            string text = null;
+            WaitFor(() =>
+            {
+                Form box = OpenForm("MessageBoxForm");
+                if (box == null) return false;
+                text = Field<string>(box, "msgbox_text");
+                box.Close();
+                return true;
+            }, timeoutMs);
+            return text;
         }
 
         public static Form OpenForm(string typeName)

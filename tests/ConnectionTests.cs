@@ -1,0 +1,86 @@
+using System.Configuration;
+using System.Windows.Forms;
+using Xunit;
+
+namespace MK9_System_Manager.Tests
+{
+    public class ConnectionTests
+    {
+        private static bool Enabled(Form form, string button)
+        {
+            return Ui.Field<Button>(form, button).Enabled;
+        }
+
+        [Fact]
+        public void DeviceKindEnablesItsScreensAndTheProgramReconnects()
+        {
+            FormMainMenu menu = Ui.MainMenu;
+            using (StandIn controller = StandIn.Controller())
+            {
+                Assert.NotNull(controller.WaitForLine("recv MC_CONNECT_REQ"));
+                Assert.True(Ui.WaitFor(() => Enabled(menu, "buttonSystemMonitor") && Enabled(menu, "buttonMC_AA_Setting")
+                    && !Enabled(menu, "buttonPortableSetting"), 20000));
+            }
+            // The controller goes away and comes back as a portable controller.
+            using (StandIn controller = StandIn.Controller("--portable"))
+            {
+                Assert.NotNull(controller.WaitForLine("recv MC_CONNECT_REQ", 0, 60000));
+                Assert.True(Ui.WaitFor(() => Enabled(menu, "buttonSystemMonitor") && Enabled(menu, "buttonPortableSetting")
+                    && !Enabled(menu, "buttonMC_AA_Setting"), 20000));
+            }
+        }
+
+        private static void SetIPAddress(string address)
+        {
+            Ui.Run(() => Ui.Field<ToolStripMenuItem>(Ui.MainMenu, "ToolStripMenuItemSettingIPAddress").PerformClick());
+            Form form = Ui.Run(() => Ui.OpenForm("FormIPAddressSetting"));
+            Assert.NotNull(form);
+            Ui.Run(() => Ui.Field<TextBox>(form, "textBoxIPAddress").Text = address);
+            Ui.Post(() => Ui.Field<Button>(form, "buttonSet").PerformClick());
+        }
+
+        [Fact]
+        public void IPAddressSettingMovesTheControllerKeepsTheAddressAndReconnects()
+        {
+            FormMainMenu menu = Ui.MainMenu;
+            using (StandIn controller = StandIn.Controller())
+            {
+                Assert.NotNull(controller.WaitForLine("recv MC_CONNECT_REQ", 0, 60000));
+
+                SetIPAddress("127.0.0.300");
+                Assert.Equal(Properties.Resources.IneligibleValue, Ui.CloseMessageBox());
+                Assert.Null(controller.WaitForLine("SET_IP_ADDRESS_REQ", 0, 1000));
+                Ui.Run(() => Ui.OpenForm("FormIPAddressSetting").Close());
+                Ui.Run(() => menu.Show());
+
+                int from = controller.LineCount;
+                SetIPAddress("127.0.0.2");
+                Assert.NotNull(controller.WaitForLine("tcp listening on 127.0.0.2", from));
+                Assert.True(Ui.WaitFor(() => menu.Visible && Ui.OpenForm("FormIPAddressSetting") == null));
+                Assert.Equal("127.0.0.2", ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None)
+                    .AppSettings.Settings["IPAddress"].Value);
+                Assert.NotNull(controller.WaitForLine("recv MC_CONNECT_REQ", controller.LineCount - 1, 60000));
+
+                // and back, for the other tests
+                from = controller.LineCount;
+                SetIPAddress("127.0.0.1");
+                Assert.NotNull(controller.WaitForLine("tcp listening on 127.0.0.1", from));
+                Assert.True(Ui.WaitFor(() => menu.Visible && Ui.OpenForm("FormIPAddressSetting") == null));
+                Assert.NotNull(controller.WaitForLine("recv MC_CONNECT_REQ", controller.LineCount - 1, 60000));
+            }
+        }
+
+        [Fact]
+        public void ExitButtonEndsTheProgramAndClosesTheConnection()
+        {
+            using (StandIn controller = StandIn.Controller("--port 2002"))
+            using (var program = new ProgramRun(port: 2002))
+            {
+                Assert.NotNull(controller.WaitForLine("recv MC_CONNECT_REQ"));
+                program.Click(program.WaitForWindow("メインメニュー"), 470, 290);
+                Assert.True(program.Process.WaitForExit(10000));
+                Assert.NotNull(controller.WaitForLine("tcp connection closed"));
+            }
+        }
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+
+namespace MK9_System_Manager.Tests
+{
+    /// <summary>
+    /// A stand-in of stubs/ run as its own process; its standard output is kept line by line.
+    /// </summary>
+    public sealed class StandIn : IDisposable
+    {
+        public static readonly string Root = Path.GetFullPath(Path.Combine(ProgramRun.ExeDir, "..", "..", "..", ".."));
+        private readonly Process process;
+        private readonly List<string> lines = new List<string>();
+
+        private StandIn(string file, string args, string readyLine)
+        {
+            var info = new ProcessStartInfo(file, args)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardInput = true,
+            };
+            process = Process.Start(info);
+            process.OutputDataReceived += (sender, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
+            process.BeginOutputReadLine();
+            if (WaitForLine(readyLine) == null) throw new InvalidOperationException(file + " " + args + " did not start");
+        }
+
+        /// <summary>The controller stand-in (main controller unless "--portable" is given).</summary>
+        public static StandIn Controller(string args = "")
+        {
+            string dll = Path.Combine(Root, "stubs", "Controller", "bin", "Debug", "net10.0", "Controller.dll");
+            return new StandIn("dotnet", dll + " --no-ssh " + args, "ready");
+        }
+
+        /// <summary>Waits for an output line containing text, after skipping the first 'from' lines.</summary>
+        public string WaitForLine(string text, int from = 0, int timeoutMs = 30000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (DateTime.Now < end)
+            {
+                lock (lines)
+                {
+                    for (int i = from; i < lines.Count; i++)
+                    {
+                        if (lines[i].Contains(text)) return lines[i];
+                    }
+                }
+                Thread.Sleep(100);
+            }
+            return null;
+        }
+
+        public int LineCount { get { lock (lines) return lines.Count; } }
+
+        /// <summary>Sends a console command to the stand-in.</summary>
+        public void Command(string line)
+        {
+            process.StandardInput.WriteLine(line);
+            process.StandardInput.Flush();
+        }
+
+        public void Dispose()
+        {
+            if (!process.HasExited) process.Kill();
+            process.WaitForExit();
+            process.Dispose();
+        }
+    }
+}
