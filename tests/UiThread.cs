@@ -91,18 +91,29 @@ namespace MK9_System_Manager.Tests
             throw new MissingFieldException(owner.GetType().Name, name);
         }
 
-        /// <summary>Closes the message box that is showing and returns its text, or null if none shows.</summary>
-        public static string CloseMessageBox(int timeoutMs = 10000)
+        /// <summary>
+        /// Answers the message box that is showing by clicking its button (as a user does: a box shown
+        /// from a receive thread runs on that thread) and returns its text, or null if none shows.
+        /// </summary>
+        public static string CloseMessageBox(string button = "OK", int timeoutMs = 10000)
         {
             string text = null;
             WaitFor(() =>
             {
                 Form box = OpenForm("MessageBoxForm");
-                if (box == null) return false;
-                text = Field<string>(box, "msgbox_text");
-                box.Close();
-                return true;
+                if (box != null) text = Field<string>(box, "msgbox_text");
+                return box != null;
             }, timeoutMs);
+            if (text == null) return null;
+            foreach (string id in ProgramRun.Run("xdotool", "search --onlyvisible --name .").Split('\n'))
+            {
+                if (id.Length > 0 && ProgramRun.Run("xdotool", "getwindowname " + id) == button)
+                {
+                    ProgramRun.Run("xdotool", "mousemove --window " + id + " 5 5 click 1");
+                    break;
+                }
+            }
+            WaitFor(() => OpenForm("MessageBoxForm") == null, timeoutMs);
             return text;
         }
 
