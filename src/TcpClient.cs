@@ -2108,6 +2108,10 @@ namespace MK9_System_Manager
                         ReceivedPortableMemoryWriteResp(cycleId, dest);
                         break;
 
+                    case CommandCode.PORTABLE_MEMORY_INIT_RESP:
+                        ReceivedPortableMemoryInitResp(cycleId, dest);
+                        break;
+
                     case CommandCode.WRITE_AA_NAME_RESP:
                         ReceivedWriteAANameResp(cycleId, dest);
                         break;
@@ -3196,6 +3200,32 @@ namespace MK9_System_Manager
             }
 
             CommonLog.CLog.AddLog(Common.CommonLog.enLogLevel.LWARN, "シーケンスエラー：設定メモリ書込");
+        }
+
+        /// <summary>
+        /// ポータブル設定初期化応答受信処理
+        /// </summary>
+        private void ReceivedPortableMemoryInitResp(byte cycleId, byte[] recv)
+        {
+            //送信時チェック
+            SendInfo sendInfo;
+            if (GetSendInfoByCycleId(cycleId, out sendInfo))
+            {
+                //コマンドチェック
+                if (sendInfo.Command == CommandCode.PORTABLE_MEMORY_INIT_REQ)
+                {
+                    CommonLog.CLog.AddLog(Common.CommonLog.enLogLevel.LINFO, "ポータブル設定メモリ初期化応答 受信");
+
+                    FinishReceive(cycleId);
+                    return;
+                }
+            }
+            else
+            {
+                CommonLog.CLog.AddLog(Common.CommonLog.enLogLevel.LWARN, string.Format("受信したメッセージのサイクルIDが送信リストに含まれていません。(CycleID={0})", cycleId.ToString()));
+            }
+
+            CommonLog.CLog.AddLog(Common.CommonLog.enLogLevel.LWARN, "シーケンスエラー：設定メモリ初期化");
         }
 
         /// <summary>
