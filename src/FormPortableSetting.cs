@@ -867,7 +867,7 @@ namespace MK9_System_Manager
                     throw new System.Exception();
                 }
                 int comIndex = int.Parse(SaveComIndex);
-                if (int.Parse(SaveRFpowIndex) < 0 && 2 < int.Parse(SaveRFpowIndex))
+                if (int.Parse(SaveRFpowIndex) < 0 || 2 < int.Parse(SaveRFpowIndex))
                 {
                     this.error_str = Resources.OverRangeRFPower;
                     throw new System.Exception();
