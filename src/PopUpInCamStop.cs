@@ -45,7 +45,8 @@ namespace MK9_System_Manager
         {
             if (InvokeRequired)
             {
-                Invoke(new MethodInvoker(() => OnTcpRecvModeStartResp(sender, e)));
+                // 設定画面のShownが待機ダイアログを開くため、受信スレッドを待たせない
+                BeginInvoke(new MethodInvoker(() => OnTcpRecvModeStartResp(sender, e)));
                 return;
             }
 
