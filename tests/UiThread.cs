@@ -73,7 +73,8 @@ namespace MK9_System_Manager.Tests
             DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
             while (DateTime.Now < end)
             {
-                if (Run(condition)) return true;
+                // a screen being refilled may not hold what the condition reads yet
+                if (Run(() => { try { return condition(); } catch (ArgumentOutOfRangeException) { return false; } })) return true;
                 Thread.Sleep(100);
             }
             return false;
