@@ -45,7 +45,9 @@ namespace MK9_System_Manager
         {
             if (InvokeRequired)
             {
-                Invoke(new MethodInvoker(() => OnTcpRecvModeStartResp(sender, e)));
+                // Not Invoke: under Mono the setting screen's Shown (its modal wait dialog) runs inside
+                // Show(), which would hold the receive thread that must deliver the dialog's data.
+                BeginInvoke(new MethodInvoker(() => OnTcpRecvModeStartResp(sender, e)));
                 return;
             }
 
