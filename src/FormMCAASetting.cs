@@ -592,7 +592,7 @@ namespace MK9_System_Manager {
                                 settings.PowerState[i].Select = memoryInfo.PowerState[i].Select;
                                 break;
                             case 1:
-                                if (memoryInfo.PowerState[i].Select == 0x00) {
+                                if (memoryInfo.PowerState[i].Select == 0x00 || dataGridViewWType[k + 1, i].Value == null) {
                                     break;
                                 } else {
                                     settings.PowerState[i].Type = (byte)(int)dataGridViewWType[k + 1, i].Value;
@@ -600,7 +600,7 @@ namespace MK9_System_Manager {
                                 }
                                 break;
                             case 2:
-                                if (memoryInfo.PowerState[i].Select == 0x00) {
+                                if (memoryInfo.PowerState[i].Select == 0x00 || dataGridViewWType[k + 1, i].Value == null) {
                                     break;
                                 } else {
                                     settings.PowerState[i].Termination = (byte)(int)dataGridViewWType[k + 1, i].Value;
