@@ -29,11 +29,17 @@ namespace MK9_System_Manager.Tests
             if (WaitForLine(readyLine) == null) throw new InvalidOperationException(file + " " + args + " did not start");
         }
 
-        /// <summary>The controller stand-in (main controller unless "--portable" is given).</summary>
-        public static StandIn Controller(string args = "")
+        /// <summary>The folder of the controller's files when it serves SSH; deleted on Dispose.</summary>
+        private string deviceRoot;
+
+        /// <summary>The controller stand-in (main controller unless "--portable" is given); with ssh, it also
+        /// serves SCP on port 22, its files in a temporary folder of its own.</summary>
+        public static StandIn Controller(string args = "", bool ssh = false)
         {
             string dll = Path.Combine(Root, "stubs", "Controller", "bin", "Debug", "net10.0", "Controller.dll");
-            return new StandIn("dotnet", dll + " --no-ssh " + args, "ready");
+            if (!ssh) return new StandIn("dotnet", dll + " --no-ssh " + args, "ready");
+            string root = Path.Combine(Path.GetTempPath(), "controller-" + Guid.NewGuid().ToString("N"));
+            return new StandIn("dotnet", dll + " --root " + root + " " + args, "ready") { deviceRoot = root };
         }
 
         /// <summary>Waits for an output line containing text, after skipping the first 'from' lines.</summary>
@@ -68,6 +74,7 @@ namespace MK9_System_Manager.Tests
             if (!process.HasExited) process.Kill();
             process.WaitForExit();
             process.Dispose();
+            if (deviceRoot != null && Directory.Exists(deviceRoot)) Directory.Delete(deviceRoot, true);
         }
     }
 }

@@ -91,8 +91,9 @@ namespace MK9_System_Manager.Tests
             throw new MissingFieldException(owner.GetType().Name, name);
         }
 
-        /// <summary>Closes the message box that is showing and returns its text, or null if none shows.</summary>
-        public static string CloseMessageBox(int timeoutMs = 10000)
+        /// <summary>Closes the message box that is showing (or answers it with a button) and returns its
+        /// text, or null if none shows.</summary>
+        public static string CloseMessageBox(int timeoutMs = 10000, DialogResult answer = DialogResult.None)
         {
             string text = null;
             WaitFor(() =>
@@ -100,10 +101,26 @@ namespace MK9_System_Manager.Tests
                 Form box = OpenForm("MessageBoxForm");
                 if (box == null) return false;
                 text = Field<string>(box, "msgbox_text");
-                box.Close();
+                if (answer == DialogResult.None) box.Close();
+                else box.DialogResult = answer;
                 return true;
             }, timeoutMs);
             return text;
+        }
+
+        /// <summary>Enters a file name in the file dialog that is showing (Mono's dialog form) and presses
+        /// its Save/Open button.</summary>
+        public static bool ChooseFile(string path, int timeoutMs = 10000)
+        {
+            return WaitFor(() =>
+            {
+                Form form = OpenForm("DialogForm");
+                if (form == null) return false;
+                object dialog = Field<object>(form, "owner");
+                Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                Field<Button>(dialog, "openSaveButton").PerformClick();
+                return true;
+            }, timeoutMs);
         }
 
         public static Form OpenForm(string typeName)
