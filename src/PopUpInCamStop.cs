@@ -45,7 +45,8 @@ namespace MK9_System_Manager
         {
             if (InvokeRequired)
             {
-                // 設定画面のShownが待機ダイアログを開くため、受信スレッドを待たせない
+                // Not Invoke: under Mono the setting screen's Shown (its modal wait dialog) runs inside
+                // Show(), which would hold the receive thread that must deliver the dialog's data.
                 BeginInvoke(new MethodInvoker(() => OnTcpRecvModeStartResp(sender, e)));
                 return;
             }

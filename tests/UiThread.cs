@@ -92,29 +92,35 @@ namespace MK9_System_Manager.Tests
             throw new MissingFieldException(owner.GetType().Name, name);
         }
 
-        /// <summary>
-        /// Answers the message box that is showing by clicking its button (as a user does: a box shown
-        /// from a receive thread runs on that thread) and returns its text, or null if none shows.
-        /// </summary>
-        public static string CloseMessageBox(string button = "OK", int timeoutMs = 10000)
+        /// <summary>Closes the message box that is showing (or answers it with a button) and returns its
+        /// text, or null if none shows. A box shown from a receive thread runs that thread's loop: it is
+        /// answered by clicking its OK button, as a user does.</summary>
+        public static string CloseMessageBox(int timeoutMs = 10000, DialogResult answer = DialogResult.None)
         {
             string text = null;
+            bool otherThread = false;
             WaitFor(() =>
             {
                 Form box = OpenForm("MessageBoxForm");
-                if (box != null) text = Field<string>(box, "msgbox_text");
-                return box != null;
+                if (box == null) return false;
+                text = Field<string>(box, "msgbox_text");
+                if (box.InvokeRequired) otherThread = true;
+                else if (answer == DialogResult.None) box.Close();
+                else box.DialogResult = answer;
+                return true;
             }, timeoutMs);
-            if (text == null) return null;
-            foreach (string id in ProgramRun.Run("xdotool", "search --onlyvisible --name .").Split('\n'))
+            if (otherThread)
             {
-                if (id.Length > 0 && ProgramRun.Run("xdotool", "getwindowname " + id) == button)
+                foreach (string id in ProgramRun.Run("xdotool", "search --onlyvisible --name .").Split('\n'))
                 {
-                    ProgramRun.Run("xdotool", "mousemove --window " + id + " 5 5 click 1");
-                    break;
+                    if (id.Length > 0 && ProgramRun.Run("xdotool", "getwindowname " + id) == "OK")
+                    {
+                        ProgramRun.Run("xdotool", "mousemove --window " + id + " 5 5 click 1");
+                        break;
+                    }
                 }
+                WaitFor(() => OpenForm("MessageBoxForm") == null, timeoutMs);
             }
-            WaitFor(() => OpenForm("MessageBoxForm") == null, timeoutMs);
             return text;
         }
 
