@@ -43,6 +43,11 @@ namespace MK9_System_Manager
                         = new System.Globalization.CultureInfo("ko");
                 }
                 // ※日本語は、en,zh-TW,ko 以外なら全て含める
+
+                // Replies from the controller are handled on other threads (and marshalled to the
+                // forms from there): they read the resources in the same culture.
+                System.Globalization.CultureInfo.DefaultThreadCurrentUICulture
+                    = System.Threading.Thread.CurrentThread.CurrentUICulture;
             }
 
             // スイッチ―――
