@@ -21,7 +21,7 @@ namespace MK9_System_Manager.Tests
         /// <summary>Windows that were there before the program started (Mono's windows carry no pid).</summary>
         private readonly string[] before = Run("xdotool", "search --name .").Split('\n');
 
-        public ProgramRun(int port = 2001, string args = "")
+        public ProgramRun(int port = 2001, string args = "", string language = "")
         {
             Dir = Path.Combine(Path.GetTempPath(), "program-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Dir);
@@ -29,9 +29,17 @@ namespace MK9_System_Manager.Tests
             {
                 if (file.EndsWith(".dll") || file.EndsWith(".exe")) File.Copy(file, Path.Combine(Dir, Path.GetFileName(file)));
             }
+            // The program's satellite resources (en/, zh-TW/, ko/).
+            foreach (string satellite in Directory.GetFiles(ExeDir, "MK9_System_Manager.resources.dll", SearchOption.AllDirectories))
+            {
+                string culture = Path.Combine(Dir, Path.GetFileName(Path.GetDirectoryName(satellite)));
+                Directory.CreateDirectory(culture);
+                File.Copy(satellite, Path.Combine(culture, Path.GetFileName(satellite)));
+            }
             string config = File.ReadAllText(Path.Combine(ExeDir, "MK9_System_Manager.exe.config"));
             File.WriteAllText(Path.Combine(Dir, "MK9_System_Manager.exe.config"),
-                config.Replace("key=\"Port\" value=\"2001\"", "key=\"Port\" value=\"" + port + "\""));
+                config.Replace("key=\"Port\" value=\"2001\"", "key=\"Port\" value=\"" + port + "\"")
+                    .Replace("key=\"Language\" value=\"\"", "key=\"Language\" value=\"" + language + "\""));
 
             var info = new ProcessStartInfo("mono", Path.Combine(Dir, "MK9_System_Manager.exe") + " " + args)
             {
