@@ -124,6 +124,21 @@ namespace MK9_System_Manager.Tests
             return text;
         }
 
+        /// <summary>Enters a file name in the file dialog that is showing (Mono's dialog form) and presses
+        /// its Save/Open button.</summary>
+        public static bool ChooseFile(string path, int timeoutMs = 10000)
+        {
+            return WaitFor(() =>
+            {
+                Form form = OpenForm("DialogForm");
+                if (form == null) return false;
+                object dialog = Field<object>(form, "owner");
+                Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                Field<Button>(dialog, "openSaveButton").PerformClick();
+                return true;
+            }, timeoutMs);
+        }
+
         public static Form OpenForm(string typeName)
         {
             foreach (Form form in Application.OpenForms)
