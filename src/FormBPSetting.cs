@@ -1608,6 +1608,7 @@ namespace MK9_System_Manager
                         else if (i == 8)
                         {
                             //表示形式を決める
+                            BGroup = null;  // as in BPSetting_Read: A is checked against the file's B
                             comboBoxSelectGroupA.SelectedValue = int.Parse(TestValue[i]);
                         }
 
@@ -2102,9 +2103,10 @@ namespace MK9_System_Manager
                 //番号と複合表記
                 if (dataGridViewIDRegister[0, 0].Value != null)
                 {    
-                    // The cell holds ItemValue 1 to 10, so chrID - 1 is the display row. For
-                    // example, Memory03 gives 3 and row index 2.
-                    int chrID = (int)(dataGridViewIDRegister[0, 0].Value);
+                    // The cell holds ItemValue 1 to 10 (Mono's combo cell keeps the shown text,
+                    // "Memory03"; its digits are the same number), so chrID - 1 is the display row.
+                    // For example, Memory03 gives 3 and row index 2.
+                    int chrID = int.Parse(Regex.Replace(dataGridViewIDRegister[0, 0].Value.ToString(), "[^0-9]", ""));
 
                     string str1;
                     if (dataGridViewIDRegister[1, 0].Value != null)
@@ -2361,6 +2363,8 @@ namespace MK9_System_Manager
 
             //通話グループA
             int BPvalue8 = serial.ReadGroupA(ref Error_str);
+            // A is checked against the B read below, not against the B still on the screen.
+            BGroup = null;
             comboBoxSelectGroupA.SelectedValue = BPvalue8;
 
             //通話グループB
