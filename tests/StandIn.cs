@@ -21,11 +21,15 @@ namespace MK9_System_Manager.Tests
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
+                RedirectStandardError = true,
                 RedirectStandardInput = true,
             };
             process = Process.Start(info);
-            process.OutputDataReceived += (sender, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
+            DataReceivedEventHandler keep = (sender, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
+            process.OutputDataReceived += keep;
+            process.ErrorDataReceived += keep;
             process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
             if (WaitForLine(readyLine) == null) throw new InvalidOperationException(file + " " + args + " did not start");
         }
 
@@ -34,6 +38,18 @@ namespace MK9_System_Manager.Tests
         {
             string dll = Path.Combine(Root, "stubs", "Controller", "bin", "Debug", "net10.0", "Controller.dll");
             return new StandIn("dotnet", dll + " --no-ssh " + args, "ready");
+        }
+
+        /// <summary>
+        /// The belt-pack stand-in on a pseudo-terminal linked as COM3 in a new folder, which becomes the
+        /// current folder: Mono's SerialPort opens "COM3" there and the WMI stand-in lists it.
+        /// </summary>
+        public static StandIn BeltPack(string args = "")
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "beltpack-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.CurrentDirectory = dir;
+            return new StandIn("sh", Path.Combine(Root, "stubs", "BeltPack", "start.sh") + " " + dir + " COM3 " + args, "ready");
         }
 
         /// <summary>Waits for an output line containing text, after skipping the first 'from' lines.</summary>

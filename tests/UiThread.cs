@@ -106,6 +106,44 @@ namespace MK9_System_Manager.Tests
             return text;
         }
 
+        /// <summary>Presses a button ("OK", "Cancel") of the message box that is showing; returns its text, or null if none shows.</summary>
+        public static string AnswerMessageBox(string answer = "OK", int timeoutMs = 10000)
+        {
+            string text = null;
+            WaitFor(() =>
+            {
+                Form box = OpenForm("MessageBoxForm");
+                if (box == null) return false;
+                text = Field<string>(box, "msgbox_text");
+                return PressButton(box, answer);
+            }, timeoutMs);
+            return text;
+        }
+
+        /// <summary>Enters a full path in the file dialog that is showing (Mono's form) and presses Save or Open.</summary>
+        public static bool AnswerFileDialog(string path)
+        {
+            return WaitFor(() =>
+            {
+                Form dialog = OpenForm("DialogForm");
+                if (dialog == null) return false;
+                foreach (Control control in dialog.Controls)
+                {
+                    if (control is ComboBox box && box.DropDownStyle == ComboBoxStyle.DropDown) box.Text = path;
+                }
+                return PressButton(dialog, "Save") || PressButton(dialog, "Open");
+            });
+        }
+
+        private static bool PressButton(Form form, string text)
+        {
+            foreach (Control control in form.Controls)
+            {
+                if (control is Button button && button.Text == text) { button.PerformClick(); return true; }
+            }
+            return false;
+        }
+
         public static Form OpenForm(string typeName)
         {
             foreach (Form form in Application.OpenForms)
