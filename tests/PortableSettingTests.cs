@@ -62,18 +62,6 @@ namespace MK9_System_Manager.Tests
             Assert.NotNull(controller.WaitForLine("memory portable bank " + bank + ": " + hex, from));
         }
 
-        /// <summary>Answers the file dialog that shows (Mono's: its file-name box and its accept button).</summary>
-        private static void AnswerFileDialog(string path)
-        {
-            Assert.True(Ui.WaitFor(() => Ui.OpenForm("DialogForm") != null));
-            Ui.Run(() =>
-            {
-                Form dialog = Ui.OpenForm("DialogForm");
-                dialog.Controls.OfType<ComboBox>().First(c => c.Text == "TestPortableSet.xml").Text = path;
-                ((Button)dialog.AcceptButton).PerformClick();
-            });
-        }
-
         [Fact]
         public void SettingModeOpensTheScreenOnTempAndBackReturnsToRunning()
         {
@@ -155,19 +143,19 @@ namespace MK9_System_Manager.Tests
                 Form form = Open(controller);
                 Ui.Run(() => { F<ComboBox>(form, "cbPortableCommSys").SelectedIndex = 1; F<ComboBox>(form, "cbPortableRFPower").SelectedIndex = 2; Cell(form).Value = "○"; });
                 Ui.Post(() => F<Button>(form, "buttonExport").PerformClick());
-                AnswerFileDialog(file);
+                Assert.True(Ui.ChooseFile(file));
                 Assert.Equal(Properties.Resources.FileSaved, Ui.CloseMessageBox());
 
                 Bank(form, "buttonBank1");
                 Assert.True(Ui.WaitFor(() => CommSys(form) == 0 && (string)Cell(form).Value == "-"));
                 Ui.Post(() => F<Button>(form, "buttonImport").PerformClick());
-                AnswerFileDialog(file);
+                Assert.True(Ui.ChooseFile(file));
                 Assert.True(Ui.WaitFor(() => CommSys(form) == 1 && F<ComboBox>(form, "cbPortableRFPower").SelectedIndex == 2
                     && (string)Cell(form).Value == "○"));
 
                 File.WriteAllText(file, File.ReadAllText(file).Replace("<RFpowIndex>2<", "<RFpowIndex>5<").Replace("○", "-"));
                 Ui.Post(() => F<Button>(form, "buttonImport").PerformClick());
-                AnswerFileDialog(file);
+                Assert.True(Ui.ChooseFile(file));
                 Assert.Equal(Properties.Resources.OverRangeRFPower, Ui.CloseMessageBox());
                 Assert.Equal("○", Ui.Run(() => Cell(form).Value));
                 Back(form, controller);

@@ -21,11 +21,15 @@ namespace MK9_System_Manager.Tests
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
+                RedirectStandardError = true,
                 RedirectStandardInput = true,
             };
             process = Process.Start(info);
-            process.OutputDataReceived += (sender, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
+            DataReceivedEventHandler keep = (sender, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
+            process.OutputDataReceived += keep;
+            process.ErrorDataReceived += keep;
             process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
             if (WaitForLine(readyLine) == null) throw new InvalidOperationException(file + " " + args + " did not start");
         }
 
@@ -40,6 +44,18 @@ namespace MK9_System_Manager.Tests
             if (!ssh) return new StandIn("dotnet", dll + " --no-ssh " + args, "ready");
             string root = Path.Combine(Path.GetTempPath(), "controller-" + Guid.NewGuid().ToString("N"));
             return new StandIn("dotnet", dll + " --root " + root + " " + args, "ready") { deviceRoot = root };
+        }
+
+        /// <summary>
+        /// The belt-pack stand-in on a pseudo-terminal linked as COM3 in a new folder, which becomes the
+        /// current folder: Mono's SerialPort opens "COM3" there and the WMI stand-in lists it.
+        /// </summary>
+        public static StandIn BeltPack(string args = "")
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "beltpack-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.CurrentDirectory = dir;
+            return new StandIn("sh", Path.Combine(Root, "stubs", "BeltPack", "start.sh") + " " + dir + " COM3 " + args, "ready");
         }
 
         /// <summary>Waits for an output line containing text, after skipping the first 'from' lines.</summary>
