@@ -11,7 +11,7 @@ namespace MK9_System_Manager.Tests
     public class BPSettingTests
     {
         /// <summary>The port scan that the main menu starts at its load and on a device arrival (WndProc).</summary>
-        private static void FindBeltPack()
+        internal static void FindBeltPack()
         {
             typeof(FormMainMenu).GetMethod("CheckComPort", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Ui.MainMenu, null);
         }
