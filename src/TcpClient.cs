@@ -3308,10 +3308,8 @@ namespace MK9_System_Manager
 
                         m_InfoAAList.Add(info);
                     }
-                    Utility.RunSafe(OnRecvAAInfoResp, new object[] { this, new RecvAAInfoEventArgs(m_InfoAAList) });
-                    // The flag is set only after the event has been raised. Code that polls the
-                    // flag sees it once the list is complete.
                     m_bInfoAAlistUpdate = true;
+                    Utility.RunSafe(OnRecvAAInfoResp, new object[] { this, new RecvAAInfoEventArgs(m_InfoAAList) });
                     return;
                 }
             }
