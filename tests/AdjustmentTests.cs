@@ -74,6 +74,8 @@ namespace MK9_System_Manager.Tests
         {
             Ui.Run(() => form.GetType().GetMethod("buttonBack_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty }));
             Assert.True(Ui.WaitFor(() => Ui.MainMenu.Visible && !form.Visible));
+            // nothing is left waiting for the controller's reply when the test ends
+            Assert.True(Ui.WaitFor(() => FormBase.tcpClient.currentSendList.Count == 0));
         }
 
         /// <summary>Version up: the chosen file arrives in the stand-in's /home/root, which gets the request naming it
