@@ -136,15 +136,14 @@ namespace MK9_System_Manager
             formShowing += (object sender, FormShowingEventArgs e) => { };
             formHiding += (object sender, FormHidingEventArgs e) => { };
 
-        }
-
-        public void BaseSocketInitialize()
-        {
             // The timer belongs to this window, while the client and the retry flag are static, so
             // retries run on the timer of whichever window made the failing attempt.
             reconnectTimer.Elapsed += new ElapsedEventHandler(OnReconnectTimeout);
             reconnectTimer.Interval = 1000;
+        }
 
+        public void BaseSocketInitialize()
+        {
             if (tcpClient == null)
             {
                 // Appコンフィグから

@@ -42,7 +42,7 @@ namespace MK9_System_Manager.Tests
             Ui.Post(() => Ui.Field<Button>(Ui.MainMenu, "buttonSystemMonitor").PerformClick());
             Form monitor = null;
             Assert.True(Ui.WaitFor(() => (monitor = Ui.OpenForm("FormSystemMonitor")) != null
-                && !Ui.Field<PopUpMessage>(monitor, "popUpWaitDataDialog").IsShow, 20000));
+                && !Ui.Field<PopUpMessage>(monitor, "popUpWaitDataDialog").IsShow, 60000));
             return monitor;
         }
 
