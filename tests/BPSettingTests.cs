@@ -48,11 +48,6 @@ namespace MK9_System_Manager.Tests
             Assert.True(Ui.WaitFor(() => Ui.MainMenu.Visible && Ui.OpenForm("FormBPSetting") == null));
         }
 
-        private static bool Enabled(Form form, string button)
-        {
-            return Ui.Field<Button>(form, button).Enabled;
-        }
-
         [Fact]
         public void TheMainMenuFindsTheBeltPackAndEnablesBPSettingAndEasySetting()
         {
@@ -64,7 +59,7 @@ namespace MK9_System_Manager.Tests
                 FindBeltPack();
                 Assert.NotNull(bp.WaitForLine("RX 'bptype' -> 0001"));
                 Assert.Equal("COM3", menu.m_strPortName);
-                Assert.True(Ui.WaitFor(() => Enabled(menu, "buttonBPSetting") && Enabled(menu, "buttonEasySetting")));
+                Assert.True(Ui.WaitFor(() => Ui.Enabled(menu, "buttonBPSetting") && Ui.Enabled(menu, "buttonEasySetting")));
             }
         }
 

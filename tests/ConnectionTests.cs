@@ -6,11 +6,6 @@ namespace MK9_System_Manager.Tests
 {
     public class ConnectionTests
     {
-        private static bool Enabled(Form form, string button)
-        {
-            return Ui.Field<Button>(form, button).Enabled;
-        }
-
         [Fact]
         public void DeviceKindEnablesItsScreensAndTheProgramReconnects()
         {
@@ -18,15 +13,15 @@ namespace MK9_System_Manager.Tests
             using (StandIn controller = StandIn.Controller())
             {
                 Assert.NotNull(controller.WaitForLine("recv MC_CONNECT_REQ"));
-                Assert.True(Ui.WaitFor(() => Enabled(menu, "buttonSystemMonitor") && Enabled(menu, "buttonMC_AA_Setting")
-                    && !Enabled(menu, "buttonPortableSetting"), 20000));
+                Assert.True(Ui.WaitFor(() => Ui.Enabled(menu, "buttonSystemMonitor") && Ui.Enabled(menu, "buttonMC_AA_Setting")
+                    && !Ui.Enabled(menu, "buttonPortableSetting"), 20000));
             }
             // The controller goes away and comes back as a portable controller.
             using (StandIn controller = StandIn.Controller("--portable"))
             {
                 Assert.NotNull(controller.WaitForLine("recv MC_CONNECT_REQ", 0, 60000));
-                Assert.True(Ui.WaitFor(() => Enabled(menu, "buttonSystemMonitor") && Enabled(menu, "buttonPortableSetting")
-                    && !Enabled(menu, "buttonMC_AA_Setting"), 20000));
+                Assert.True(Ui.WaitFor(() => Ui.Enabled(menu, "buttonSystemMonitor") && Ui.Enabled(menu, "buttonPortableSetting")
+                    && !Ui.Enabled(menu, "buttonMC_AA_Setting"), 20000));
             }
         }
 

@@ -139,6 +139,11 @@ namespace MK9_System_Manager.Tests
             }, timeoutMs);
         }
 
+        public static bool Enabled(Form form, string button)
+        {
+            return Field<Button>(form, button).Enabled;
+        }
+
         public static Form OpenForm(string typeName)
         {
             foreach (Form form in Application.OpenForms)
