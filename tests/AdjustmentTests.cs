@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using MK9_System_Manager.Common;
@@ -10,7 +11,7 @@ namespace MK9_System_Manager.Tests
 {
     /// <summary>
     /// The adjustment screens of adjuster mode (-m adjuster), from the MC/AA and portable setting screens'
-    /// Options > Adjustment, against the controller stand-in.
+    /// Options > Adjustment, against the controller stand-in, and from BP setting's against the belt-pack stand-in.
     /// </summary>
     public class AdjustmentTests
     {
@@ -94,6 +95,70 @@ namespace MK9_System_Manager.Tests
             Assert.NotNull(controller.WaitForLine("send FIRM_UPDATE_COMP_RESP status=0", from));
             Assert.Equal(dir, ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["FileDirectry"].Value);
             Directory.Delete(dir, true);
+        }
+
+        /// <summary>Clicks a BP adjustment button, answers its boxes in turn with OK, and waits for the belt pack
+        /// to log the command it got.</summary>
+        private static void Serial(StandIn bp, Form form, string button, string sent, params string[] boxes)
+        {
+            int from = bp.LineCount;
+            Ui.Post(Click(form, button));
+            foreach (string box in boxes)
+            {
+                Assert.Equal(box, Ui.CloseMessageBox(answer: DialogResult.OK));
+            }
+            Assert.NotNull(bp.WaitForLine("RX '" + sent + "' -> ", from, 5000));
+        }
+
+        [Fact]
+        public void BPAdjustmentJobsReachTheBeltPackAndItsValuesShow()
+        {
+            using (StandIn bp = StandIn.BeltPack("--set vol.1=0x7F --set temp=0x1F0"))
+            {
+                AppCommon.IsEnableAdjustMode = true;
+                Form setting;
+                try { setting = BPSettingTests.Open(bp); } finally { AppCommon.IsEnableAdjustMode = false; }
+                Ui.Post(() => F<ToolStripMenuItem>(setting, "ToolStripMenuItemAdjustment").PerformClick());
+                Assert.Equal(Properties.Resources.TransitionAdjustment, Ui.CloseMessageBox(30000));
+                Assert.NotNull(bp.WaitForLine("RX 'cmver' -> "));
+                Form form = null;
+                Assert.True(Ui.WaitFor(() => (form = Ui.OpenForm("FormAdjustmentBP")) != null));
+
+                Serial(bp, form, "buttonEachOnLED", "ledtest 1", Properties.Resources.StartLEDTest);
+                Serial(bp, form, "buttonEachOnLED", "ledtest 0", Properties.Resources.FinishLEDTest);
+                Serial(bp, form, "buttonAllOnLCD", "lcdon 1", Properties.Resources.StartAllOnLCD);
+                Serial(bp, form, "buttonAllOnLCD", "lcdon 0", Properties.Resources.FinishAllOnLCD);
+                Serial(bp, form, "buttonAllOffLCD", "lcdoff 1", Properties.Resources.StartAllOffLCD);
+                Serial(bp, form, "buttonAllOffLCD", "lcdoff 0", Properties.Resources.FinishAllOffLCD);
+
+                // Measured values: the belt pack's hex readings shown in decimal.
+                Serial(bp, form, "buttonVolumeA", "vol 0", Properties.Resources.GetVolA);
+                Serial(bp, form, "buttonVolumeB", "vol 1", Properties.Resources.GetVolB);
+                Serial(bp, form, "buttonThermistor", "temp", Properties.Resources.GetThermistor);
+                Serial(bp, form, "buttonVoltage", "pwrvol", Properties.Resources.GetVoltage);
+                Assert.Equal(new[] { "128", "127", "496", "2800" }, Ui.Run(() => new[] { "textBoxVolumeA", "textBoxVolumeB", "textBoxThermistor", "textBoxVoltage" }
+                    .Select(box => F<TextBox>(form, box).Text).ToArray()));
+
+                // RF tests on the chosen channel and antenna (3ch, ANT B), TX power read and write.
+                Ui.Run(() => { F<ComboBox>(form, "comboBoxChannel").SelectedIndex = 2; F<ComboBox>(form, "comboBoxANT").SelectedIndex = 1; });
+                Serial(bp, form, "buttonSendContinuity1", "rftxcont 2 1", Properties.Resources.StartContinuousSend);
+                Serial(bp, form, "buttonSendBurst1", "rftxcont 2 1", Properties.Resources.StartBurstSend);
+                Serial(bp, form, "buttonRecieveBurst", "rfrxburst 2 1", Properties.Resources.StartBurstReceive);
+                Serial(bp, form, "buttonON3", "rftx 2 1", Properties.Resources.CompleteOutput);
+                TextBox power = F<TextBox>(form, "tbTxAdjust1");
+                Serial(bp, form, "buttonRead", "rfpoweradj");
+                Assert.True(Ui.WaitFor(() => power.Text == "32"));
+                Ui.Run(() => power.Text = "40");
+                Serial(bp, form, "buttonWrite", "rfpoweradj 40", Properties.Resources.StartWrite, Properties.Resources.CompleteWrite);
+                Ui.Run(() => power.Text = "");
+                Serial(bp, form, "buttonRead", "rfpoweradj");
+                Assert.True(Ui.WaitFor(() => power.Text == "40"));
+
+                Serial(bp, form, "buttonVersionUpCPU", "verup", Properties.Resources.StartVersionUp, Properties.Resources.VersionUp);
+                Serial(bp, form, "buttonVersionUpDECT", "verup", Properties.Resources.StartVersionUp, Properties.Resources.VersionUp);
+                Ui.Run(() => form.GetType().GetMethod("buttonBack_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty }));
+                Assert.True(Ui.WaitFor(() => Ui.MainMenu.Visible && !form.Visible));
+            }
         }
 
         [Fact]

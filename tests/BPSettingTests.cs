@@ -17,7 +17,7 @@ namespace MK9_System_Manager.Tests
         }
 
         /// <summary>Opens BP Setting from the main menu and waits until its opening read has ended.</summary>
-        private static Form Open(StandIn bp)
+        internal static Form Open(StandIn bp)
         {
             FindBeltPack();
             Ui.Post(() => Ui.Field<Button>(Ui.MainMenu, "buttonBPSetting").PerformClick());
