@@ -533,8 +533,11 @@ namespace MK9_System_Manager
 
             FormSystemMonitor frm = new FormSystemMonitor();
             frm.connected_machine_kind = connected_machine_kind;
-            frm.Show();
+            // The menu hides first, stopping its connect poll: where Show raises Shown (and its
+            // modal wait box) before returning, a poll that kept running could share every tick
+            // with the monitor's and keep the monitor from ever sending its request.
             this.Hide();
+            frm.Show();
         }
 
         private void timer1_Tick_1(object sender, EventArgs e)
