@@ -99,6 +99,7 @@ namespace MK9_System_Manager.Tests
         {
             string text = null;
             bool otherThread = false;
+            Form closed = null;
             WaitFor(() =>
             {
                 Form box = OpenForm("MessageBoxForm");
@@ -107,8 +108,11 @@ namespace MK9_System_Manager.Tests
                 if (box.InvokeRequired) otherThread = true;
                 else if (answer == DialogResult.None) box.Close();
                 else box.DialogResult = answer;
+                closed = box;
                 return true;
             }, timeoutMs);
+            // its modal loop ends on its next turn: what the caller posts next must not run inside it
+            if (closed != null && !otherThread) WaitFor(() => !closed.Visible, timeoutMs);
             if (otherThread)
             {
                 foreach (string id in ProgramRun.Run("xdotool", "search --onlyvisible --name .").Split('\n'))
