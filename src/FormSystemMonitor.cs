@@ -912,6 +912,11 @@ namespace MK9_System_Manager
 
         public override void OnTcpRecvSetTimeInfoResp(object sender, TcpClient.RecvAckEventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(() => OnTcpRecvSetTimeInfoResp(sender, e)));
+                return;
+            }
             if (e.Success)
             {
                 MessageBox.Show(Resources.TimeSet, "MK9 System Manager", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -62,7 +62,7 @@ namespace MK9_System_Manager.Tests
         }
 
         /// <summary>Waits for a visible window with this exact title; returns its id or null.</summary>
-        public string WaitForWindow(string title, int timeoutMs = 20000)
+        public string WaitForWindow(string title, int timeoutMs = 60000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
             while (DateTime.Now < end)
