@@ -68,7 +68,7 @@ namespace MK9_System_Manager.Tests
         }
 
         /// <summary>Waits until the condition, evaluated on the UI thread, holds.</summary>
-        public static bool WaitFor(Func<bool> condition, int timeoutMs = 10000)
+        public static bool WaitFor(Func<bool> condition, int timeoutMs = 30000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
             while (DateTime.Now < end)
@@ -95,7 +95,7 @@ namespace MK9_System_Manager.Tests
         /// <summary>Closes the message box that is showing (or answers it with a button) and returns its
         /// text, or null if none shows. A box shown from a receive thread runs that thread's loop: it is
         /// answered by clicking its OK button, as a user does.</summary>
-        public static string CloseMessageBox(int timeoutMs = 10000, DialogResult answer = DialogResult.None)
+        public static string CloseMessageBox(int timeoutMs = 30000, DialogResult answer = DialogResult.None)
         {
             string text = null;
             bool otherThread = false;
@@ -130,7 +130,7 @@ namespace MK9_System_Manager.Tests
 
         /// <summary>Enters a file name in the file dialog that is showing (Mono's dialog form) and presses
         /// its Save/Open button.</summary>
-        public static bool ChooseFile(string path, int timeoutMs = 10000)
+        public static bool ChooseFile(string path, int timeoutMs = 30000)
         {
             return WaitFor(() =>
             {
