@@ -23,14 +23,10 @@ namespace MK9_System_Manager.Tests
         /// <summary>Main menu > setting button > OK, then Options > Adjustment, as in adjuster mode.</summary>
         private static Form Open(StandIn controller, string menuButton, string setting, string adjustment)
         {
-            FormMainMenu menu = Ui.MainMenu;
-            Assert.NotNull(controller.WaitForLine("recv MC_CONNECT_REQ", 0, 60000));
-            Assert.True(Ui.WaitFor(() => F<Button>(menu, menuButton).Enabled, 20000));
             AppCommon.IsEnableAdjustMode = true;
             try
             {
-                Ui.Run(() => F<Button>(menu, menuButton).PerformClick());
-                Ui.Run(() => F<Button>(Ui.OpenForm("PopUpInCamStop"), "buttonOK").PerformClick());
+                MCAASettingTests.EnterSetting(controller, menuButton);
                 Form form = null;
                 Assert.True(Ui.WaitFor(() => (form = Ui.OpenForm(setting)) != null));
                 Assert.NotNull(controller.WaitForLine("recv MODE_START_REQ mode=1"));

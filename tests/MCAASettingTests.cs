@@ -35,12 +35,19 @@ namespace MK9_System_Manager.Tests
         /// <summary>MC/AA Setting, OK in the popup; returns the setting screen once it shows the Temp bank.</summary>
         private static Form Open(StandIn controller)
         {
+            EnterSetting(controller, "buttonMC_AA_Setting");
+            return Shown(controller);
+        }
+
+        /// <summary>Main menu > a setting button, once the controller's connect reply enables it, then OK in the popup
+        /// that stops the intercom (MC/AA and portable setting).</summary>
+        internal static void EnterSetting(StandIn controller, string menuButton)
+        {
             FormMainMenu menu = Ui.MainMenu;
             Assert.NotNull(controller.WaitForLine("recv MC_CONNECT_REQ", 0, 60000));
-            Assert.True(Ui.WaitFor(() => F<Button>(menu, "buttonMC_AA_Setting").Enabled, 20000));
-            Ui.Run(() => F<Button>(menu, "buttonMC_AA_Setting").PerformClick());
+            Assert.True(Ui.WaitFor(() => F<Button>(menu, menuButton).Enabled, 20000));
+            Ui.Run(() => F<Button>(menu, menuButton).PerformClick());
             Ui.Run(() => F<Button>(Ui.OpenForm("PopUpInCamStop"), "buttonOK").PerformClick());
-            return Shown(controller);
         }
 
         /// <summary>Waits for the setting screen to show what it read: machine info and the Temp bank.</summary>
@@ -82,12 +89,13 @@ namespace MK9_System_Manager.Tests
             return bank.Substring(2 * index, 2);
         }
 
-        private static void Back(StandIn controller, Form form)
+        /// <summary>Back on a setting screen: the controller returns to running and the main menu shows.</summary>
+        internal static void Back(StandIn controller, Form form)
         {
             int from = controller.LineCount;
             Ui.Run(() => F<Button>(form, "buttonBack").PerformClick());
             Assert.NotNull(controller.WaitForLine("recv MODE_START_REQ mode=0", from));
-            Assert.True(Ui.WaitFor(() => Ui.MainMenu.Visible && Ui.OpenForm("FormMCAASetting") == null));
+            Assert.True(Ui.WaitFor(() => Ui.MainMenu.Visible && Ui.OpenForm(form.GetType().Name) == null));
         }
 
         [Fact]

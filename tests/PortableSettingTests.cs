@@ -26,11 +26,7 @@ namespace MK9_System_Manager.Tests
         /// <summary>Main menu > Portable Setting > OK: the screen opens on the Temp bank.</summary>
         private static Form Open(StandIn controller)
         {
-            FormMainMenu menu = Ui.MainMenu;
-            Assert.NotNull(controller.WaitForLine("recv MC_CONNECT_REQ", 0, 60000));
-            Assert.True(Ui.WaitFor(() => Ui.Field<Button>(menu, "buttonPortableSetting").Enabled, 20000));
-            Ui.Run(() => Ui.Field<Button>(menu, "buttonPortableSetting").PerformClick());
-            Ui.Run(() => Ui.Field<Button>(Ui.OpenForm("PopUpInCamStop"), "buttonOK").PerformClick());
+            MCAASettingTests.EnterSetting(controller, "buttonPortableSetting");
             Form form = null;
             Assert.True(Ui.WaitFor(() => (form = Ui.OpenForm("FormPortableSetting")) != null && Loaded(form)));
             return form;
@@ -45,14 +41,6 @@ namespace MK9_System_Manager.Tests
         private static void Click(Form form, string button)
         {
             Ui.Run(() => F<Button>(form, button).PerformClick());
-        }
-
-        private static void Back(Form form, StandIn controller)
-        {
-            int from = controller.LineCount;
-            Click(form, "buttonBack");
-            Assert.NotNull(controller.WaitForLine("recv MODE_START_REQ mode=0", from));
-            Assert.True(Ui.WaitFor(() => Ui.MainMenu.Visible && Ui.OpenForm("FormPortableSetting") == null));
         }
 
         private static void AssertMemory(StandIn controller, int bank, string hex)
@@ -76,7 +64,7 @@ namespace MK9_System_Manager.Tests
                     Assert.False(F<Button>(form, "buttonBankTemp").Enabled);
                     Assert.Equal("MID", F<ComboBox>(form, "cbPortableRFPower").Text);
                 });
-                Back(form, controller);
+                MCAASettingTests.Back(controller, form);
             }
         }
 
@@ -108,7 +96,7 @@ namespace MK9_System_Manager.Tests
                 Ui.Post(() => F<Button>(form, "buttonLoad").PerformClick());
                 Assert.Equal("書き込みを行うとポータブルコントローラがリセットします。よろしいですか？", Ui.CloseMessageBox());
                 Assert.Null(controller.WaitForLine("PORTABLE_MEMORY_WRITE_REQ", from, 1000));
-                Back(form, controller);
+                MCAASettingTests.Back(controller, form);
             }
         }
 
@@ -130,7 +118,7 @@ namespace MK9_System_Manager.Tests
                 Assert.True(Ui.WaitFor(() => CommSys(form) == 0));
                 // The initialise request is answered, so nothing is left waiting to be sent again.
                 Assert.True(Ui.WaitFor(() => FormBase.tcpClient.currentSendList.Count == 0));
-                Back(form, controller);
+                MCAASettingTests.Back(controller, form);
             }
         }
 
@@ -158,7 +146,7 @@ namespace MK9_System_Manager.Tests
                 Assert.True(Ui.ChooseFile(file));
                 Assert.Equal(Properties.Resources.OverRangeRFPower, Ui.CloseMessageBox());
                 Assert.Equal("○", Ui.Run(() => Cell(form).Value));
-                Back(form, controller);
+                MCAASettingTests.Back(controller, form);
             }
             File.Delete(file);
         }
@@ -178,7 +166,7 @@ namespace MK9_System_Manager.Tests
                 Click(form, "buttonWrite");
                 Assert.NotNull(controller.WaitForLine("recv PORTABLE_MEMORY_WRITE_REQ bank=3"));
                 AssertMemory(controller, 3, "01010100000100000000010100");
-                Back(form, controller);
+                MCAASettingTests.Back(controller, form);
             }
         }
     }
