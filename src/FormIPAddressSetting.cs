@@ -25,7 +25,8 @@ namespace MK9_System_Manager
             labelPageTitle.Text = Properties.Resources.IPAddressSetting;
             ToolStripMenuItemSettingIPAddress.Enabled = false;
             ToolStripMenuItemAdjustment.Enabled = false;
-            textBoxIPAddress.Text = ConfigurationManager.AppSettings["IPAddress"];
+            // 保存先のコンフィグファイルから読む(AppSettingsは保存後も起動時の値のままのことがある)
+            textBoxIPAddress.Text = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["IPAddress"].Value;
         }
 
         private void buttonSet_Click(object sender, EventArgs e)
@@ -60,7 +61,8 @@ namespace MK9_System_Manager
         {
             if (InvokeRequired)
             {
-                Invoke(new MethodInvoker(() => OnTcpRecvSetIpAddressResp(sender, e)));
+                // 受信スレッドを待たせない(戻り先の画面は表示中に装置の応答を待つ)
+                BeginInvoke(new MethodInvoker(() => OnTcpRecvSetIpAddressResp(sender, e)));
                 return;
             }
 
@@ -93,11 +95,13 @@ namespace MK9_System_Manager
 
         private void GoBack()
         {
-            if (!Modal)
+            bool modal = Modal;
+            // 先に閉じる(戻り先の画面が応答を待つ間、この画面が通信イベントを受けないように)
+            Close();
+            if (!modal)
             {
                 ShowPreviewPage();
             }
-            Close();
         }
 
         private void InitializeComponent()

@@ -1199,6 +1199,8 @@ namespace MK9_System_Manager {
                 }));
                 return;
             }
+            // 応答待ちのダイアログは閉じる(切断後は応答が来ないため)
+            CloseWaitDataDialog();
             if (tcpClient.connected_machine_kind == DeviceType.MainController ) {
                 MessageBox.Show("メインコントローラとの接続が切断されました。\nメインメニュー画面に戻ります。", "メインコントローラ切断", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             } else if( tcpClient.connected_machine_kind == DeviceType.PoratbleController ) {

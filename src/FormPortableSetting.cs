@@ -1054,6 +1054,8 @@ namespace MK9_System_Manager
                 }));
                 return;
             }
+            // 応答待ちのダイアログは閉じる(切断後は応答が来ないため)
+            CloseWaitDataDialog();
 
             // The message depends on which kind of device was connected; either way the form
             // returns to the main menu.

@@ -878,6 +878,8 @@ namespace MK9_System_Manager
                 this.Invoke(new MethodInvoker(() => OnTcpDisconnected(sender, e)));
                 return;
             }
+            // 応答待ちのダイアログは閉じる(切断後は応答が来ないため)
+            ClosePopUpDialog(this.popUpWaitDataDialog);
 
             // The message depends on the active tab. A disconnect on the belt pack tab returns to
             // the menu without a message.
@@ -914,7 +916,7 @@ namespace MK9_System_Manager
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new MethodInvoker(() => OnTcpRecvSetTimeInfoResp(sender, e)));
+                this.BeginInvoke(new MethodInvoker(() => OnTcpRecvSetTimeInfoResp(sender, e)));
                 return;
             }
             if (e.Success)
@@ -1315,8 +1317,8 @@ namespace MK9_System_Manager
                 // AAのLEDは制御応答で変更する
                 if (list[i].BLINK == 0)
                 {
-                    // aaledBlink is indexed by the list position before sorting, while its 16
-                    // entries come from AADataGrid_init. A list longer than 16 throws here.
+                    // Its 16 entries come from AADataGrid_init; a list longer than 16 throws
+                    // here. After the sort below, aaledBlink follows the displayed rows.
                     this.aaledBlink[i] = false;
                 }
                 else
@@ -1343,6 +1345,7 @@ namespace MK9_System_Manager
             {
                 //No再設定
                 this.dataGridViewAA.Rows[i].Cells[(int)ColumnAA.No].Value = i + 1;
+                this.aaledBlink[i] = (string)this.dataGridViewAA.Rows[i].Cells[(int)ColumnAA.Led].Value == "ON";
                 //2行おきに背景色を設定する
                 if ((i % 2) == 0)
                 {

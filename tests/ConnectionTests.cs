@@ -56,11 +56,19 @@ namespace MK9_System_Manager.Tests
                     .AppSettings.Settings["IPAddress"].Value);
                 Assert.NotNull(controller.WaitForLine("recv MC_CONNECT_REQ", controller.LineCount - 1, 60000));
 
-                // and back, for the other tests
+                // and back, for the other tests, from the System Monitor: the screen shows the saved address; the
+                // monitor loses the link to the old address, says so once and returns to the menu, which reconnects
+                Form monitor = Monitor.Open();
+                Ui.Run(() => Ui.Field<ToolStripMenuItem>(monitor, "ToolStripMenuItemSettingIPAddress").PerformClick());
+                Form form = Ui.Run(() => Ui.OpenForm("FormIPAddressSetting"));
+                Assert.Equal("127.0.0.2", Ui.Run(() => Ui.Field<TextBox>(form, "textBoxIPAddress").Text));
+                Ui.Run(() => Ui.Field<TextBox>(form, "textBoxIPAddress").Text = "127.0.0.1");
                 from = controller.LineCount;
-                SetIPAddress("127.0.0.1");
+                Ui.Post(() => Ui.Field<Button>(form, "buttonSet").PerformClick());
                 Assert.NotNull(controller.WaitForLine("tcp listening on 127.0.0.1", from));
-                Assert.True(Ui.WaitFor(() => menu.Visible && Ui.OpenForm("FormIPAddressSetting") == null));
+                Assert.StartsWith("メインコントローラとの接続が切断されました。", Ui.CloseMessageBox(60000));
+                Assert.True(Ui.WaitFor(() => menu.Visible && Ui.OpenForm("FormSystemMonitor") == null && Ui.OpenForm("FormIPAddressSetting") == null));
+                Assert.Null(Ui.CloseMessageBox(5000));
                 Assert.NotNull(controller.WaitForLine("recv MC_CONNECT_REQ", controller.LineCount - 1, 60000));
             }
         }

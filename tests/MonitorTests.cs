@@ -114,6 +114,17 @@ namespace MK9_System_Manager.Tests
             Monitor.Route(Ui.Field<DataGridView>(monitor, "dataGridViewMC"), 3, 4, "○");
             Assert.NotNull(controller.WaitForLine("recv SOUND_ROOTING_REQ in=1 out=0 connect=1", from));
             Assert.NotNull(controller.WaitForLine("recv SOUND_ROOTING_REQ in=0 out=1 connect=1", from));
+            // row 11 = output HS, column 3 = input GPL1: held by the controller, shown with its mirror (GPL1 row, HS column)
+            var grid = Ui.Field<DataGridView>(monitor, "dataGridViewMC");
+            from = controller.LineCount;
+            Monitor.Route(grid, 11, 3, "○");
+            Assert.NotNull(controller.WaitForLine("recv SOUND_ROOTING_REQ in=0 out=8 connect=1", from));
+            Assert.NotNull(controller.WaitForLine("recv SOUND_ROOTING_REQ in=9 out=0 connect=1", from));
+            // the reply to one poll is shown before the next poll goes out
+            Assert.NotNull(controller.WaitForLine("recv MONITOR_MC_REQ", controller.LineCount));
+            Assert.NotNull(controller.WaitForLine("recv MONITOR_MC_REQ", controller.LineCount));
+            Assert.Equal("○", Monitor.Cell(grid, 11, 3));
+            Assert.Equal("○", Monitor.Cell(grid, 3, 12));
             Monitor.Back(monitor);
         }
 
@@ -124,6 +135,10 @@ namespace MK9_System_Manager.Tests
             int from = controller.LineCount;
             Ui.Post(() => Ui.Field<Button>(monitor, "buttonSetTime").PerformClick());
             Assert.NotNull(controller.WaitForLine("recv SET_TIME_INFO_REQ time=" + DateTime.Now.ToString("yyyyMMddHH"), from));
+            // the monitor keeps polling while the box is open
+            Assert.True(Ui.WaitFor(() => Ui.OpenForm("MessageBoxForm") != null));
+            Assert.NotNull(controller.WaitForLine("recv MONITOR_MC_REQ", controller.LineCount));
+            Assert.NotNull(controller.WaitForLine("recv MONITOR_MC_REQ", controller.LineCount));
             Assert.Equal(Properties.Resources.TimeSet, Ui.CloseMessageBox());
             Monitor.Back(monitor);
         }
@@ -148,21 +163,33 @@ namespace MK9_System_Manager.Tests
         }
 
         [Fact]
-        public void AntennaLedButtonTogglesTheCellAndTheControllersLed()
+        public void AntennaLedButtonTogglesTheCellAndTheControllersLedOfItsOwnRow()
         {
+            // antenna 1, renamed, sorts last on the screen; its LED is on
+            controller.Command("aa 1 name Zulu");
+            controller.Command("aa 1 led 1");
             Form monitor = Monitor.Open();
             Monitor.Click(monitor, "buttonActiveAntena");
             var aa = Ui.Field<DataGridView>(monitor, "dataGridViewAA");
-            Assert.True(Ui.WaitFor(() => aa.Rows.Count == 3));
+            Assert.True(Ui.WaitFor(() => aa.Rows.Count == 3 && Monitor.Cell(aa, 2, 1) == "Zulu" && Monitor.Cell(aa, 2, 5) == "ON"));
+            string first = Monitor.Cell(aa, 0, 1);
             MethodInfo click = typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic);
             int from = controller.LineCount;
             Ui.Run(() => click.Invoke(aa, new object[] { new DataGridViewCellEventArgs(5, 0) }));
-            Assert.NotNull(controller.WaitForLine("recv AA_LED_BLINK_REQ", from));
+            string line = controller.WaitForLine("recv AA_LED_", from);
+            Assert.Contains("recv AA_LED_BLINK_REQ", line);
+            Assert.EndsWith("(" + first + ")", line);
             Assert.True(Ui.WaitFor(() => Monitor.Cell(aa, 0, 5) == "ON"));
+            from = controller.LineCount;
+            Ui.Run(() => click.Invoke(aa, new object[] { new DataGridViewCellEventArgs(5, 2) }));
+            Assert.NotNull(controller.WaitForLine("recv AA_LED_OFF_REQ mac=02:00:00:00:00:01 (Zulu)", from));
+            Assert.True(Ui.WaitFor(() => Monitor.Cell(aa, 2, 5) == "OFF"));
+            from = controller.LineCount;
             Ui.Run(() => click.Invoke(aa, new object[] { new DataGridViewCellEventArgs(5, 0) }));
             Assert.NotNull(controller.WaitForLine("recv AA_LED_OFF_REQ", from));
             Assert.True(Ui.WaitFor(() => Monitor.Cell(aa, 0, 5) == "OFF"));
             Monitor.Back(monitor);
+            controller.Command("aa 1 name AA-1");
         }
     }
 

@@ -322,6 +322,10 @@ class Device
             case Cmd.SOUND_ROOTING_REQ:
                 {
                     byte input = p[0], output = p[1];
+                    // MC: the program sends the HS output as 9 (SoundSourceMC.HS) and the HS input of a
+                    // paired route as 10 (HS + 1); the matrix holds them at output 8 and input 9.
+                    if (!Portable && output == 9) output = 8;
+                    if (!Portable && input == 10) input = 9;
                     bool ok = Portable ? input < PIn && output < POut : input < McIn && output < McOut;
                     if (ok)
                     {
