@@ -25,11 +25,16 @@ namespace MK9_System_Manager.Tests
             }
         }
 
-        private static void SetIPAddress(string address)
+        private static Form OpenIPAddressSetting(Form page)
         {
-            Ui.Run(() => Ui.Field<ToolStripMenuItem>(Ui.MainMenu, "ToolStripMenuItemSettingIPAddress").PerformClick());
+            Ui.Run(() => Ui.Field<ToolStripMenuItem>(page, "ToolStripMenuItemSettingIPAddress").PerformClick());
             Form form = Ui.Run(() => Ui.OpenForm("FormIPAddressSetting"));
             Assert.NotNull(form);
+            return form;
+        }
+
+        private static void SetIPAddress(Form form, string address)
+        {
             Ui.Run(() => Ui.Field<TextBox>(form, "textBoxIPAddress").Text = address);
             Ui.Post(() => Ui.Field<Button>(form, "buttonSet").PerformClick());
         }
@@ -42,14 +47,14 @@ namespace MK9_System_Manager.Tests
             {
                 Assert.NotNull(controller.WaitForLine("recv MC_CONNECT_REQ", 0, 60000));
 
-                SetIPAddress("127.0.0.300");
+                SetIPAddress(OpenIPAddressSetting(menu), "127.0.0.300");
                 Assert.Equal(Properties.Resources.IneligibleValue, Ui.CloseMessageBox());
                 Assert.Null(controller.WaitForLine("SET_IP_ADDRESS_REQ", 0, 1000));
                 Ui.Run(() => Ui.OpenForm("FormIPAddressSetting").Close());
                 Ui.Run(() => menu.Show());
 
                 int from = controller.LineCount;
-                SetIPAddress("127.0.0.2");
+                SetIPAddress(OpenIPAddressSetting(menu), "127.0.0.2");
                 Assert.NotNull(controller.WaitForLine("tcp listening on 127.0.0.2", from));
                 Assert.True(Ui.WaitFor(() => menu.Visible && Ui.OpenForm("FormIPAddressSetting") == null));
                 Assert.Equal("127.0.0.2", ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None)
@@ -59,12 +64,10 @@ namespace MK9_System_Manager.Tests
                 // and back, for the other tests, from the System Monitor: the screen shows the saved address; the
                 // monitor loses the link to the old address, says so once and returns to the menu, which reconnects
                 Form monitor = Monitor.Open();
-                Ui.Run(() => Ui.Field<ToolStripMenuItem>(monitor, "ToolStripMenuItemSettingIPAddress").PerformClick());
-                Form form = Ui.Run(() => Ui.OpenForm("FormIPAddressSetting"));
+                Form form = OpenIPAddressSetting(monitor);
                 Assert.Equal("127.0.0.2", Ui.Run(() => Ui.Field<TextBox>(form, "textBoxIPAddress").Text));
-                Ui.Run(() => Ui.Field<TextBox>(form, "textBoxIPAddress").Text = "127.0.0.1");
                 from = controller.LineCount;
-                Ui.Post(() => Ui.Field<Button>(form, "buttonSet").PerformClick());
+                SetIPAddress(form, "127.0.0.1");
                 Assert.NotNull(controller.WaitForLine("tcp listening on 127.0.0.1", from));
                 Assert.StartsWith("メインコントローラとの接続が切断されました。", Ui.CloseMessageBox(60000));
                 Assert.True(Ui.WaitFor(() => menu.Visible && Ui.OpenForm("FormSystemMonitor") == null && Ui.OpenForm("FormIPAddressSetting") == null));

@@ -111,11 +111,11 @@ namespace MK9_System_Manager.Tests
             Form monitor = Monitor.Open();
             int from = controller.LineCount;
             // row 3 = output GPL1, column 4 = input GPL2: a GPL-to-GPL route goes both ways
-            Monitor.Route(Ui.Field<DataGridView>(monitor, "dataGridViewMC"), 3, 4, "○");
+            var grid = Ui.Field<DataGridView>(monitor, "dataGridViewMC");
+            Monitor.Route(grid, 3, 4, "○");
             Assert.NotNull(controller.WaitForLine("recv SOUND_ROOTING_REQ in=1 out=0 connect=1", from));
             Assert.NotNull(controller.WaitForLine("recv SOUND_ROOTING_REQ in=0 out=1 connect=1", from));
             // row 11 = output HS, column 3 = input GPL1: held by the controller, shown with its mirror (GPL1 row, HS column)
-            var grid = Ui.Field<DataGridView>(monitor, "dataGridViewMC");
             from = controller.LineCount;
             Monitor.Route(grid, 11, 3, "○");
             Assert.NotNull(controller.WaitForLine("recv SOUND_ROOTING_REQ in=0 out=8 connect=1", from));
