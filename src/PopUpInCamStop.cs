@@ -59,6 +59,8 @@ namespace MK9_System_Manager
                 return;
             }
 
+            // 先に閉じる(設定画面が表示中に応答を待つ間、この画面がモード開始応答を受けないように)
+            Close();
             if (deviceType == AppCommon.DeviceType.PoratbleController)
             {
                 new FormPortableSetting(mainMenu).Show();
@@ -67,7 +69,6 @@ namespace MK9_System_Manager
             {
                 new FormMCAASetting(mainMenu).Show();
             }
-            Close();
         }
 
         private void InitializeComponent()
