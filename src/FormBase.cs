@@ -23,6 +23,7 @@ namespace MK9_System_Manager
         /// from stacking up.
         /// </summary>
         private static bool is_reconnect_timer_start = false;
+        private static readonly object reconnectLock = new object();
 
         public delegate void FormShowingEventHandler(object sender, FormShowingEventArgs e);
         public delegate void FormHidingEventHandler(object sender, FormHidingEventArgs e);
@@ -154,7 +155,11 @@ namespace MK9_System_Manager
                 if (sIpAddress == null)
                 {
                     sIpAddress = "127.0.0.1";
-                    ConfigurationManager.AppSettings["IPAddress"] = "1.1.1.1";
+                    // 実行時の設定は読取専用のため、コンフィグファイルに保存する
+                    Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+                    config.AppSettings.Settings.Add("IPAddress", sIpAddress);
+                    config.Save();
+                    ConfigurationManager.RefreshSection("appSettings");
                 }
 
                 int nPort;
@@ -197,22 +202,26 @@ namespace MK9_System_Manager
         /// <summary>
         /// Runs on a background thread or the timer thread, not on the UI thread. One attempt is
         /// made, and on failure the next attempt is scheduled one second later; this repeats until
-        /// Connect returns true.
+        /// Connect returns true. The lock lets one thread at a time check and connect, and a thread
+        /// that finds the client connected by another makes no attempt.
         /// </summary>
         private void Reconnect()
         {
-            if (!is_reconnect_timer_start)
+            lock (reconnectLock)
             {
-                CLog.AddLog(enLogLevel.LINFO, "TCPサーバー接続を開始します。({0}:{1})", 
-                                tcpClient.serverIPEndPoint.Address,
-                                tcpClient.serverIPEndPoint.Port);
-
-                // Connect is expected to return false on failure rather than throw, since any
-                // exception here would end the background thread.
-                if (!tcpClient.Connect())
+                if (!is_reconnect_timer_start && !tcpClient.IsConnected())
                 {
-                    is_reconnect_timer_start = true;
-                    reconnectTimer.Start();
+                    CLog.AddLog(enLogLevel.LINFO, "TCPサーバー接続を開始します。({0}:{1})", 
+                                    tcpClient.serverIPEndPoint.Address,
+                                    tcpClient.serverIPEndPoint.Port);
+
+                    // Connect is expected to return false on failure rather than throw, since any
+                    // exception here would end the background thread.
+                    if (!tcpClient.Connect())
+                    {
+                        is_reconnect_timer_start = true;
+                        reconnectTimer.Start();
+                    }
                 }
             }
         }

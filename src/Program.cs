@@ -93,7 +93,7 @@ namespace MK9_System_Manager
                 splash.Close();
             };
 
-            Application.Run(new FormMainMenu());
+            Application.Run(suprash_activated);
         }
     }
 }

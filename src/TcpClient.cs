@@ -387,6 +387,11 @@ namespace MK9_System_Manager
         /// </summary>
         private bool isSending = false;
 
+        /// <summary>
+        /// 送信状態・送信キュー・応答待ちリストの排他用
+        /// </summary>
+        private readonly object sendLock = new object();
+
         #endregion 送信=ﾗﾑﾀﾞ
 
         #region 送信=使用クラス
@@ -720,13 +725,16 @@ namespace MK9_System_Manager
                 this.socket.Connect(serverIPEndPoint);
                 // Pending entries from an earlier session are dropped. Their timers are not
                 // stopped here.
-                currentSendList.Clear();
+                lock (sendLock)
+                {
+                    currentSendList.Clear();
+                }
 
                 CommonLog.CLog.AddLog(Common.CommonLog.enLogLevel.LINFO, string.Format("TCPサーバーに接続しました({0}:{1})", serverIPEndPoint.Address, serverIPEndPoint.Port));
                 Utility.RunSafe(OnConnected, new object[] { this, EventArgs.Empty });
 
                 // An earlier polling thread is aborted before a new one starts. Its
-                // ThreadAbortException handler still starts a DisconnectThread.
+                // ThreadAbortException handler starts a DisconnectThread only while IsCommunicated.
                 if (pollingThread != null)
                 {
                     pollingThread.Abort();
@@ -748,6 +756,12 @@ namespace MK9_System_Manager
             {
                 CommonLog.CLog.AddLog(Common.CommonLog.enLogLevel.LWARN,
                     string.Format("TCP接続に失敗しました({0})", ex.Message));
+                // 接続できなかったソケットは閉じる
+                if (this.socket != null)
+                {
+                    this.socket.Close();
+                    this.socket = null;
+                }
             }
 
             return result;
@@ -766,9 +780,10 @@ namespace MK9_System_Manager
         /// </summary>
         public void Disconnect()
         {
-            // This returns right away unless IsCommunicated is true. IsCommunicated is set from
-            // outside this file, so a session that never set it is never torn down here.
-            if (IsCommunicated == false)
+            // This returns right away unless IsCommunicated is true (set from outside this file)
+            // or a socket is left whose link has dropped before that. A socket that is still
+            // connected, or none, means that this session is not the one that failed.
+            if (IsCommunicated == false && (this.socket == null || this.socket.Connected))
             {
                 return;
             }
@@ -779,12 +794,15 @@ namespace MK9_System_Manager
                 // The flag is cleared first so that a second Disconnect, from polling or a
                 // timeout, returns at the check above instead of tearing down twice.
                 IsCommunicated = false;
-                this.sendQueueList.Clear();
-                this.isSending = false;
-
-                foreach (var kv in currentSendList)
+                lock (sendLock)
                 {
-                    kv.Value.StopRecvTimer();
+                    this.sendQueueList.Clear();
+                    this.isSending = false;
+
+                    foreach (var kv in currentSendList)
+                    {
+                        kv.Value.StopRecvTimer();
+                    }
                 }
 
                 this.receiveBuffer.Clear();
@@ -896,8 +914,14 @@ namespace MK9_System_Manager
                 Console.WriteLine(ex);
 
                 CommonLog.CLog.AddLog(Common.CommonLog.enLogLevel.LWARN, "ポーリングを中断しました");
-                Thread disconnectThread = new Thread(new ThreadStart(DisconnectThread));
-                disconnectThread.Start();
+                // The abort comes from Disconnect, which clears IsCommunicated first, or from Connect.
+                // Neither needs another Disconnect: 100 ms later it would close the connection made
+                // again in the meantime.
+                if (IsCommunicated)
+                {
+                    Thread disconnectThread = new Thread(new ThreadStart(DisconnectThread));
+                    disconnectThread.Start();
+                }
             }
         }
 
@@ -1702,20 +1726,23 @@ namespace MK9_System_Manager
         private void Send(CommandCode command, byte[] data)
         {
             // Only one send runs at a time. Calls made while a send is in progress are queued, and
-            // the queue is drained one item at a time once the current send returns. The flag is
-            // not locked, so this only serializes calls made on the same thread or re-entrant
-            // calls.
-            if (this.isSending)
+            // the queue is drained one item at a time once the current send returns. The flag, the
+            // queue and the pending list are changed under sendLock, since the UI thread, the
+            // receive thread and the timer threads all send.
+            lock (sendLock)
             {
-                this.sendQueueList.Enqueue(new SendQueueInfo(command, data));
-                Console.WriteLine("送信キューに追加");
-                return;
+                if (this.isSending)
+                {
+                    this.sendQueueList.Enqueue(new SendQueueInfo(command, data));
+                    Console.WriteLine("送信キューに追加");
+                    return;
+                }
+                this.isSending = true;
             }
 
 
             try
             {
-                this.isSending = true;
 
 
                 if (command == CommandCode.AA_LED_OFF_REQ)
@@ -1726,7 +1753,11 @@ namespace MK9_System_Manager
 
                 SendInfo si = new SendInfo();
 
-                byte sendCycleId = GetCycleId();
+                byte sendCycleId;
+                lock (sendLock)
+                {
+                    sendCycleId = GetCycleId();
+                }
                 //動作モード取得
                 if (command == CommandCode.MODE_START_REQ)
                 {
@@ -1753,7 +1784,10 @@ namespace MK9_System_Manager
 
                 // The entry is registered and its timer started before the bytes go out. This way
                 // a reply that arrives right away still finds its cycle ID.
-                this.currentSendList[sendCycleId] = si;
+                lock (sendLock)
+                {
+                    this.currentSendList[sendCycleId] = si;
+                }
                 si.OnRecvTimeout += new RecvTimeoutEventHandler(this.OnOccurRecvTimeout);
                 si.StartRecvTimer();
 
@@ -1762,16 +1796,28 @@ namespace MK9_System_Manager
 
                 // The flag is cleared before the next queued item is sent, so the recursive Send
                 // does not queue that item again. Each queued item adds one level of recursion.
-                this.isSending = false;
-                if (this.sendQueueList.Count > 0)
+                SendQueueInfo sqi = null;
+                lock (sendLock)
                 {
-                    SendQueueInfo sqi = this.sendQueueList.Dequeue();
+                    this.isSending = false;
+                    if (this.sendQueueList.Count > 0)
+                    {
+                        sqi = this.sendQueueList.Dequeue();
+                    }
+                }
+                if (sqi != null)
+                {
                     Send(sqi.Command, sqi.Data);
                 }
             }
             catch (Exception ex)
             {
                 CommonLog.CLog.AddLog(Common.CommonLog.enLogLevel.LWARN, "TCP送信に失敗しました。({0})", ex.Message);
+                // 送信中のままにしない(切断が何もせずに戻っても、以降の送信がキューに残り続けないように)
+                lock (sendLock)
+                {
+                    this.isSending = false;
+                }
                 // Any send failure drops the whole connection rather than retrying this one frame.
                 Disconnect();
             }
@@ -1931,6 +1977,11 @@ namespace MK9_System_Manager
                     Array.Clear(this.receiveTempBuffer, 0, bufferSize);
                     // 再度受信待受け
                     this.socket.BeginReceive(this.receiveTempBuffer, 0, bufferSize, SocketFlags.None, new AsyncCallback(OnPacketReceived), this.socket);
+                }
+                else
+                {
+                    // 相手が接続を閉じた(0バイト受信)。ソケットを閉じ、ポーリングに切断を検知させる
+                    socket.Close();
                 }
             }
             catch (Exception ex)
@@ -3634,16 +3685,13 @@ namespace MK9_System_Manager
         {
             //送信時チェック
             SendInfo sendInfo;
-            // The pending entry is removed whatever command it held. A command mismatch is noticed
-            // only after that, so it just produces a log line.
-            if (GetSendInfoByCycleId(cycleId, out sendInfo))
+            // The pending entry is removed only when it holds the firmware update request; any
+            // other command's entry is left for its own reply.
+            if (GetSendInfoByCycleId(cycleId, out sendInfo) && sendInfo.Command == CommandCode.FIRM_UPDATE_REQ)
             {
                 Console.WriteLine("ファームアップデート完了応答 受信");
                 FinishReceive(cycleId);
-                if (sendInfo.Command == CommandCode.FIRM_UPDATE_REQ)
-                {
-                    return;
-                }
+                return;
             }
 
             Console.WriteLine("シーケンスエラー：ファームアップデート完了応答");
@@ -3656,14 +3704,11 @@ namespace MK9_System_Manager
         {
             //送信時チェック
             SendInfo sendInfo;
-            if (GetSendInfoByCycleId(cycleId, out sendInfo))
+            if (GetSendInfoByCycleId(cycleId, out sendInfo) && sendInfo.Command == CommandCode.LOG_GET_REQ)
             {
                 Console.WriteLine("ログ取得完了応答 受信");
                 FinishReceive(cycleId);
-                if (sendInfo.Command == CommandCode.LOG_GET_REQ)
-                {
-                    return;
-                }
+                return;
             }
 
             Console.WriteLine("シーケンスエラー：ログ取得完了応答");
@@ -3676,10 +3721,13 @@ namespace MK9_System_Manager
         {
             sendInfo = null;
 
-            if (this.currentSendList.ContainsKey(cycleId))
+            lock (sendLock)
             {
-                sendInfo = this.currentSendList[cycleId];
-                return true;
+                if (this.currentSendList.ContainsKey(cycleId))
+                {
+                    sendInfo = this.currentSendList[cycleId];
+                    return true;
+                }
             }
 
             return false;
@@ -3693,13 +3741,16 @@ namespace MK9_System_Manager
         {
             // Stopping the timer before removing the entry prevents a late timeout from resending
             // a request that has already been answered.
-            if (this.currentSendList.ContainsKey(cycleId))
+            lock (sendLock)
             {
-                //送信リストから送信要求の情報を削除
-                this.currentSendList[cycleId].StopRecvTimer();
-                this.currentSendList.Remove(cycleId);
-                CommonLog.CLog.AddLog(Common.CommonLog.enLogLevel.LINFO,
-                    string.Format("受信処理が完了しました。送信情報をクリアします。(CycleID={0})", cycleId.ToString()));
+                if (this.currentSendList.ContainsKey(cycleId))
+                {
+                    //送信リストから送信要求の情報を削除
+                    this.currentSendList[cycleId].StopRecvTimer();
+                    this.currentSendList.Remove(cycleId);
+                    CommonLog.CLog.AddLog(Common.CommonLog.enLogLevel.LINFO,
+                        string.Format("受信処理が完了しました。送信情報をクリアします。(CycleID={0})", cycleId.ToString()));
+                }
             }
         }
 

@@ -341,21 +341,14 @@ namespace MK9_System_Manager.Common
         {
             byte[] retData = new byte[len];
 
-            try
+            int buff = 0;
+            for (int i = 0; i < len; i++)
             {
-                int buff = 0;
-                for (int i = 0; i < len; i++)
-                {
-                    // Reads two hex characters per byte, so strData needs 2 x len characters. A
-                    // short or invalid string stops here, and the remaining bytes stay 0 with no
-                    // error reported.
-                    buff = int.Parse(strData.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber);
-                    retData[i] = (byte)buff;
-                }
-
+                // Reads two hex characters per byte, so strData needs 2 x len characters. A
+                // short or invalid string throws to the caller.
+                buff = int.Parse(strData.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber);
+                retData[i] = (byte)buff;
             }
-            catch
-            { }
 
             return retData;
         }

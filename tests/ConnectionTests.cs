@@ -1,4 +1,7 @@
 using System.Configuration;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -22,6 +25,35 @@ namespace MK9_System_Manager.Tests
                 Assert.NotNull(controller.WaitForLine("recv MC_CONNECT_REQ", 0, 60000));
                 Assert.True(Ui.WaitFor(() => Ui.Enabled(menu, "buttonSystemMonitor") && Ui.Enabled(menu, "buttonPortableSetting")
                     && !Ui.Enabled(menu, "buttonMC_AA_Setting"), 20000));
+            }
+        }
+
+        [Fact]
+        public void AControllerThatDropsTheLinkBeforeItAnswersIsLeftAndTheProgramReconnects()
+        {
+            FormMainMenu menu = Ui.MainMenu;
+            var listener = new TcpListener(IPAddress.Loopback, 2001);
+            listener.Start();
+            try
+            {
+                Task<System.Net.Sockets.TcpClient> accept = listener.AcceptTcpClientAsync();
+                Assert.True(accept.Wait(60000));
+                using (System.Net.Sockets.TcpClient peer = accept.Result)
+                {
+                    peer.GetStream().ReadTimeout = 10000;
+                    Assert.True(peer.GetStream().Read(new byte[64], 0, 64) > 0);
+                    // reset, without answering the connect request
+                    peer.Client.LingerState = new LingerOption(true, 0);
+                }
+            }
+            finally
+            {
+                listener.Stop();
+            }
+            using (StandIn controller = StandIn.Controller())
+            {
+                Assert.NotNull(controller.WaitForLine("recv MC_CONNECT_REQ", 0, 60000));
+                Assert.True(Ui.WaitFor(() => Ui.Enabled(menu, "buttonSystemMonitor")));
             }
         }
 

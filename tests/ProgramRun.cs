@@ -21,7 +21,8 @@ namespace MK9_System_Manager.Tests
         /// <summary>Windows that were there before the program started (Mono's windows carry no pid).</summary>
         private readonly string[] before = Run("xdotool", "search --name .").Split('\n');
 
-        public ProgramRun(int port = 2001, string args = "", string language = "")
+        /// <param name="prepare">Runs on the program's folder (its config written) before the program starts.</param>
+        public ProgramRun(int port = 2001, string args = "", string language = "", Action<string> prepare = null)
         {
             Dir = Path.Combine(Path.GetTempPath(), "program-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Dir);
@@ -40,6 +41,7 @@ namespace MK9_System_Manager.Tests
             File.WriteAllText(Path.Combine(Dir, "MK9_System_Manager.exe.config"),
                 config.Replace("key=\"Port\" value=\"2001\"", "key=\"Port\" value=\"" + port + "\"")
                     .Replace("key=\"Language\" value=\"\"", "key=\"Language\" value=\"" + language + "\""));
+            if (prepare != null) prepare(Dir);
 
             var info = new ProcessStartInfo("mono", Path.Combine(Dir, "MK9_System_Manager.exe") + " " + args)
             {

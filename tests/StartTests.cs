@@ -11,18 +11,45 @@ namespace MK9_System_Manager.Tests
         [Fact]
         public void StartOpensTheLogAndShowsTheMainMenuThenFileExitEndsIt()
         {
-            using (var program = new ProgramRun())
+            // an old month's log folder, and a folder of the user's beside the program
+            using (var program = new ProgramRun(prepare: dir =>
+                {
+                    Directory.CreateDirectory(Path.Combine(dir, "201001"));
+                    Directory.CreateDirectory(Path.Combine(dir, "1backup"));
+                }))
             {
                 string menu = program.WaitForWindow("メインメニュー");
                 Assert.NotNull(menu);
                 string log = Path.Combine(program.Dir, DateTime.Now.ToString("yyyyMM"),
                     "MK9_System_Manager" + DateTime.Now.ToString("yyyyMMdd") + ".log");
                 Assert.Contains("アプリケーション起動", File.ReadAllText(log, System.Text.Encoding.GetEncoding("Shift_JIS")));
+                // only old month folders are deleted
+                Assert.False(Directory.Exists(Path.Combine(program.Dir, "201001")));
+                Assert.True(Directory.Exists(Path.Combine(program.Dir, "1backup")));
 
                 // File > Exit
                 program.Click(menu, 30, 12);
                 program.Click(menu, 40, 36);
                 Assert.True(program.Process.WaitForExit(10000));
+            }
+        }
+
+        [Fact]
+        public void StartWithNoIPAddressSettingOrNoLogFileConnectsToTheDefaultAndSavesIt()
+        {
+            string config = null;
+            using (StandIn controller = StandIn.Controller("--port 2002"))
+            using (var program = new ProgramRun(port: 2002, prepare: dir =>
+                {
+                    // no IPAddress key; a delete cycle of 0 deletes this month's log folder, so the log cannot open
+                    config = Path.Combine(dir, "MK9_System_Manager.exe.config");
+                    File.WriteAllText(config, File.ReadAllText(config).Replace("<add key=\"IPAddress\" value=\"127.0.0.1\" />", "")
+                        .Replace("key=\"OutputLogDeleteCycle\" value=\"3\"", "key=\"OutputLogDeleteCycle\" value=\"0\""));
+                }))
+            {
+                Assert.NotNull(program.WaitForWindow("メインメニュー"));
+                Assert.NotNull(controller.WaitForLine("recv MC_CONNECT_REQ"));
+                Assert.Contains("<add key=\"IPAddress\" value=\"127.0.0.1\" />", File.ReadAllText(config));
             }
         }
 

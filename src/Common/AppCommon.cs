@@ -347,21 +347,21 @@ namespace MK9_System_Manager.Common
                 // the byte count is taken from the encoding, not from Msg.Length.
                 Encoding sJISEnc = Encoding.GetEncoding("Shift_JIS");
 
+                DateTime now = DateTime.Now;
                 if (LogObj != null)
                 {
                     sMsg = "[" +
-                        DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + "." + string.Format("{0:D3}", DateTime.Now.Millisecond) +
+                        now.ToString("yyyy/MM/dd HH:mm:ss") + "." + string.Format("{0:D3}", now.Millisecond) +
                         "]" + level + LogObj.ToString() + " - " + Msg + "\r\n";
                 }
                 else
                 {
-                    sMsg = DateTime.Now.ToString() + " " + level + Msg + "\r\n";
+                    sMsg = now.ToString() + " " + level + Msg + "\r\n";
                 }
 
                 // m_TraceStream is null until OpenLog succeeds, and OpenLog swallows its own
-                // failures. This line throws NullReferenceException if logging happens before a
-                // successful open.
-                if (m_TraceStream.CanWrite)
+                // failures: until then the line is not written.
+                if (m_TraceStream != null && m_TraceStream.CanWrite)
                 {
                     m_TraceStream.Write(sJISEnc.GetBytes(sMsg), 0, sJISEnc.GetByteCount(sMsg));
                     // Flushing every line keeps the file current if the process ends without
@@ -466,11 +466,10 @@ namespace MK9_System_Manager.Common
                             try
                             {
                                 string sDir = Path.GetFileName(sDirs[i]);
-                                // An ordinal-style string comparison, so every subfolder of the
-                                // startup directory whose name sorts at or below the cutoff is
-                                // removed recursively, not only month folders. A cycle of 0
-                                // deletes the current month folder too.
-                                if (sDir.CompareTo(sOldDirTmp) <= 0)
+                                // Only month folders (six digits, YYYYMM) at or below the cutoff
+                                // are removed. A cycle of 0 deletes the current month folder too.
+                                int iMonth;
+                                if (sDir.Length == sOldDirTmp.Length && int.TryParse(sDir, System.Globalization.NumberStyles.None, null, out iMonth) && sDir.CompareTo(sOldDirTmp) <= 0)
                                 {
                                     Directory.Delete(sDirs[i], true);
                                 }
