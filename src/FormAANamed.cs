@@ -62,9 +62,8 @@ namespace MK9_System_Manager
         {
             var desktopHeight = Screen.GetWorkingArea(this).Height;
             var desktopWidth = Screen.GetWorkingArea(this).Width;
-            // Height is compared against the desktop width as well, so a width overflow alone does
-            // not maximize.
-            if (desktopHeight < this.Height || desktopWidth < this.Height)
+            // The form is maximized when it is taller or wider than the desktop.
+            if (desktopHeight < this.Height || desktopWidth < this.Width)
             {
                 this.WindowState = FormWindowState.Maximized;
             }

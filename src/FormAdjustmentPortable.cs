@@ -444,12 +444,19 @@ namespace MK9_System_Manager
                     if (ofd.FileName != null)
                     {
                         // Stores the chosen folder in the exe config so the next dialog opens
-                        // there; the indexer returns null if the FileDirectry key is absent, and
-                        // the Value assignment then throws into the catch below.
+                        // there. A missing FileDirectry key or a config that cannot be written
+                        // only loses the folder; the upload still goes ahead.
                         initialDirectry = Path.GetDirectoryName(ofd.FileName);
-                        Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-                        config.AppSettings.Settings["FileDirectry"].Value = initialDirectry;
-                        config.Save();
+                        try
+                        {
+                            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+                            config.AppSettings.Settings["FileDirectry"].Value = initialDirectry;
+                            config.Save();
+                        }
+                        catch (Exception ex)
+                        {
+                            System.Console.WriteLine(ex);
+                        }
                     }
 
                     // MC FTP転送

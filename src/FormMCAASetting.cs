@@ -144,7 +144,7 @@ namespace MK9_System_Manager {
         private void FormMCAASetting_Shown(object sender, EventArgs e) {
             int screenHeight = Screen.GetWorkingArea(this).Height;
             int screenWidth = Screen.GetWorkingArea(this).Width;
-            if (screenHeight < Height || screenWidth < Height) {
+            if (screenHeight < Height || screenWidth < Width) {
                 WindowState = FormWindowState.Maximized;
             }
             dataGridViewSoundMatrix.CurrentCell = null;
@@ -588,6 +588,11 @@ namespace MK9_System_Manager {
                     if (dataGridViewWType[k, i].Value != null) {
                         switch (k) {
                             case 0:
+                                // A wire cell that an import left empty is skipped like the
+                                // type and termination cells.
+                                if (dataGridViewWType[k + 1, i].Value == null) {
+                                    break;
+                                }
                                 memoryInfo.PowerState[i].Select = (byte)(int)dataGridViewWType[k + 1, i].Value;
                                 settings.PowerState[i].Select = memoryInfo.PowerState[i].Select;
                                 break;
@@ -667,6 +672,11 @@ namespace MK9_System_Manager {
                     if (dataGridViewWType[k, i].Value != null) {
                         switch (k) {
                             case 0:
+                                // A wire cell that an import left empty is skipped like the
+                                // type and termination cells.
+                                if (dataGridViewWType[k + 1, i].Value == null) {
+                                    break;
+                                }
                                 memoryInfo.PowerState[i].Select = (byte)(int)dataGridViewWType[k + 1, i].Value;
                                 settings.PowerState[i].Select = memoryInfo.PowerState[i].Select;
                                 break;
@@ -1404,8 +1414,8 @@ namespace MK9_System_Manager {
                 }
                 catch (Exception e) {
                     Console.WriteLine(e);
-                    MessageBox.Show(error_str,
-                                "MK9 System Manager", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    // buttonGetLog_Click shows the failure instead of its success message.
+                    throw;
                 }
             }
         }

@@ -592,6 +592,11 @@ namespace MK9_System_Manager
         private void dataGridViewAA_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             DataGridView dataGrid = (DataGridView)sender;
+            // A click on the column header text comes with row -1.
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
             DataGridViewCell dataGridCell = dataGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
             if (e.ColumnIndex == (int)ColumnAA.Led)
             {
@@ -646,7 +651,7 @@ namespace MK9_System_Manager
         }
 
         /// <summary>
-        /// This builds the alarm list from the controller and the antennas, appends it to the
+        /// This builds the alarm list from the controller and the antennas, writes it to the
         /// labels, and drives the blinking lamps.
         /// </summary>
         private void SetLabelAlarm()
@@ -715,9 +720,10 @@ namespace MK9_System_Manager
                     this.labelAlarmDisplay.Visible = false;
                     this.labelAlarmNo.Visible = false;
                 }
-                // A line break is inserted before every fourth code. One-character codes are
-                // padded with two spaces and two-character codes with one space. Longer codes are
-                // not appended.
+                // The list is rebuilt on every tick. A line break is inserted before every fourth
+                // code. One-character codes are padded with two spaces and two-character codes
+                // with one space. Longer codes are not appended.
+                this.labelAlarmNo.Text = "";
                 for (int i = 0; i < nAlarm; i++)
                 {
                     this.labelAlarmDisplay.Visible = true;
@@ -744,6 +750,7 @@ namespace MK9_System_Manager
                     this.labelAlarmDisplayPortable.Visible = false;
                     this.labelAlarmNoPortable.Visible = false;
                 }
+                this.labelAlarmNoPortable.Text = "";
                 for (int i = 0; i < nAlarm; i++)
                 {
                     this.labelAlarmDisplayPortable.Visible = true;
@@ -1098,10 +1105,10 @@ namespace MK9_System_Manager
                 return;
             }
 
-            // If the ack fails, the LED state and isDataSetting are left as they were.
+            // Any ack ends the pending state. If it fails, the LED state is left as it was.
+            this.isDataSetting = false;
             if (e.Success == true)
             {
-                this.isDataSetting = false;
                 // The returned MAC bytes are turned back into text, so they can be matched against
                 // the MacAddress cell as displayed.
                 string mac = Utility.GetMacAddress(e.MacAddress);
@@ -1131,9 +1138,9 @@ namespace MK9_System_Manager
                 return;
             }
 
+            this.isDataSetting = false;
             if (e.Success == true)
             {
-                this.isDataSetting = false;
                 string mac = Utility.GetMacAddress(e.MacAddress);
 
                 foreach (DataGridViewRow row in this.dataGridViewAA.Rows)
@@ -1280,7 +1287,11 @@ namespace MK9_System_Manager
             this.dataGridViewAA.Rows.Clear();
 
             //Set column hearder name, column alignments Etc.
-            this.dataGridViewAA.Font = new Font(dataGridViewAA.Font.Name, 12f);
+            // The font is made once, not on every response.
+            if (this.dataGridViewAA.Font.Size != 12f)
+            {
+                this.dataGridViewAA.Font = new Font(dataGridViewAA.Font.Name, 12f);
+            }
             this.dataGridViewAA.DefaultCellStyle.ForeColor = Color.Black;
             this.dataGridViewAA.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             this.dataGridViewAA.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
@@ -1373,7 +1384,11 @@ namespace MK9_System_Manager
             this.dataGridViewBP.Rows.Clear();
 
             //Set column hearder name, column alignments Etc.
-            this.dataGridViewBP.Font = new Font(dataGridViewBP.Font.Name, 12f);
+            // The font is made once, not on every response.
+            if (this.dataGridViewBP.Font.Size != 12f)
+            {
+                this.dataGridViewBP.Font = new Font(dataGridViewBP.Font.Name, 12f);
+            }
             this.dataGridViewBP.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             this.dataGridViewBP.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             this.dataGridViewBP.RowTemplate.Height = 42;

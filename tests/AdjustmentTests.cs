@@ -76,8 +76,8 @@ namespace MK9_System_Manager.Tests
         }
 
         /// <summary>Version up: the chosen file arrives in the stand-in's /home/root, which gets the request naming it
-        /// and completes; the folder is remembered in FileDirectry.</summary>
-        private static void VersionUp(StandIn controller, Form form, string button, string request)
+        /// and completes; the folder is remembered in FileDirectry (unless the key is gone).</summary>
+        private static void VersionUp(StandIn controller, Form form, string button, string request, bool remembered = true)
         {
             string dir = Path.Combine(Path.GetTempPath(), "fw-" + Guid.NewGuid().ToString("N"));
             string file = Path.Combine(dir, button + ".dupdate");
@@ -89,7 +89,7 @@ namespace MK9_System_Manager.Tests
             Assert.True(Ui.ChooseFile(file));
             Assert.NotNull(controller.WaitForLine("recv FIRM_UPDATE_REQ " + request + " path=/home/root/" + button + ".dupdate", from));
             Assert.NotNull(controller.WaitForLine("send FIRM_UPDATE_COMP_RESP status=0", from));
-            Assert.Equal(dir, ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["FileDirectry"].Value);
+            if (remembered) Assert.Equal(dir, ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["FileDirectry"].Value);
             Directory.Delete(dir, true);
         }
 
@@ -244,6 +244,20 @@ namespace MK9_System_Manager.Tests
                 Confirmed(controller, form, "buttonWrite", Properties.Resources.StartWrite, "recv MCID_WRITE_REQ mcid=87654321");
                 VersionUp(controller, form, "btVersionUpCPU", "kind=0 timing=0 mac=00:00:00:00:00:00");
                 VersionUp(controller, form, "btVersionUpDECT", "kind=2 timing=0 mac=00:00:00:00:00:00");
+                // Without the FileDirectry key the folder cannot be remembered, but the file still goes up.
+                Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+                string folder = config.AppSettings.Settings["FileDirectry"].Value;
+                config.AppSettings.Settings.Remove("FileDirectry");
+                config.Save();
+                try
+                {
+                    VersionUp(controller, form, "btVersionUpCPU", "kind=0 timing=0 mac=00:00:00:00:00:00", false);
+                }
+                finally
+                {
+                    config.AppSettings.Settings.Add("FileDirectry", folder);
+                    config.Save();
+                }
                 Back(form);
             }
         }

@@ -242,6 +242,16 @@ namespace MK9_System_Manager.Tests
                 Assert.True(Ui.ChooseFile(file));
                 Assert.Equal(Properties.Resources.OverRangeRFPower, Ui.CloseMessageBox());
 
+                // A file that leaves LINE4's wire unset: Write sends the bank with that line at 0.
+                File.WriteAllText(file, File.ReadAllText(file).Replace("<RFpowIndex>3</RFpowIndex>", "<RFpowIndex>1</RFpowIndex>")
+                    .Replace("<WireLineValIV>1</WireLineValIV>", "<WireLineValIV>-1</WireLineValIV>"));
+                Ui.Post(() => F<Button>(form, "buttonImport").PerformClick());
+                Assert.True(Ui.ChooseFile(file));
+                Assert.Equal(Properties.Resources.FileRead, Ui.CloseMessageBox());
+                Write(controller, form, "buttonWrite", 0);
+                string temp = Bank(controller, 0);
+                Assert.Equal(new[] { "01", "00" }, new[] { 11, 14 }.Select(i => Byte(temp, i)));
+
                 Back(controller, form);
             }
             File.Delete(file);
@@ -311,6 +321,21 @@ namespace MK9_System_Manager.Tests
                 Back(controller, form);
             }
             File.Delete(file);
+        }
+
+        [Fact]
+        public void LogGetWithoutTheControllersScpShowsThatItFailed()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "mc_log-" + Guid.NewGuid().ToString("N") + ".log");
+            using (StandIn controller = StandIn.Controller())
+            {
+                Form form = Open(controller);
+                Ui.Post(() => F<Button>(form, "buttonGetLog").PerformClick());
+                Assert.Equal(Properties.Resources.StartGetToLog, Ui.CloseMessageBox(answer: DialogResult.OK));
+                Assert.True(Ui.ChooseFile(file));
+                Assert.Equal(Properties.Resources.LogGetFailed, Ui.CloseMessageBox(30000));
+                Back(controller, form);
+            }
         }
 
         [Fact]

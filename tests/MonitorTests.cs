@@ -188,8 +188,53 @@ namespace MK9_System_Manager.Tests
             Ui.Run(() => click.Invoke(aa, new object[] { new DataGridViewCellEventArgs(5, 0) }));
             Assert.NotNull(controller.WaitForLine("recv AA_LED_OFF_REQ", from));
             Assert.True(Ui.WaitFor(() => Monitor.Cell(aa, 0, 5) == "OFF"));
+            // a click on the LED column's header text (row -1, as .NET raises it; Mono does not) sends nothing
+            from = controller.LineCount;
+            MethodInfo handler = monitor.GetType().GetMethod("dataGridViewAA_CellContentClick", BindingFlags.Instance | BindingFlags.NonPublic);
+            Ui.Run(() => handler.Invoke(monitor, new object[] { aa, new DataGridViewCellEventArgs(5, -1) }));
+            Assert.Null(controller.WaitForLine("recv AA_LED_", from, 1000));
             Monitor.Back(monitor);
             controller.Command("aa 1 name AA-1");
+        }
+
+        [Fact]
+        public void ARejectedLedRequestLeavesTheAntennaTabUpdating()
+        {
+            Form monitor = Monitor.Open();
+            Monitor.Click(monitor, "buttonActiveAntena");
+            var aa = Ui.Field<DataGridView>(monitor, "dataGridViewAA");
+            Assert.True(Ui.WaitFor(() => aa.Rows.Count == 3));
+            MethodInfo click = typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic);
+            int from = controller.LineCount;
+            // a MAC the controller does not know (the antenna was swapped since the last poll): it answers with failure
+            Ui.Run(() =>
+            {
+                string mac = Monitor.Cell(aa, 0, 2);
+                aa.Rows[0].Cells[2].Value = mac.Substring(0, mac.Length - 2) + "99";
+                click.Invoke(aa, new object[] { new DataGridViewCellEventArgs(5, 0) });
+            });
+            Assert.NotNull(controller.WaitForLine("(unknown)", from));
+            controller.Command("aa 3 name Renamed");
+            Assert.True(Ui.WaitFor(() => Enumerable.Range(0, aa.Rows.Count).Any(r => Monitor.Cell(aa, r, 1) == "Renamed")));
+            Monitor.Back(monitor);
+            controller.Command("aa 3 name AA-3");
+        }
+
+        [Fact]
+        public void AlarmListIsNotRepeatedWhileTheAntennaTabIsShown()
+        {
+            controller.Command("mc alarm 5");
+            Form monitor = Monitor.Open();
+            Monitor.Click(monitor, "buttonActiveAntena");
+            var label = Ui.Field<Label>(monitor, "labelAlarmNo");
+            Assert.NotNull(controller.WaitForLine("recv MONITOR_AA_REQ", controller.LineCount));
+            Assert.NotNull(controller.WaitForLine("recv MONITOR_AA_REQ", controller.LineCount));
+            string shown = Ui.Run(() => label.Text);
+            Assert.NotNull(controller.WaitForLine("recv MONITOR_AA_REQ", controller.LineCount));
+            Assert.NotNull(controller.WaitForLine("recv MONITOR_AA_REQ", controller.LineCount));
+            Assert.Equal(shown, Ui.Run(() => label.Text));
+            Monitor.Back(monitor);
+            controller.Command("mc alarm 0");
         }
     }
 
