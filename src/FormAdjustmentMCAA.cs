@@ -613,12 +613,18 @@ System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResu
                     if (ofd.FileName != null)
                     {
                         initialDirectry = System.IO.Path.GetDirectoryName(@ofd.FileName);
-                        System.Configuration.Configuration config = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None);
-                        // The "FileDirectry" key must already exist in the exe config. If it
-                        // doesn't, this throws inside the try, and no upload or update request
-                        // happens.
-                        config.AppSettings.Settings["FileDirectry"].Value = initialDirectry;
-                        config.Save();
+                        // A missing "FileDirectry" key or a config that cannot be written only
+                        // loses the folder; the upload still goes ahead.
+                        try
+                        {
+                            System.Configuration.Configuration config = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None);
+                            config.AppSettings.Settings["FileDirectry"].Value = initialDirectry;
+                            config.Save();
+                        }
+                        catch (Exception ex)
+                        {
+                            Console.WriteLine(ex);
+                        }
                     }
                     using (Renci.SshNet.ScpClient client = new Renci.SshNet.ScpClient(System.Configuration.ConfigurationManager.AppSettings["IPAddress"], Convert.ToInt32("22"), "root", "<ssh-password>"))
                     {
