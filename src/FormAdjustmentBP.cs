@@ -99,6 +99,13 @@ namespace MK9_System_Manager
         //CheckComPortメソッド
         private void CheckComPort()
         {
+            // The arrival thread hands the scan to the UI thread, where the button handlers use
+            // serialPort1 and Error_str too, so the two never run at the same time.
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(CheckComPort));
+                return;
+            }
             try
             {
                 // ComPort情報を取得
@@ -106,14 +113,18 @@ namespace MK9_System_Manager
                 // ComPortの名前を取得(ex. COM3)
                 foreach (var device in devices)
                 {
-                    GetComPortName(device, out portName);
+                    string name;
+                    GetComPortName(device, out name);
                     // 何かしらポートが繋がったら通信処理試行
-                    if (!string.IsNullOrEmpty(portName) && portName != "COM1")
+                    if (!string.IsNullOrEmpty(name) && name != "COM1")
                     {
+                        portName = name;
                         WriteLog(LogLevel.Info, portName + "を見つけました");
-                        // This runs on the worker thread. Log lines reach the form only through
-                        // WriteLog, which marshals to the UI thread.
+                        // The first port that answers with its model is kept in portName; later
+                        // devices are not tried.
+                        res_model = null;
                         Adjustment_Command();
+                        if (res_model != null) break;
                     }
                 }
             }
@@ -144,9 +155,10 @@ namespace MK9_System_Manager
             return _temp;
         }
         /// <summary>
-        /// Sets portName to the text inside the first pair of brackets in Name. For example, "USB
-        /// Serial Device (COM12)" gives "COM12". If Name matches the COM pattern but has no
-        /// brackets, the result is an empty string, which CheckComPort skips.
+        /// Sets portName to the COM name in brackets in Name. For example, "USB Serial Device
+        /// (COM12)" gives "COM12"; other bracketed text before it is passed over. If Name matches
+        /// the COM pattern but has no "(COMn)", the result is an empty string, which CheckComPort
+        /// skips.
         /// </summary>
         private void GetComPortName(ManagementObject device, out String portName)
         {
@@ -157,7 +169,7 @@ namespace MK9_System_Manager
             string temp = name.ToString();
             if (portNameRegex.IsMatch(temp))
             {
-                var pattern = @"(\()(?<portName>.+?)(\))";
+                var pattern = @"(\()(?<portName>COM[1-9][0-9]?[0-9]?)(\))";
                 portName = Regex.Match(temp, pattern).Groups["portName"].Value;
                 Console.WriteLine(portName);
             }
@@ -377,8 +389,8 @@ namespace MK9_System_Manager
 
         /// <summary>
         /// Toggles the all-on LCD test the same way LCDON does, with "1" to start and "0" to end.
-        /// While it runs, backbutton is true, so closing the window does not exit the application.
-        /// The other display tests are disabled until it ends.
+        /// Closing the window while it runs exits the application, as any close not through Back
+        /// does. The other display tests are disabled until it ends.
         /// </summary>
         private void buttonAllOnLCD_Click(object sender, EventArgs e)
         {
@@ -392,7 +404,6 @@ namespace MK9_System_Manager
                         if (LCDON == "1")
                     {
                         LCDON = "0";
-                        this.backbutton = true;
                         this.buttonAllOnLCD.BackColor = System.Drawing.SystemColors.Info;
                         this.buttonAllOffLCD.Enabled = false;
                         this.buttonEachOnLED.Enabled = false;
@@ -446,7 +457,6 @@ namespace MK9_System_Manager
                     if (LCDOFF == "1")
                     {
                         LCDOFF = "0";
-                        this.backbutton = true;
                         this.buttonAllOffLCD.BackColor = System.Drawing.SystemColors.Info;
                         this.buttonAllOnLCD.Enabled = false;
                         this.buttonEachOnLED.Enabled = false;
@@ -960,8 +970,8 @@ namespace MK9_System_Manager
         }
 
         /// <summary>
-        /// The port is closed if it is still open. A user close that did not come through Back or
-        /// an active LCD test exits the whole application, since the main menu stays hidden.
+        /// The port is closed if it is still open. A user close that did not come through Back
+        /// exits the whole application, since the main menu stays hidden.
         /// </summary>
         private void FormAdjustmentBP_FormClosed(object sender, FormClosedEventArgs e)
         {
@@ -1020,6 +1030,8 @@ namespace MK9_System_Manager
                         requestStream.Write(bytes, 0, n);
                     }
 
+                    // The request stream is closed first, which completes the upload.
+                    requestStream.Close();
                     // アップロードした結果を受け取る
                     response = (FtpWebResponse)request.GetResponse();
                     Console.WriteLine("{0}: {1}", response.StatusCode,
@@ -1138,7 +1150,7 @@ namespace MK9_System_Manager
 
         /// <summary>
         /// Enters adjustment mode first, then reads model and version into res_model and res_ver.
-        /// Called from the UI thread on Shown and from a worker thread on device arrival.
+        /// Called on the UI thread, on Shown and from the device-arrival scan.
         /// </summary>
         public void Adjustment_Command()
         {

@@ -269,11 +269,12 @@ namespace MK9_System_Manager
             {
                 //ポートを開いて設定を読み込む
                 USB_SerialOpen();
-                // If the port cannot be opened, the return skips initialize = true. The finally
-                // still closes the port, so initialize stays false and communication-system
-                // changes never reset the group combos.
+                // If the port cannot be opened, nothing is read; initialize is still set before
+                // the return, so communication-system changes reset the group combos. The finally
+                // still closes the port.
                 if (!serialPort1.IsOpen)
                 {
+                    initialize = true;
                     return;
                 }
                 //ポートが閉じられているのでない場合：シリアル通信
@@ -1617,6 +1618,8 @@ namespace MK9_System_Manager
                         {
                             //表示形式を決める
                             comboBoxSelectGroupB.SelectedValue = int.Parse(TestValue[i]);
+                            // A B equal to the one shown raises no event: BGroup is taken again.
+                            BGroup = comboBoxSelectGroupB.SelectedValue?.ToString();
                         }
 
                         //通話グループ（送信）
@@ -1873,6 +1876,11 @@ namespace MK9_System_Manager
                         serialPort1.Close();
                         Error_str = null;
                     }
+                }
+                else
+                {
+                    // Cancelled: the port opened for the transfer is closed again.
+                    serialPort1.Close();
                 }
             }
             else
@@ -2370,6 +2378,9 @@ namespace MK9_System_Manager
             //通話グループB
             int BPvalue9 = serial.ReadGroupB(ref Error_str, (int)comboBoxCommunicateGroup.SelectedValue);
             comboBoxSelectGroupB.SelectedValue = BPvalue9;
+            // A B equal to the one shown raises no event, so BGroup, cleared above, is taken
+            // again from the combo for the check of later changes.
+            BGroup = comboBoxSelectGroupB.SelectedValue?.ToString();
 
             //通話グループ（送信）
             side = serial.ReadTolkGroup(ref Error_str);

@@ -33,10 +33,10 @@ namespace MK9_System_Manager
 				switch ((FormEasySetting.DBT)m.WParam.ToInt32())
 				{
 				case FormEasySetting.DBT.DBT_DEVICEARRIVAL:
-					// Device scanning and serial reads block, so arrival is handled off the UI
-					// thread; WriteLog, setText and ButtonFlagCheck marshal back through Invoke.
-					// The thread copies the form's UI culture so resource strings shown from it
-					// match the screen's language.
+					// The arrival message returns at once: a thread hands the scan to the UI thread
+					// (CheckComPort invokes itself there), where the grid, portName and serialPort1
+					// are used by the button handlers too. The thread copies the form's UI culture
+					// so resource strings shown from it match the screen's language.
 					new Thread(delegate()
 					{
 						this.CheckComPort();
@@ -63,16 +63,23 @@ namespace MK9_System_Manager
 
 		private void CheckComPort()
 		{
+			if (this.InvokeRequired)
+			{
+				this.Invoke(new MethodInvoker(this.CheckComPort));
+				return;
+			}
 			try
 			{
 				List<ManagementObject> serialDevices = this.GetSerialDevices();
 				foreach (ManagementObject device in serialDevices)
 				{
-					this.GetComPortName(device, out this.portName);
-					// COM1 is skipped, so only other numbered ports are opened. Each matching
-					// device overwrites portName, so after the loop it holds the last one tried.
-					if (!string.IsNullOrEmpty(this.portName) && !(this.portName == "COM1"))
+					string name;
+					this.GetComPortName(device, out name);
+					// COM1 is skipped, so only other numbered ports are opened. portName takes
+					// each port tried, and the loop stops at the first one read, so it is kept.
+					if (!string.IsNullOrEmpty(name) && !(name == "COM1"))
 					{
+						this.portName = name;
 						this.WriteLog(FormEasySetting.LogLevel.Info, this.portName + "を見つけました");
 						this.USB_SerialOpen();
 						if (this.serialPort1.IsOpen)
@@ -86,6 +93,7 @@ namespace MK9_System_Manager
 								this.USB_Read();
 								this.connected = true;
 								this.ButtonFlagCheck();
+								break;
 							}
 							catch (Exception e)
 							{
@@ -144,10 +152,9 @@ namespace MK9_System_Manager
 			string text = propertyValue.ToString();
 			if (regex.IsMatch(text))
 			{
-				// Takes the first text in parentheses, e.g. "USB Serial Device (COM5)" gives
-				// "COM5". If the name's first parenthesised text is something else, that text is
-				// returned instead.
-				string text2 = "(\\()(?<portName>.+?)(\\))";
+				// Takes the COM name in parentheses, e.g. "USB Serial Device (COM5)" gives
+				// "COM5"; other parenthesised text before it is passed over.
+				string text2 = "(\\()(?<portName>COM[1-9][0-9]?[0-9]?)(\\))";
 				portName = Regex.Match(text, text2).Groups["portName"].Value;
 				Console.WriteLine(portName);
 			}
@@ -253,9 +260,8 @@ namespace MK9_System_Manager
 		{
 			int height = Screen.GetWorkingArea(this).Height;
 			int width = Screen.GetWorkingArea(this).Width;
-			// Compares the working-area width with the form's Height, not its Width, so a form
-			// wider than the screen but shorter than it stays unmaximised.
-			if (height < base.Height || width < base.Height)
+			// A form taller or wider than the working area is maximised.
+			if (height < base.Height || width < base.Width)
 			{
 				base.WindowState = FormWindowState.Maximized;
 			}
@@ -270,17 +276,14 @@ namespace MK9_System_Manager
 					this.AddTcpEventHandler();
 				}
 				this.USB_SerialOpen();
-				if (!this.serialPort1.IsOpen)
+				// Without an open port nothing is read, but the lines after the block still run,
+				// so status responses fill the ID and name fields.
+				if (this.serialPort1.IsOpen)
 				{
-					// A return inside try still runs finally, so the port is closed; the grid
-					// selection and isShowWindow lines after the block are skipped, though, so
-					// status responses never fill the fields until the form is shown with an open
-					// port.
-					return;
+					this.USB_Read();
+					this.connected = true;
+					this.ButtonFlagCheck();
 				}
-				this.USB_Read();
-				this.connected = true;
-				this.ButtonFlagCheck();
 			}
 			catch (Exception ex)
 			{
@@ -459,9 +462,8 @@ namespace MK9_System_Manager
 			int num = this.serial.ReadBPNo(ref this.Error_str);
 			string text = null;
 			this.serial.ReadBPID(ref text, ref this.Error_str);
-			// USB_Read runs on both the UI thread and the device-arrival thread, so the labels are
-			// set through Invoke when needed. The grid cells further down are assigned directly
-			// even from the worker thread.
+			// USB_Read runs on the UI thread (the device-arrival scan is invoked there too); the
+			// Invoke branch is kept for any other caller.
 			if (this.InvokeRequired)
 			{
 				this.Invoke(new FormEasySetting.setTextDelegate(this.setText), new object[] { num, text });
@@ -544,10 +546,9 @@ namespace MK9_System_Manager
 
 		private void textBoxMCName_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			// Allows printable ASCII from '!' to DEL plus backspace, so spaces are rejected. The
-			// load path accepts only '!' to '~', so DEL typed here would be refused when read back
-			// from a file.
-			if ((e.KeyChar < '!' || '\u007f' < e.KeyChar) && e.KeyChar != '\b')
+			// Allows printable ASCII from '!' to '~' plus backspace, so spaces and DEL are
+			// rejected, as in the load path.
+			if ((e.KeyChar < '!' || '~' < e.KeyChar) && e.KeyChar != '\b')
 			{
 				e.Handled = true;
 			}

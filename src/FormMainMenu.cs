@@ -14,6 +14,8 @@ namespace MK9_System_Manager
     {
         private bool is_testing_port;
         private bool is_required_port_test;
+        // Guards the two flags above between WndProc and the scan thread.
+        private readonly object portTestLock = new object();
         // Windowsイベント:デバイス変更
         private enum WINDOW_MESSAGES
         {
@@ -45,19 +47,26 @@ namespace MK9_System_Manager
                     case DBT.DBT_DEVICEARRIVAL:
                     // The loop checks is_testing_port five times with no wait between checks. If a
                     // test is still running on the last check, a rerun is flagged instead of
-                    // starting a second CheckComPort thread.
-                    for (int i = 0; i <= 4; ++i)
+                    // starting a second CheckComPort thread. The lock makes the check and the
+                    // claim below one step against the scan's own end-of-pass check.
+                    lock (portTestLock)
                     {
-                        if (!is_testing_port) break;
-                        if (4 == i)
+                        for (int i = 0; i <= 4; ++i)
                         {
-                            // The running CheckComPort sees this flag after its current pass and
-                            // restarts its attempts, so a device plugged in during a test still
-                            // gets scanned.
-                            is_required_port_test = true;
-                            base.WndProc(ref m);
-                            return;
+                            if (!is_testing_port) break;
+                            if (4 == i)
+                            {
+                                // The running CheckComPort sees this flag after its current pass and
+                                // restarts its attempts, so a device plugged in during a test still
+                                // gets scanned.
+                                is_required_port_test = true;
+                                base.WndProc(ref m);
+                                return;
+                            }
                         }
+                        // Claimed before the thread starts, so a second arrival close behind
+                        // flags a rerun instead of starting a second scan.
+                        is_testing_port = true;
                     }
                     //デバイス追加処理
                     var threadConnect = new Thread(CheckComPort);
@@ -83,7 +92,8 @@ namespace MK9_System_Manager
         {
             bool flag_testres_ok = false;
             // This must stay set for the whole scan, because WndProc reads it to decide between
-            // starting a thread and flagging a rerun. It is cleared only after the loop ends.
+            // starting a thread and flagging a rerun. It is cleared only when the loop ends, under
+            // the lock together with the last look at the rerun flag.
             is_testing_port = true;
 
             // This makes up to two scan passes and leaves early on the first port that passes
@@ -92,6 +102,9 @@ namespace MK9_System_Manager
             {
                 try
                 {
+                    // Each pass starts unfound, so a rerun that finds nothing does not keep the
+                    // previous pass's result.
+                    flag_testres_ok = false;
                     USBSerial usbserial = new USBSerial();
                     foreach (ManagementObject device in GetSerialDevices())
                     {
@@ -124,9 +137,16 @@ namespace MK9_System_Manager
 
                 // The rerun request wins over a successful result. The connection is cleared first
                 // so the buttons stay disabled until the new scan finishes.
-                if (is_required_port_test)
+                bool rerun;
+                lock (portTestLock)
                 {
+                    rerun = is_required_port_test;
                     is_required_port_test = false;
+                    // Cleared with the flag read above, so an arrival in between is not lost.
+                    if (!rerun && (flag_testres_ok || i == 1)) is_testing_port = false;
+                }
+                if (rerun)
+                {
                     BPconnect = false;
                     EnableControls();
                     // Setting i to -1 makes the loop's ++i bring it back to 0, which gives a full
@@ -135,7 +155,6 @@ namespace MK9_System_Manager
                 }
                 else if (flag_testres_ok) break;
             }
-            is_testing_port = false;
         }
 
         private List<ManagementObject> GetSerialDevices()
@@ -180,9 +199,10 @@ namespace MK9_System_Manager
             var instanceName = nameObj.ToString();
             if (regex.IsMatch(instanceName))
             {
-                // This takes the text inside the first pair of parentheses. For "USB Serial Port
-                // (COM3)" it gives "COM3". If there are no parentheses, portName stays empty.
-                var pattern2 = @"(\()(?<portName>.+?)(\))";
+                // This takes the COM name in parentheses. For "USB Serial Port (COM3)" it gives
+                // "COM3", and other parenthesised text before it is passed over. If there is no
+                // "(COMn)", portName stays empty.
+                var pattern2 = @"(\()(?<portName>COM[1-9][0-9]?[0-9]?)(\))";
                 portName = Regex.Match(instanceName, pattern2).Groups["portName"].Value;
                 Console.WriteLine(portName);
             }
@@ -279,7 +299,8 @@ namespace MK9_System_Manager
             this.buttonAdjustPortable.Enabled = false;
 
             // Ports are scanned once at load, because a device that was already plugged in raises
-            // no arrival message.
+            // no arrival message. The scan is claimed here, on the UI thread as WndProc claims it.
+            is_testing_port = true;
             var tankThread = new Thread(CheckComPort);
             tankThread.IsBackground = true;
             tankThread.Start();

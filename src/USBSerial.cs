@@ -409,6 +409,10 @@ namespace MK9_System_Manager
                             throw new System.Exception();
                         }
                     }
+                    else
+                    {
+                        return;
+                    }
                 }
                 else
                 {
@@ -449,6 +453,10 @@ namespace MK9_System_Manager
                             Error_str = global::MK9_System_Manager.Properties.Resources.Grid + "[3, " + i.ToString() + "]:" + global::MK9_System_Manager.Properties.Resources.MCIDNameTooLong;
                             throw new System.Exception();
                         }
+                    }
+                    else
+                    {
+                        return;
                     }
                 }
                 else

@@ -120,6 +120,12 @@ namespace MK9_System_Manager.Tests
                 Form form = null;
                 Assert.True(Ui.WaitFor(() => (form = Ui.OpenForm("FormAdjustmentBP")) != null));
 
+                // A device arrives and a second port (COM4, which does not open) is listed after the
+                // belt pack's: the scan keeps the port that answered.
+                Directory.CreateDirectory(Path.Combine(Environment.CurrentDirectory, "COM4"));
+                Ui.Post(() => form.GetType().GetMethod("CheckComPort", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null));
+                Assert.Equal(Properties.Resources.TransitionAdjustment, Ui.CloseMessageBox(30000));
+
                 Serial(bp, form, "buttonEachOnLED", "ledtest 1", Properties.Resources.StartLEDTest);
                 Serial(bp, form, "buttonEachOnLED", "ledtest 0", Properties.Resources.FinishLEDTest);
                 Serial(bp, form, "buttonAllOnLCD", "lcdon 1", Properties.Resources.StartAllOnLCD);

@@ -261,5 +261,19 @@ namespace MK9_System_Manager.Tests
                 Back(form);
             }
         }
+
+        [Fact]
+        public void AfterReadingTheDefaultGroupsAnAEqualToBIsRefused()
+        {
+            // 2G+PGM with A=1, B=3, the groups the screen already shows.
+            using (StandIn bp = StandIn.BeltPack("--set cgroup=1 --set group.0=1 --set group.1=3"))
+            {
+                Form form = Open(bp);
+                Ui.Post(() => Ui.Field<ComboBox>(form, "comboBoxSelectGroupA").SelectedValue = 3);
+                Assert.Equal(Resources.SelChangeError, Ui.CloseMessageBox(5000, DialogResult.OK));
+                Assert.Equal(1, Value(form, "comboBoxSelectGroupA"));
+                Back(form);
+            }
+        }
     }
 }
