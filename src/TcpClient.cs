@@ -1978,11 +1978,6 @@ namespace MK9_System_Manager
                     // 再度受信待受け
                     this.socket.BeginReceive(this.receiveTempBuffer, 0, bufferSize, SocketFlags.None, new AsyncCallback(OnPacketReceived), this.socket);
                 }
-                else
-                {
-                    // 相手が接続を閉じた(0バイト受信)。ソケットを閉じ、ポーリングに切断を検知させる
-                    socket.Close();
-                }
             }
             catch (Exception ex)
             {

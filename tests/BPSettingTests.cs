@@ -13,6 +13,8 @@ namespace MK9_System_Manager.Tests
         /// <summary>The port scan that the main menu starts at its load and on a device arrival (WndProc).</summary>
         internal static void FindBeltPack()
         {
+            // after the scan that the main menu starts at its load, which uses the same serial port
+            Assert.True(Ui.WaitFor(() => !Ui.Field<bool>(Ui.MainMenu, "is_testing_port")));
             typeof(FormMainMenu).GetMethod("CheckComPort", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Ui.MainMenu, null);
         }
 
