@@ -54,6 +54,8 @@ namespace MK9_System_Manager.Tests
 
         public static void Back(Form monitor)
         {
+            // as a user can: once the wait box (modal) is gone, so that Back does not run inside its loop
+            Assert.True(Ui.WaitFor(() => !Ui.Field<PopUpMessage>(monitor, "popUpWaitDataDialog").Visible));
             // each panel has its own Back button
             Ui.Run(() => new[] { "buttonBackMC", "buttonBackAA", "buttonBackBP", "buttonBackPortable" }
                 .Select(name => Ui.Field<Button>(monitor, name)).First(button => button.Visible).PerformClick());
