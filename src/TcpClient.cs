@@ -1143,8 +1143,8 @@ namespace MK9_System_Manager
         /// </summary>
         /// <param name="input">入力子機番号</param>
         /// <param name="output">出力子機番号</param>
-        /// <param name="isCoonect">接続フラグ(true:接続/false:切断)</param>
-        public void Send_SetSoundRooting(byte input, byte output, bool isCoonect)
+        /// <param name="isConnect">接続フラグ(true:接続/false:切断)</param>
+        public void Send_SetSoundRooting(byte input, byte output, bool isConnect)
         {
             if (!IsConnected())
             {
@@ -1155,7 +1155,7 @@ namespace MK9_System_Manager
             data[0] = input;
             data[1] = output;
             // The last byte is 0x01 to connect the two handsets and 0x00 to disconnect them.
-            data[2] = (byte)(isCoonect ? 0x01 : 0x00);
+            data[2] = (byte)(isConnect ? 0x01 : 0x00);
 
             CommonLog.CLog.AddLog(Common.CommonLog.enLogLevel.LINFO, "音声ルーティング設定要求送信");
             Send(CommandCode.SOUND_ROOTING_REQ, data);
@@ -1550,27 +1550,27 @@ namespace MK9_System_Manager
                 return;
             }
 
-            int level1;
+            int rfLevel;
             // 0 selects the high level, 1 the mid level, and any other value the low level. Values
             // come from the last RF_LEVEL_GET reply, or 0 before one arrives.
             if (level == 0)
             {
-                level1 = m_RfLevelHigh;
+                rfLevel = m_RfLevelHigh;
             }
             else if (level == 1)
             {
-                level1 = m_RfLevelMid;
+                rfLevel = m_RfLevelMid;
             }
             else
             {
-                level1 = m_RfLevelLow;
+                rfLevel = m_RfLevelLow;
             }
 
             List<byte> data = new List<byte>();
             data.AddRange(macAddr);
             data.Add(level); // 強弱
             data.Add(0);     // CH
-            data.AddRange(Utility.GetBytes(level1, 2));
+            data.AddRange(Utility.GetBytes(rfLevel, 2));
             Send(CommandCode.RF_LEVEL_OUTPUT_REQ, data.ToArray());
         }
 
@@ -1917,9 +1917,9 @@ namespace MK9_System_Manager
             // Returns the current ID, then advances it, wrapping from 0xFF back to 0x00. After 256
             // sends an ID is used again. If an older request with that ID is still waiting for its
             // reply, its entry in currentSendList is overwritten.
-            byte backupData = cycleId;
+            byte currentCycleId = cycleId;
             this.cycleId = (this.cycleId == 0xFF) ? (byte)0x00 : (byte)(this.cycleId + 1);
-            return backupData;
+            return currentCycleId;
         }
 
         /// <summary>
@@ -2645,10 +2645,10 @@ namespace MK9_System_Manager
                     {
                         //音声マトリクス
                         int self = 10;
-                        int opppnent = 9;
+                        int opponent = 9;
                         for (int i = 0; i < self; i++)
                         {
-                            for (int j = 0; j < opppnent; j++)
+                            for (int j = 0; j < opponent; j++)
                             {
                                 monitorInfo.SoundMatrix[i, j] = recv[startIndex++];
                             }
@@ -2800,13 +2800,13 @@ namespace MK9_System_Manager
                         startIndex++;//保留
                         // Each device carries a 16-byte field, but only its first 5 bytes are
                         // turned into the ID string.
-                        int macAddrLength = 16;  //ASCIIデータ
-                        byte[] buffer = new byte[macAddrLength];
-                        Array.Copy(recv, startIndex, buffer, 0, macAddrLength);
+                        int idFieldLength = 16;  //ASCIIデータ
+                        byte[] buffer = new byte[idFieldLength];
+                        Array.Copy(recv, startIndex, buffer, 0, idFieldLength);
                         byte[] id = new byte[5];
                         Array.Copy(buffer, 0, id, 0, 5);
                         monitor.ID = Utility.ConvertByteToString(id, false);
-                        startIndex += macAddrLength;
+                        startIndex += idFieldLength;
 
                         monitor.Number = (recv[startIndex] << 8) + recv[startIndex + 1];
                         startIndex += 2;
@@ -3502,8 +3502,8 @@ namespace MK9_System_Manager
 
                 // The volume is 2 bytes big-endian at offset 10 in the frame, which is payload
                 // offset 2.
-                int count = 6 + 4; //ボリュームはファイルロードに格納されている位置が４バイトずれる
-                m_nVR = (recv[count] << 8 & 0xFF00) + recv[count + 1];
+                int volumeIndex = 6 + 4; //ボリュームはファイルロードに格納されている位置が４バイトずれる
+                m_nVR = (recv[volumeIndex] << 8 & 0xFF00) + recv[volumeIndex + 1];
                 m_bVrUpdate = true;
                 return;
             }
@@ -3559,10 +3559,10 @@ namespace MK9_System_Manager
 
                 // The three RF levels are each 2 bytes big-endian, starting at frame offset 14, in
                 // the order high, mid, low.
-                int count = 12 + 2;//RF送信出力値はファイルロードに格納されている位置が2バイトずれる
-                m_RfLevelHigh = (recv[count] << 8 & 0xFF00) + recv[count + 1];
-                m_RfLevelMid = (recv[count + 2] << 8 & 0xFF00) + recv[count + 3];
-                m_RfLevelLow = (recv[count + 4] << 8 & 0xFF00) + recv[count + 5];
+                int levelIndex = 12 + 2;//RF送信出力値はファイルロードに格納されている位置が2バイトずれる
+                m_RfLevelHigh = (recv[levelIndex] << 8 & 0xFF00) + recv[levelIndex + 1];
+                m_RfLevelMid = (recv[levelIndex + 2] << 8 & 0xFF00) + recv[levelIndex + 3];
+                m_RfLevelLow = (recv[levelIndex + 4] << 8 & 0xFF00) + recv[levelIndex + 5];
                 m_bRfLevelUpdate = true;
                 return;
             }
