@@ -1206,10 +1206,8 @@ namespace MK9_System_Manager
                 return;
             }
 
-            byte[] data = macAddress;
-
             CommonLog.CLog.AddLog(Common.CommonLog.enLogLevel.LINFO, "アクティブアンテナLED点滅開始要求送信");
-            Send(CommandCode.AA_LED_BLINK_REQ, data);
+            Send(CommandCode.AA_LED_BLINK_REQ, macAddress);
         }
 
         /// <summary>
@@ -1223,10 +1221,8 @@ namespace MK9_System_Manager
                 return;
             }
 
-            byte[] data = macAddress;
-
             CommonLog.CLog.AddLog(Common.CommonLog.enLogLevel.LINFO, "アクティブアンテナLED点滅停止要求送信");
-            Send(CommandCode.AA_LED_OFF_REQ, data);
+            Send(CommandCode.AA_LED_OFF_REQ, macAddress);
         }
 
         /// <summary>
