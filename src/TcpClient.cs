@@ -2570,7 +2570,7 @@ namespace MK9_System_Manager
                     byte[] versionBuff = new byte[versionArrayLength];
                     Array.Copy(recv, startIndex, versionBuff, 0, versionArrayLength);
                     machineInfo.Version = versionBuff;
-                    startIndex += 3;
+                    startIndex += versionArrayLength;
 
                     // The byte skipped here is a line count, which is not stored.
                     startIndex += 1;//回線数スキップ
