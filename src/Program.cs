@@ -86,14 +86,14 @@ namespace MK9_System_Manager
             Thread.Sleep(3000);
             splash.Close();
 
-            FormMainMenu suprash_activated = new FormMainMenu();
+            FormMainMenu mainMenu = new FormMainMenu();
 
-            suprash_activated.Shown += (_, __) =>
+            mainMenu.Shown += (_, __) =>
             {
                 splash.Close();
             };
 
-            Application.Run(suprash_activated);
+            Application.Run(mainMenu);
         }
     }
 }
