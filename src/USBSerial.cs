@@ -32,7 +32,7 @@ namespace MK9_System_Manager
         /// Counts the characters that passed the per-character check in the version and ID readers.
         /// A reply is accepted only when this count reaches the reply length.
         /// </summary>
-        public int path;
+        public int passedChars;
 
         /// <summary>
         /// Static, so every USBSerial instance talks through whichever port was most recently
@@ -228,7 +228,7 @@ namespace MK9_System_Manager
             {
                 // Reset for each attempt, so a partly checked earlier reply cannot count toward
                 // acceptance.
-                path = 0;
+                passedChars = 0;
 
                 serialPort1.Write("swver\n");
                 res_csw = serialPort1.ReadLine();
@@ -250,10 +250,10 @@ namespace MK9_System_Manager
                             // request.
                             break;
                         }
-                        path++;
+                        passedChars++;
                         // Every character has passed, so the reply is accepted with res_csw
                         // already holding it.
-                        if (path == res_csw.Length)
+                        if (passedChars == res_csw.Length)
                         {
                             return;
                         }
@@ -280,7 +280,7 @@ namespace MK9_System_Manager
 
             while (retry <= retry_MAX)
             {
-                path = 0;
+                passedChars = 0;
                 serialPort1.Write("dectver\n");
                 res_dsw = serialPort1.ReadLine();
 
@@ -299,8 +299,8 @@ namespace MK9_System_Manager
                             }
                             break;
                         }
-                        path++;
-                        if (path == res_dsw.Length)
+                        passedChars++;
+                        if (passedChars == res_dsw.Length)
                         {
                             return;
                         }
@@ -329,7 +329,7 @@ namespace MK9_System_Manager
 
             while (retry <= retry_MAX)
             {
-                path = 0;
+                passedChars = 0;
 
                 serialPort1.Write("ipei\n");
                 res_bpid = serialPort1.ReadLine();
@@ -353,8 +353,8 @@ namespace MK9_System_Manager
                                 }
                                 break;
                             }
-                            path++;
-                            if (path == res_bpid.Length)
+                            passedChars++;
+                            if (passedChars == res_bpid.Length)
                             {
                                 return;
                             }
@@ -391,7 +391,7 @@ namespace MK9_System_Manager
 
             while (retry <= retry_MAX)
             {
-                path = 0;
+                passedChars = 0;
                 serialPort1.Write("mcid " + i + "\n");
                 res_mcid = serialPort1.ReadLine();
 
@@ -437,7 +437,7 @@ namespace MK9_System_Manager
 
             while (retry <= retry_MAX)
             {
-                path = 0;
+                passedChars = 0;
                 serialPort1.Write("mcname " + i + "\n");
                 res_mcname = serialPort1.ReadLine();
                 res_mcname = res_mcname.TrimEnd();
