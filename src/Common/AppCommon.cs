@@ -272,10 +272,10 @@ namespace MK9_System_Manager.Common
                 {
                     // string.Format runs inside the lock; a format string that does not match args
                     // throws FormatException to the caller.
-                    string sDBConn = string.Format(Msg, args);
+                    string sMsg = string.Format(Msg, args);
                     // The empty string passed as LogObj is not null, so the private overload
                     // always takes the bracketed, millisecond-timestamp branch.
-                    AddLog(string.Empty, Level, sDBConn, string.Empty);
+                    AddLog(string.Empty, Level, sMsg, string.Empty);
                 }
             }
 
