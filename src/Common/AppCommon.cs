@@ -286,8 +286,7 @@ namespace MK9_System_Manager.Common
             {
                 lock (lockobject)
                 {
-                    string sDBConn = Msg;
-                    AddLog(string.Empty, Level, sDBConn, string.Empty);
+                    AddLog(string.Empty, Level, Msg, string.Empty);
                 }
             }
 
