@@ -308,8 +308,8 @@ namespace MK9_System_Manager.Common
         /// <returns></returns>
         public static string ConvertByteToString(byte[] data, bool separate = false)
         {
-            string tmp = separate ? " " : "";
-            return BitConverter.ToString(data).Replace("-", tmp);
+            string separator = separate ? " " : "";
+            return BitConverter.ToString(data).Replace("-", separator);
         }
 
         public static string ConvertBcdToString(byte[] data)
