@@ -18,10 +18,10 @@ namespace MK9_System_Manager.Common
         /// </summary>
         public int ItemValue { get; set; }
 
-        public ItemSet(int v, string s)
+        public ItemSet(int itemValue, string itemDisp)
         {
-            ItemDisp = s;
-            ItemValue = v;
+            ItemDisp = itemDisp;
+            ItemValue = itemValue;
         }
     }
 }
