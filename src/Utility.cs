@@ -341,13 +341,13 @@ namespace MK9_System_Manager.Common
         {
             byte[] retData = new byte[len];
 
-            int buff = 0;
+            int byteValue = 0;
             for (int i = 0; i < len; i++)
             {
                 // Reads two hex characters per byte, so strData needs 2 x len characters. A
                 // short or invalid string throws to the caller.
-                buff = int.Parse(strData.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber);
-                retData[i] = (byte)buff;
+                byteValue = int.Parse(strData.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber);
+                retData[i] = (byte)byteValue;
             }
 
             return retData;
