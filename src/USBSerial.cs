@@ -2633,12 +2633,12 @@ namespace MK9_System_Manager
 
             // The count must be an integer, or Parse throws. A count of 0 or less skips reading
             // entries, so only the header is written.
-            int iRet = Int32.Parse(ret);
+            int iLogCount = Int32.Parse(ret);
             int count = 1;
 
-            // iRet is never decremented inside the loop. Reading stops only at a "0" line or when
+            // iLogCount is never decremented inside the loop. Reading stops only at a "0" line or when
             // ReadLine throws, such as on a timeout.
-            while (0 < iRet)
+            while (0 < iLogCount)
             {
                 string bpLog = serialPort1.ReadLine();
 
