@@ -308,8 +308,8 @@ namespace MK9_System_Manager.Common
         /// <returns></returns>
         public static string ConvertByteToString(byte[] data, bool separate = false)
         {
-            string tmp = separate ? " " : "";
-            return BitConverter.ToString(data).Replace("-", tmp);
+            string separator = separate ? " " : "";
+            return BitConverter.ToString(data).Replace("-", separator);
         }
 
         public static string ConvertBcdToString(byte[] data)
@@ -341,13 +341,13 @@ namespace MK9_System_Manager.Common
         {
             byte[] retData = new byte[len];
 
-            int buff = 0;
+            int byteValue = 0;
             for (int i = 0; i < len; i++)
             {
                 // Reads two hex characters per byte, so strData needs 2 x len characters. A
                 // short or invalid string throws to the caller.
-                buff = int.Parse(strData.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber);
-                retData[i] = (byte)buff;
+                byteValue = int.Parse(strData.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber);
+                retData[i] = (byte)byteValue;
             }
 
             return retData;
