@@ -26,9 +26,8 @@ namespace MK9_System_Manager
 
 		protected override void WndProc(ref Message m)
 		{
-			// 537 is WM_DEVICECHANGE (see Windows_Message); WParam carries the DBT event code,
-			// compared against the DBT enum values below.
-			if (m.Msg == 537)
+			// WParam carries the DBT event code, compared against the DBT enum values below.
+			if (m.Msg == (int)FormEasySetting.Windows_Message.WM_DEVICECHANGE)
 			{
 				switch ((FormEasySetting.DBT)m.WParam.ToInt32())
 				{
@@ -316,7 +315,7 @@ namespace MK9_System_Manager
 			this.progressBarWriting.Update();
 			// PBM_SETSTATE with PBST_NORMAL resets the bar to its normal colour in case a previous
 			// failed write left it in the error state.
-			FormEasySetting.SendMessage(new HandleRef(this.progressBarWriting, this.progressBarWriting.Handle), 1040U, 1U, IntPtr.Zero);
+			FormEasySetting.SendMessage(new HandleRef(this.progressBarWriting, this.progressBarWriting.Handle), FormEasySetting.PBM_SETSTATE, FormEasySetting.PBST_NORMAL, IntPtr.Zero);
 			this.labelprogress.Visible = true;
 			this.labelprogress.Text = "0%";
 			this.labelprogress.Update();
@@ -383,7 +382,7 @@ namespace MK9_System_Manager
 				catch (Exception ex)
 				{
 					// PBST_ERROR turns the bar red to show where the write stopped.
-					FormEasySetting.SendMessage(new HandleRef(this.progressBarWriting, this.progressBarWriting.Handle), 1040U, 2U, IntPtr.Zero);
+					FormEasySetting.SendMessage(new HandleRef(this.progressBarWriting, this.progressBarWriting.Handle), FormEasySetting.PBM_SETSTATE, FormEasySetting.PBST_ERROR, IntPtr.Zero);
 					Console.WriteLine(ex);
 					MessageBox.Show(this.Error_str, "MK9 System Manager", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
