@@ -153,8 +153,7 @@ namespace MK9_System_Manager
 			{
 				// Takes the COM name in parentheses, e.g. "USB Serial Device (COM5)" gives
 				// "COM5"; other parenthesised text before it is passed over.
-				string text2 = "(\\()(?<portName>COM[1-9][0-9]?[0-9]?)(\\))";
-				portName = Regex.Match(text, text2).Groups["portName"].Value;
+				portName = Regex.Match(text, "(\\()(?<portName>COM[1-9][0-9]?[0-9]?)(\\))").Groups["portName"].Value;
 				Console.WriteLine(portName);
 			}
 		}
@@ -170,8 +169,7 @@ namespace MK9_System_Manager
 			{
 				// Captures the text between "VID_" and the first "+" in the DeviceID; if either is
 				// absent the match is empty and the method returns false.
-				string text2 = "(VID_)(?<vid>.+?)(\\+)";
-				string value = Regex.Match(text, text2).Groups["vid"].Value;
+				string value = Regex.Match(text, "(VID_)(?<vid>.+?)(\\+)").Groups["vid"].Value;
 				Console.WriteLine(value);
 				if (value == "TBD")
 				{
@@ -574,10 +572,9 @@ namespace MK9_System_Manager
 					FormEasySetting.SaveXML saveXML = new FormEasySetting.SaveXML();
 					saveXML.MCID = this.textBoxMCID.Text;
 					saveXML.MCName = this.textBoxMCName.Text;
-					string fileName = saveFileDialog.FileName;
 					XmlSerializer xmlSerializer = new XmlSerializer(typeof(FormEasySetting.SaveXML));
 					// UTF8Encoding(false) writes no byte-order mark.
-					streamWriter = new StreamWriter(fileName, false, new UTF8Encoding(false));
+					streamWriter = new StreamWriter(saveFileDialog.FileName, false, new UTF8Encoding(false));
 					xmlSerializer.Serialize(streamWriter, saveXML);
 					MessageBox.Show(Resources.FileSaved, "MK9 System Manager", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				}
@@ -618,10 +615,8 @@ namespace MK9_System_Manager
 						// null here and throws below, which reports the FailedRead message.
 						xelement = XDocument.Load(xmlReader).Element("SaveXML");
 					}
-					XElement xelement2 = xelement.Element("MCID");
-					XElement xelement3 = xelement.Element("MCName");
-					string text = xelement2.Value.ToString();
-					string text2 = xelement3.Value.ToString();
+					string text = xelement.Element("MCID").Value;
+					string text2 = xelement.Element("MCName").Value;
 					if (text.Length > 8)
 					{
 						this.Error_str = Resources.MCIDTooLarge;
