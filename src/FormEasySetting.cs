@@ -129,8 +129,8 @@ namespace MK9_System_Manager
 				object propertyValue = managementObject.GetPropertyValue("Name");
 				if (propertyValue != null)
 				{
-					string text = propertyValue.ToString();
-					if (regex.IsMatch(text))
+					string deviceName = propertyValue.ToString();
+					if (regex.IsMatch(deviceName))
 					{
 						list.Add(managementObject);
 					}
@@ -148,12 +148,12 @@ namespace MK9_System_Manager
 			{
 				return;
 			}
-			string text = propertyValue.ToString();
-			if (regex.IsMatch(text))
+			string deviceName = propertyValue.ToString();
+			if (regex.IsMatch(deviceName))
 			{
 				// Takes the COM name in parentheses, e.g. "USB Serial Device (COM5)" gives
 				// "COM5"; other parenthesised text before it is passed over.
-				portName = Regex.Match(text, "(\\()(?<portName>COM[1-9][0-9]?[0-9]?)(\\))").Groups["portName"].Value;
+				portName = Regex.Match(deviceName, "(\\()(?<portName>COM[1-9][0-9]?[0-9]?)(\\))").Groups["portName"].Value;
 				Console.WriteLine(portName);
 			}
 		}
@@ -164,12 +164,12 @@ namespace MK9_System_Manager
 			{
 				return false;
 			}
-			string text = device.GetPropertyValue("DeviceID").ToString();
-			if (!string.IsNullOrEmpty(text))
+			string deviceId = device.GetPropertyValue("DeviceID").ToString();
+			if (!string.IsNullOrEmpty(deviceId))
 			{
 				// Captures the text between "VID_" and the first "+" in the DeviceID; if either is
 				// absent the match is empty and the method returns false.
-				string value = Regex.Match(text, "(VID_)(?<vid>.+?)(\\+)").Groups["vid"].Value;
+				string value = Regex.Match(deviceId, "(VID_)(?<vid>.+?)(\\+)").Groups["vid"].Value;
 				Console.WriteLine(value);
 				if (value == "TBD")
 				{
@@ -222,7 +222,7 @@ namespace MK9_System_Manager
 			this.dataGridViewMCIDDisplay.RowTemplate.Height = 32;
 			this.dataGridViewMCIDDisplay.Font = new Font(this.dataGridViewMCIDDisplay.Font.Name, 14f);
 			// Rows and combo items are both numbered 1 to 10; slot n lives at grid row n-1, which
-			// all later [col, num - 1] indexing relies on.
+			// all later [col, memoryNo - 1] indexing relies on.
 			for (int i = 1; i < 11; i++)
 			{
 				list.Add(new ItemSet(i, "Memory" + string.Format("{0:D2}", i)));
@@ -323,15 +323,15 @@ namespace MK9_System_Manager
 				try
 				{
 					this.Form_Disabled();
-					string text = this.textBoxMCID.Text;
+					string mcId = this.textBoxMCID.Text;
 					// ID is limited to 8 characters and the name to 10 (length 11 or more
 					// rejected); the same limits are used by file loading and status polling.
-					if (text.Length > 8)
+					if (mcId.Length > 8)
 					{
 						this.Error_str = Resources.MCIDTooLarge;
 						throw new Exception();
 					}
-					if (text.Length == 0)
+					if (mcId.Length == 0)
 					{
 						this.Error_str = Resources.BlankInputMCIDMCName;
 						throw new Exception();
@@ -342,13 +342,13 @@ namespace MK9_System_Manager
 					this.progressBarWriting.Update();
 					this.labelprogress.Text = (this.progressBarWriting.Value * 100 / this.progressBarWriting.Maximum).ToString() + "%";
 					this.labelprogress.Update();
-					string text2 = this.textBoxMCName.Text;
-					if (text2.Length >= 11)
+					string mcName = this.textBoxMCName.Text;
+					if (mcName.Length >= 11)
 					{
 						this.Error_str = Resources.MCIDNameTooLong;
 						throw new Exception();
 					}
-					if (text2.Length == 0)
+					if (mcName.Length == 0)
 					{
 						this.Error_str = Resources.BlankInputMCIDMCName;
 						throw new Exception();
@@ -359,18 +359,18 @@ namespace MK9_System_Manager
 					this.labelprogress.Update();
 					this.Error_str = Resources.FailedWrite;
 					// SelectedValue is the 1-based slot number from ItemSet, so the grid row is
-					// num - 1.
-					int num = (int)this.comboBoxMemory.SelectedValue;
+					// memoryNo - 1.
+					int memoryNo = (int)this.comboBoxMemory.SelectedValue;
 					// The grid is updated only after each write returns, so a throwing write
 					// leaves the displayed slot unchanged.
-					this.serial.WriteMCID(ref this.Error_str, text, num);
-					this.dataGridViewMCIDDisplay[1, num - 1].Value = text;
+					this.serial.WriteMCID(ref this.Error_str, mcId, memoryNo);
+					this.dataGridViewMCIDDisplay[1, memoryNo - 1].Value = mcId;
 					this.progressBarWriting.Value += 5;
 					this.progressBarWriting.Update();
 					this.labelprogress.Text = (this.progressBarWriting.Value * 100 / this.progressBarWriting.Maximum).ToString() + "%";
 					this.labelprogress.Update();
-					this.serial.WriteMCName(ref this.Error_str, text2, num);
-					this.dataGridViewMCIDDisplay[2, num - 1].Value = text2;
+					this.serial.WriteMCName(ref this.Error_str, mcName, memoryNo);
+					this.dataGridViewMCIDDisplay[2, memoryNo - 1].Value = mcName;
 					this.progressBarWriting.Value += 5;
 					this.progressBarWriting.Update();
 					this.labelprogress.Text = (this.progressBarWriting.Value * 100 / this.progressBarWriting.Maximum).ToString() + "%";
@@ -456,32 +456,32 @@ namespace MK9_System_Manager
 		{
 			this.serial.ReadBPType(ref this.res_model, ref this.Error_str);
 			this.serial.ReadCMVer(ref this.res_ver, ref this.Error_str);
-			int num = this.serial.ReadBPNo(ref this.Error_str);
-			string text = null;
-			this.serial.ReadBPID(ref text, ref this.Error_str);
+			int bpNo = this.serial.ReadBPNo(ref this.Error_str);
+			string bpId = null;
+			this.serial.ReadBPID(ref bpId, ref this.Error_str);
 			// USB_Read runs on the UI thread (the device-arrival scan is invoked there too); the
 			// Invoke branch is kept for any other caller.
 			if (this.InvokeRequired)
 			{
-				this.Invoke(new FormEasySetting.setTextDelegate(this.setText), new object[] { num, text });
+				this.Invoke(new FormEasySetting.setTextDelegate(this.setText), new object[] { bpNo, bpId });
 			}
 			else
 			{
-				this.setText(num, text);
+				this.setText(bpNo, bpId);
 			}
 			for (int i = 1; i < 11; i++)
 			{
-				string text2 = null;
-				this.serial.ReadMCID(ref text2, ref this.Error_str, i);
+				string mcId = null;
+				this.serial.ReadMCID(ref mcId, ref this.Error_str, i);
 				if (this.dataGridViewMCIDDisplay.RowCount > 0)
 				{
-					this.dataGridViewMCIDDisplay[1, i - 1].Value = text2;
+					this.dataGridViewMCIDDisplay[1, i - 1].Value = mcId;
 				}
-				string text3 = null;
-				this.serial.ReadMCName(ref text3, ref this.Error_str, i);
+				string mcName = null;
+				this.serial.ReadMCName(ref mcName, ref this.Error_str, i);
 				if (this.dataGridViewMCIDDisplay.RowCount > 1)
 				{
-					this.dataGridViewMCIDDisplay[2, i - 1].Value = text3;
+					this.dataGridViewMCIDDisplay[2, i - 1].Value = mcName;
 				}
 			}
 			// The first read after startup is silent; every later one shows the read-complete
@@ -605,7 +605,7 @@ namespace MK9_System_Manager
 			{
 				try
 				{
-					XElement xelement;
+					XElement saveXmlElement;
 					// DTD processing is prohibited and the resolver removed, so a loaded file
 					// cannot pull in external entities or expand DTD-defined entities.
 					XmlReaderSettings xmlReaderSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
@@ -613,42 +613,42 @@ namespace MK9_System_Manager
 					{
 						// A file whose root is not SaveXML, or that lacks MCID or MCName, yields
 						// null here and throws below, which reports the FailedRead message.
-						xelement = XDocument.Load(xmlReader).Element("SaveXML");
+						saveXmlElement = XDocument.Load(xmlReader).Element("SaveXML");
 					}
-					string text = xelement.Element("MCID").Value;
-					string text2 = xelement.Element("MCName").Value;
-					if (text.Length > 8)
+					string mcId = saveXmlElement.Element("MCID").Value;
+					string mcName = saveXmlElement.Element("MCName").Value;
+					if (mcId.Length > 8)
 					{
 						this.Error_str = Resources.MCIDTooLarge;
 						throw new Exception();
 					}
-					if (text2.Length > 10)
+					if (mcName.Length > 10)
 					{
 						this.Error_str = Resources.MCIDNameTooLong;
 						throw new Exception();
 					}
 					// An empty name in the file falls back to the name stored in the currently
 					// selected slot; if that cell was never read, Value is null and this throws.
-					if (text2.Length == 0)
+					if (mcName.Length == 0)
 					{
 						int selectedIndex = this.comboBoxMemory.SelectedIndex;
 						if (this.dataGridViewMCIDDisplay.RowCount > 0)
 						{
-							text2 = this.dataGridViewMCIDDisplay[2, selectedIndex].Value.ToString();
+							mcName = this.dataGridViewMCIDDisplay[2, selectedIndex].Value.ToString();
 						}
 					}
 					// Every name character must lie between '!' and '~', the printable ASCII range
 					// with no space.
-					for (int i = 0; i < text2.Length; i++)
+					for (int i = 0; i < mcName.Length; i++)
 					{
-						if (text2[i] < '!' || '~' < text2[i])
+						if (mcName[i] < '!' || '~' < mcName[i])
 						{
 							this.Error_str = Resources.OverRangeMCName;
 							throw new Exception();
 						}
 					}
-					this.textBoxMCID.Text = text;
-					this.textBoxMCName.Text = text2;
+					this.textBoxMCID.Text = mcId;
+					this.textBoxMCName.Text = mcName;
 					this.buttonStart.Enabled = true;
 					this.buttonMemorySave.Enabled = true;
 					this.ready = true;
@@ -704,10 +704,10 @@ namespace MK9_System_Manager
 				if (this.textBoxMCID.Text.CompareTo(this.monitorInfoMC.Mcid) != 0)
 				{
 					this.textBoxMCID.Text = this.monitorInfoMC.Mcid;
-					int num = (int)this.comboBoxMemory.SelectedValue;
-					if (Convert.ToString(this.dataGridViewMCIDDisplay[2, num - 1].Value).Length > 0)
+					int memoryNo = (int)this.comboBoxMemory.SelectedValue;
+					if (Convert.ToString(this.dataGridViewMCIDDisplay[2, memoryNo - 1].Value).Length > 0)
 					{
-						this.textBoxMCName.Text = this.dataGridViewMCIDDisplay[2, num - 1].Value.ToString();
+						this.textBoxMCName.Text = this.dataGridViewMCIDDisplay[2, memoryNo - 1].Value.ToString();
 					}
 				}
 				// Same length rules as the write: ID 1-8 characters, name 1-10.
