@@ -209,7 +209,7 @@ namespace MK9_System_Manager
                 //内部値(ItemSetのメンバ)
                 dgvComboBox.ValueMember = "ItemValue";
                 //初期値
-                dataGridViewNotifySound[1, column1].Value = (int)2;
+                dataGridViewNotifySound[1, column1].Value = 2;
             }
             dataGridViewNotifySound[0, 0].Value = Resources.ReduceVoltage;
             dataGridViewNotifySound[0, 1].Value = Resources.OutOfService;
@@ -756,7 +756,6 @@ namespace MK9_System_Manager
         private void buttonWrite_Click(object sender, EventArgs e)
         {
             string strValue;
-            string str = null;
             //確認メッセージ
             DialogResult msg = MessageBox.Show(Resources.StartWrite, "MK9 System Manager", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
 
@@ -799,16 +798,13 @@ namespace MK9_System_Manager
                         //ID情報
                         for (int number = 1; number < 11; number++)
                         {
-                            var chrValue1 = dataGridViewIDDisplay[1, number - 1].Value.ToString();
-                            serial.WriteMCID(ref Error_str, chrValue1, number);
+                            serial.WriteMCID(ref Error_str, dataGridViewIDDisplay[1, number - 1].Value.ToString(), number);
 
-                            var chrValue2 = dataGridViewIDDisplay[2, number - 1].Value.ToString();
-                            serial.WriteMCName(ref Error_str, chrValue2, number);
+                            serial.WriteMCName(ref Error_str, dataGridViewIDDisplay[2, number - 1].Value.ToString(), number);
 
                             // The cast needs a bool in the checkbox cell. The constructor,
                             // BPInfo_Read and file load all store bools there.
-                            var chrValue3 = (bool)(dataGridViewIDDisplay[3, number - 1].Value);
-                            serial.WriteMCSel(ref Error_str, chrValue3, number);
+                            serial.WriteMCSel(ref Error_str, (bool)(dataGridViewIDDisplay[3, number - 1].Value), number);
                         }
 
                         //TXVOX.CSw0207(追加)
@@ -822,8 +818,7 @@ namespace MK9_System_Manager
                         //消音設定
                         for (int Column1 = 0; Column1 < 6; Column1++)
                         {
-                            var chrValue1 = dataGridViewNotifySound[1, Column1].Value.ToString();
-                            serial.WriteTvol(ref Error_str, chrValue1, Column1);
+                            serial.WriteTvol(ref Error_str, dataGridViewNotifySound[1, Column1].Value.ToString(), Column1);
                         }
 
                         //サイドトーン
@@ -853,8 +848,7 @@ namespace MK9_System_Manager
                         serial.WriteGroupB(ref Error_str, strValue);
 
                         //送信（Tolk）グループ
-                        str = side.ToString();
-                        serial.WriteGroupSel(ref Error_str, str);
+                        serial.WriteGroupSel(ref Error_str, side.ToString());
 
                         //ラウド通話
                         strValue = comboBoxLoud.SelectedValue.ToString();
@@ -957,7 +951,7 @@ namespace MK9_System_Manager
                         //BP番号
                         if (i == 0)
                         {
-                            Test.ListIn(new XmlList(i, "BPNo", textBoxBPNo.Text.ToString()));
+                            Test.ListIn(new XmlList(i, "BPNo", textBoxBPNo.Text));
                         }
 
                         //TXVOX
@@ -1090,11 +1084,8 @@ namespace MK9_System_Manager
                     //シリアライズオブジェクトの作成
                     XmlSerializer serializer = new XmlSerializer(typeof(XmlTestObject));
 
-                    //保存先のファイル名
-                    string fileName = save_file;
-
                     //書き込むファイルを開く（UTF-8で書き込み）
-                    wr = new StreamWriter(fileName, false, new UTF8Encoding(false));
+                    wr = new StreamWriter(save_file, false, new UTF8Encoding(false));
 
                     //シリアル化し、XMLファイルに保存する
                     serializer.Serialize(wr, Test);
@@ -2330,44 +2321,36 @@ namespace MK9_System_Manager
             textBoxBPNo.Text = "No." + string.Format("{0:D3}", valuenum);
 
             //TXVOX
-            int BPvalue = serial.ReadTXVOX(ref Error_str);
-            comboBoxTxVox.SelectedValue = BPvalue;
+            comboBoxTxVox.SelectedValue = serial.ReadTXVOX(ref Error_str);
 
             //RXVOX
-            int BPvalue1 = serial.ReadRXVOX(ref Error_str);
-            comboBoxRxVox.SelectedValue = BPvalue1;
+            comboBoxRxVox.SelectedValue = serial.ReadRXVOX(ref Error_str);
 
             //消音設定
             for (int Index = 0; Index < 6; Index++)
             {
-                int chrValue = serial.ReadTvol(ref Error_str, Index);
-                dataGridViewNotifySound[1, Index].Value = chrValue;
+                dataGridViewNotifySound[1, Index].Value = serial.ReadTvol(ref Error_str, Index);
             }
 
             //SideTone
-            int BPvalue2 = serial.ReadSideTone(ref Error_str);
-            comboBoxSideTone.SelectedValue = BPvalue2;
+            comboBoxSideTone.SelectedValue = serial.ReadSideTone(ref Error_str);
 
             //BatteryType
-            int BPvalue3 = serial.ReadBattery(ref Error_str);
-            comboBoxBattery.SelectedValue = BPvalue3;
+            comboBoxBattery.SelectedValue = serial.ReadBattery(ref Error_str);
 
             //MicGain
-            int BPvalue4 = serial.ReadMicGain(ref Error_str);
-            comboBoxMicGain.SelectedValue = BPvalue4;
+            comboBoxMicGain.SelectedValue = serial.ReadMicGain(ref Error_str);
 
             //通話系統
-            int BPvalue6 = serial.ReadComSystem(ref Error_str);
             // The communication system is set before the group and UTL reads. Once initialize is
             // true its handler resets groups A/B and UTL, and the reads below overwrite that
             // reset.
-            comboBoxCommunicateSystem.SelectedValue = BPvalue6;
+            comboBoxCommunicateSystem.SelectedValue = serial.ReadComSystem(ref Error_str);
 
             //通話グループ
-            int BPvalue7 = serial.ReadComGroup(ref Error_str);
             // Setting the group rebuilds the A/B lists. This must happen before A and B are set,
             // and ReadGroupB is passed this same value.
-            comboBoxCommunicateGroup.SelectedValue = BPvalue7;
+            comboBoxCommunicateGroup.SelectedValue = serial.ReadComGroup(ref Error_str);
 
             //通話グループA
             int BPvalue8 = serial.ReadGroupA(ref Error_str);
@@ -2376,8 +2359,7 @@ namespace MK9_System_Manager
             comboBoxSelectGroupA.SelectedValue = BPvalue8;
 
             //通話グループB
-            int BPvalue9 = serial.ReadGroupB(ref Error_str, (int)comboBoxCommunicateGroup.SelectedValue);
-            comboBoxSelectGroupB.SelectedValue = BPvalue9;
+            comboBoxSelectGroupB.SelectedValue = serial.ReadGroupB(ref Error_str, (int)comboBoxCommunicateGroup.SelectedValue);
             // A B equal to the one shown raises no event, so BGroup, cleared above, is taken
             // again from the combo for the check of later changes.
             BGroup = comboBoxSelectGroupB.SelectedValue?.ToString();
@@ -2394,16 +2376,13 @@ namespace MK9_System_Manager
             }
 
             //ラウド通話
-            int BPvalue10 = serial.ReadLOUD(ref Error_str);
-            comboBoxLoud.SelectedValue = BPvalue10;
+            comboBoxLoud.SelectedValue = serial.ReadLOUD(ref Error_str);
 
             //Utl
-            int BPvalue11 = serial.ReadUTL(ref Error_str);
-            comboBoxUtl.SelectedValue = BPvalue11;
+            comboBoxUtl.SelectedValue = serial.ReadUTL(ref Error_str);
 
             //HS Utl
-            int BPvalue12 = serial.ReadHSUTL(ref Error_str);
-            comboBoxHsUtl.SelectedValue = BPvalue12;
+            comboBoxHsUtl.SelectedValue = serial.ReadHSUTL(ref Error_str);
 
             //ログ状態
             if (serial.ReadLogSt(ref Error_str) == 0)
@@ -2418,17 +2397,14 @@ namespace MK9_System_Manager
             }
 
             //ログレベル
-            int BPvalue13 = serial.ReadLogLv(ref Error_str);
-            comboBoxLogLevel.SelectedValue = BPvalue13;
+            comboBoxLogLevel.SelectedValue = serial.ReadLogLv(ref Error_str);
 
 
             //Bluetoothモード
-            int BPvalue14 = serial.ReadBluetoothMode(ref Error_str);
-            comboBoxModeBT.SelectedValue = BPvalue14;
+            comboBoxModeBT.SelectedValue = serial.ReadBluetoothMode(ref Error_str);
 
             //Bluetooth有効状態
-            int BPvalue16 = serial.ReadBluetoothPower(ref Error_str);
-            comboBoxEnableBT.SelectedValue = BPvalue16;
+            comboBoxEnableBT.SelectedValue = serial.ReadBluetoothPower(ref Error_str);
         }
 
         /// <summary>
