@@ -140,45 +140,45 @@ namespace MK9_System_Manager
             dataGridViewIDDisplay.Font = new Font(dataGridViewIDDisplay.Font.Name, 12);
 
             //IDデータグリッドビューに行を作る＋初期値
-            for (int Column1 = 1; Column1 < 11; Column1++)
+            for (int number = 1; number < 11; number++)
             {
                 dataGridViewIDDisplay.Rows.Add();
-                for (int Column2 = 0; Column2 < 3; Column2++)
+                for (int column = 0; column < 3; column++)
                 {
-                    switch (Column2)
+                    switch (column)
                     {
                         case 0:
-                            dataGridViewIDDisplay[Column2, Column1 - 1].Value = string.Format("{0:D2}", Column1);
+                            dataGridViewIDDisplay[column, number - 1].Value = string.Format("{0:D2}", number);
                             break;
 
                         case 1:
-                            dataGridViewIDDisplay[Column2, Column1 - 1].Value = "****";
+                            dataGridViewIDDisplay[column, number - 1].Value = "****";
                             break;
 
                         case 2:
                             // Rows 1 and 2 are labelled Ast and Bst; rows 3 to 10 are labelled
                             // Memory03 to Memory10.
-                            if (Column1 < 3)
+                            if (number < 3)
                             {
-                                if (Column1 == 1)
+                                if (number == 1)
                                 {
-                                    dataGridViewIDDisplay[Column2, Column1 - 1].Value = "Ast";
+                                    dataGridViewIDDisplay[column, number - 1].Value = "Ast";
                                 }
                                 else
                                 {
-                                    dataGridViewIDDisplay[Column2, Column1 - 1].Value = "Bst";
+                                    dataGridViewIDDisplay[column, number - 1].Value = "Bst";
                                 }
 
                             }
                             else
                             {
-                                dataGridViewIDDisplay[Column2, Column1 - 1].Value = ("Memory" + string.Format("{0:D2}", Column1));
+                                dataGridViewIDDisplay[column, number - 1].Value = ("Memory" + string.Format("{0:D2}", number));
                             }
                             break;
                     }
                     // Column 3 is the selection checkbox. Every row starts unchecked so the Write
                     // loop's (bool) cast never meets a null.
-                    dataGridViewIDDisplay[3, Column1 - 1].Value = false;
+                    dataGridViewIDDisplay[3, number - 1].Value = false;
                 }
             }
             
@@ -195,13 +195,13 @@ namespace MK9_System_Manager
             dataGridViewNotifySound.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewNotifySound.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewNotifySound.Font = new Font(dataGridViewNotifySound.Font.Name, 12);
-            for (int column1 = 0; column1 < 6; column1++)
+            for (int row = 0; row < 6; row++)
             {
                 //データグリッドに行追加
                 dataGridViewNotifySound.Rows.Add();
                 
                 //ドロップダウンリスト
-                DataGridViewComboBoxCell dgvComboBox = (DataGridViewComboBoxCell)dataGridViewNotifySound[1, column1];
+                DataGridViewComboBoxCell dgvComboBox = (DataGridViewComboBoxCell)dataGridViewNotifySound[1, row];
                 //Dataソース登録
                 dgvComboBox.DataSource = ddlMuteSound;
                 //表示値(ItemSetのメンバ)
@@ -209,7 +209,7 @@ namespace MK9_System_Manager
                 //内部値(ItemSetのメンバ)
                 dgvComboBox.ValueMember = "ItemValue";
                 //初期値
-                dataGridViewNotifySound[1, column1].Value = 2;
+                dataGridViewNotifySound[1, row].Value = 2;
             }
             dataGridViewNotifySound[0, 0].Value = Resources.ReduceVoltage;
             dataGridViewNotifySound[0, 1].Value = Resources.OutOfService;
@@ -219,12 +219,12 @@ namespace MK9_System_Manager
             dataGridViewNotifySound[0, 5].Value = Resources.GroupSwitch;
             
             ////*****************ID手動登録のコンボボックス内容設定*******************////
-            List<ItemSet> Column1_Row00 = new List<ItemSet>();
-            for (int Column1 = 1; Column1 < 11; Column1++)
+            List<ItemSet> ddlMemory = new List<ItemSet>();
+            for (int number = 1; number < 11; number++)
             {
                 // Each ItemValue is 1 to 10, matching the memory number. buttonWriteID subtracts 1
                 // from it to get the display row.
-                Column1_Row00.Add(new ItemSet(Column1, "Memory" + String.Format("{0:00}", Column1)));
+                ddlMemory.Add(new ItemSet(number, "Memory" + String.Format("{0:00}", number)));
             }
 
             /////*****************ID手動登録のデーターグリッド内容設定*******************////
@@ -233,11 +233,11 @@ namespace MK9_System_Manager
             dataGridViewIDRegister.Font = new Font(dataGridViewIDRegister.Font.Name, 12);
             dataGridViewIDRegister.Rows.Add();
 
-            DataGridViewComboBoxCell Column1_Select = (DataGridViewComboBoxCell)dataGridViewIDRegister[0, 0];
-            Column1_Select.FlatStyle = FlatStyle.Flat;
-            Column1_Select.DataSource = Column1_Row00;
-            Column1_Select.DisplayMember = "ItemDisp";
-            Column1_Select.ValueMember = "ItemValue";
+            DataGridViewComboBoxCell dgvMemoryComboBox = (DataGridViewComboBoxCell)dataGridViewIDRegister[0, 0];
+            dgvMemoryComboBox.FlatStyle = FlatStyle.Flat;
+            dgvMemoryComboBox.DataSource = ddlMemory;
+            dgvMemoryComboBox.DisplayMember = "ItemDisp";
+            dgvMemoryComboBox.ValueMember = "ItemValue";
             dataGridViewIDRegister[1, 0].Value = "********";
             dataGridViewIDRegister[2, 0].Value = "Ast";
         }
@@ -327,12 +327,12 @@ namespace MK9_System_Manager
         private void DropDown_init()
         {
             ////*****************TXVOX*******************////
-            var Down_01_02 = new List<ItemSet>()
+            var ddlTxVox = new List<ItemSet>()
             {   new ItemSet(0, "DISABLE"),
                 new ItemSet(1, "ENABLE")
             };
 
-            comboBoxTxVox.DataSource = Down_01_02;
+            comboBoxTxVox.DataSource = ddlTxVox;
             comboBoxTxVox.DisplayMember = "ItemDisp";
             comboBoxTxVox.ValueMember = "ItemValue";
             comboBoxTxVox.SelectedIndex = 1;
@@ -342,12 +342,12 @@ namespace MK9_System_Manager
             comboBoxTxVox_SelectedIndexChanged(null, null);
 
             ////*****************RXVOX*******************////
-            var Down_02_02 = new List<ItemSet>()
+            var ddlRxVox = new List<ItemSet>()
             {   new ItemSet(0, "DISABLE"),
                 new ItemSet(1, "ENABLE")
             };
 
-            comboBoxRxVox.DataSource = Down_02_02;
+            comboBoxRxVox.DataSource = ddlRxVox;
             comboBoxRxVox.DisplayMember = "ItemDisp";
             comboBoxRxVox.ValueMember = "ItemValue";
             comboBoxRxVox.SelectedIndex = 1;
@@ -355,7 +355,7 @@ namespace MK9_System_Manager
             comboBoxRxVox_SelectedIndexChanged(null, null);
 
             ////*****************SideTone*******************////
-            var Down_03_02 = new List<ItemSet>()
+            var ddlSideTone = new List<ItemSet>()
             {   new ItemSet(0, "OFF"),
                 new ItemSet(1, "1"),
                 new ItemSet(2, "2"),
@@ -364,7 +364,7 @@ namespace MK9_System_Manager
                 new ItemSet(5, "5")
             };
 
-            comboBoxSideTone.DataSource = Down_03_02;
+            comboBoxSideTone.DataSource = ddlSideTone;
             comboBoxSideTone.DisplayMember = "ItemDisp";
             comboBoxSideTone.ValueMember = "ItemValue";
             comboBoxSideTone.SelectedIndex = 3;
@@ -372,12 +372,12 @@ namespace MK9_System_Manager
             comboBoxSideTone_SelectedIndexChanged(null, null);
 
             ////*****************Battery*******************////
-            var Down_04_02 = new List<ItemSet>()
+            var ddlBattery = new List<ItemSet>()
             {   new ItemSet(0, "ALKALINE"),
                 new ItemSet(1, "Ni-MH")
             };
 
-            comboBoxBattery.DataSource = Down_04_02;
+            comboBoxBattery.DataSource = ddlBattery;
             comboBoxBattery.DisplayMember = "ItemDisp";
             comboBoxBattery.ValueMember = "ItemValue";
             comboBoxBattery.SelectedIndex = 0;
@@ -385,12 +385,12 @@ namespace MK9_System_Manager
             comboBoxBattery_SelectedIndexChanged(null, null);
 
             ////*****************MicGain*******************////
-            var Down_05_02 = new List<ItemSet>()
+            var ddlMicGain = new List<ItemSet>()
             {   new ItemSet(0, "LOW"),
                 new ItemSet(1, "STANDARD"),
             };
 
-            comboBoxMicGain.DataSource = Down_05_02;
+            comboBoxMicGain.DataSource = ddlMicGain;
             comboBoxMicGain.DisplayMember = "ItemDisp";
             comboBoxMicGain.ValueMember = "ItemValue";
             comboBoxMicGain.SelectedIndex = 1;
@@ -398,12 +398,12 @@ namespace MK9_System_Manager
             comboBoxMicGain_SelectedIndexChanged(null, null);
 
             ////*****************CommunicateSystem*******************////
-            var Down_06_02 = new List<ItemSet>()
+            var ddlCommunicateSystem = new List<ItemSet>()
             {   new ItemSet(0, "DUPLEX"),
                 new ItemSet(1, "LISTENONLY")
             };
 
-            comboBoxCommunicateSystem.DataSource = Down_06_02;
+            comboBoxCommunicateSystem.DataSource = ddlCommunicateSystem;
             comboBoxCommunicateSystem.DisplayMember = "ItemDisp";
             comboBoxCommunicateSystem.ValueMember = "ItemValue";
             comboBoxCommunicateSystem.SelectedIndex = 0;
@@ -411,12 +411,12 @@ namespace MK9_System_Manager
             comboBoxCommunicateSystem_SelectedIndexChanged(null, null);
 
             ////*****************CommunicateGroup*******************////
-            var Down_07_02 = new List<ItemSet>()
+            var ddlCommunicateGroup = new List<ItemSet>()
             {   new ItemSet(0, "1G+PGM"),
                 new ItemSet(1, "2G+PGM")
             };
 
-            comboBoxCommunicateGroup.DataSource = Down_07_02;
+            comboBoxCommunicateGroup.DataSource = ddlCommunicateGroup;
             comboBoxCommunicateGroup.DisplayMember = "ItemDisp";
             comboBoxCommunicateGroup.ValueMember = "ItemValue";
             comboBoxCommunicateGroup.SelectedIndex = 0;
@@ -426,13 +426,13 @@ namespace MK9_System_Manager
             comboBoxCommunicateGroup_SelectedIndexChanged(null, null);
 
             ////*****************comboBoxLoud*******************////
-            var Down_10_02 = new List<ItemSet>()
+            var ddlLoud = new List<ItemSet>()
             {   new ItemSet(0, "DISABLE"),
                 new ItemSet(1, "ENABLE"),
                 new ItemSet(2, "FORCE")
             };
 
-            comboBoxLoud.DataSource = Down_10_02;
+            comboBoxLoud.DataSource = ddlLoud;
             comboBoxLoud.DisplayMember = "ItemDisp";
             comboBoxLoud.ValueMember = "ItemValue";
             comboBoxLoud.SelectedIndex = 0;
@@ -440,13 +440,13 @@ namespace MK9_System_Manager
             comboBoxLoud_SelectedIndexChanged(null, null);
 
             ////*****************UTL*******************////
-            var Down_11_02 = new List<ItemSet>()
+            var ddlUtl = new List<ItemSet>()
             {   new ItemSet(0, "GROUP SEL"),
                 new ItemSet(1, "TALK ACTIVE"),
                 new ItemSet(2, "TALK ACTIVE+GROUP SEL")
             };
 
-            comboBoxUtl.DataSource = Down_11_02;
+            comboBoxUtl.DataSource = ddlUtl;
             comboBoxUtl.DisplayMember = "ItemDisp";
             comboBoxUtl.ValueMember = "ItemValue";
             comboBoxUtl.SelectedIndex = 0;
@@ -454,13 +454,13 @@ namespace MK9_System_Manager
             comboBoxUtl_SelectedIndexChanged(null, null);
 
             ////*****************HSUTL*******************////
-            var Down_12_02 = new List<ItemSet>()
+            var ddlHsUtl = new List<ItemSet>()
             {   new ItemSet(0, "TALK ALL"),
                 new ItemSet(1, "ISO"),
                 new ItemSet(2, "TALK")
             };
 
-            comboBoxHsUtl.DataSource = Down_12_02;
+            comboBoxHsUtl.DataSource = ddlHsUtl;
             comboBoxHsUtl.DisplayMember = "ItemDisp";
             comboBoxHsUtl.ValueMember = "ItemValue";
             comboBoxHsUtl.SelectedIndex = 2;
@@ -468,13 +468,13 @@ namespace MK9_System_Manager
             comboBoxHsUtl_SelectedIndexChanged(null, null);
 
             /////*****************Loglevel*******************////
-            var Down_13_02 = new List<ItemSet>()
+            var ddlLogLevel = new List<ItemSet>()
             {   new ItemSet(0, "SIMPLE"),
                 new ItemSet(1, "STANDARD"),
                 new ItemSet(2, "DETAILED")
             };
 
-            comboBoxLogLevel.DataSource = Down_13_02;
+            comboBoxLogLevel.DataSource = ddlLogLevel;
             comboBoxLogLevel.DisplayMember = "ItemDisp";
             comboBoxLogLevel.ValueMember = "ItemValue";
             comboBoxLogLevel.SelectedIndex = 1;
@@ -483,12 +483,12 @@ namespace MK9_System_Manager
 
 
             ////*****************ModeBT*******************////
-            var Down_14_02 = new List<ItemSet>()
+            var ddlModeBT = new List<ItemSet>()
             {   new ItemSet(0, "MASTER"),
                 new ItemSet(1, "SLAVE")
             };
 
-            comboBoxModeBT.DataSource = Down_14_02;
+            comboBoxModeBT.DataSource = ddlModeBT;
             comboBoxModeBT.DisplayMember = "ItemDisp";
             comboBoxModeBT.ValueMember = "ItemValue";
             comboBoxModeBT.SelectedIndex = 0;
@@ -496,13 +496,13 @@ namespace MK9_System_Manager
             comboBoxModeBT_SelectedIndexChanged(null, null);
 
             ////*****************EnableBT*******************////
-            var Down_15_02 = new List<ItemSet>()
+            var ddlEnableBT = new List<ItemSet>()
             {   new ItemSet(0, "OFF"),
                 new ItemSet(1, "ON-HSON"),
                 new ItemSet(2, "ON-HSOFF")
             };
 
-            comboBoxEnableBT.DataSource = Down_15_02;
+            comboBoxEnableBT.DataSource = ddlEnableBT;
             comboBoxEnableBT.DisplayMember = "ItemDisp";
             comboBoxEnableBT.ValueMember = "ItemValue";
             comboBoxEnableBT.SelectedIndex = 0;
