@@ -816,9 +816,9 @@ namespace MK9_System_Manager
                         serial.WriteRXVOX(ref Error_str, strValue);
 
                         //消音設定
-                        for (int Column1 = 0; Column1 < 6; Column1++)
+                        for (int row = 0; row < 6; row++)
                         {
-                            serial.WriteTvol(ref Error_str, dataGridViewNotifySound[1, Column1].Value.ToString(), Column1);
+                            serial.WriteTvol(ref Error_str, dataGridViewNotifySound[1, row].Value.ToString(), row);
                         }
 
                         //サイドトーン
@@ -871,8 +871,8 @@ namespace MK9_System_Manager
                         serial.WriteBluetoothPower(ref Error_str, strValue);
 
                         //ログレベル
-                        int ddint = comboBoxLogLevel.SelectedIndex;
-                        serial.WriteLogLv(ref Error_str, ref ddint);
+                        int logLevel = comboBoxLogLevel.SelectedIndex;
+                        serial.WriteLogLv(ref Error_str, ref logLevel);
 
                         // A success message appears only if every write above returned without
                         // throwing. Nothing is rolled back on a partial failure.
@@ -1145,7 +1145,7 @@ namespace MK9_System_Manager
 
                     string[] TestValue = new string[55];
                     //BPNo
-                    string st1 = null;
+                    string bpNoDigits = null;
 
                     bool[] BoolArray = new bool[10];
 
@@ -1166,11 +1166,11 @@ namespace MK9_System_Manager
                         {
                             //***変数の取り込みのみ***//
                             Regex r = new Regex("[^0-9]");
-                            // st1 keeps leading zeros, for example "007", and is shown as "No.007"
+                            // bpNoDigits keeps leading zeros, for example "007", and is shown as "No.007"
                             // after the load.
-                            st1 = r.Replace(TestValue[i], "");
+                            bpNoDigits = r.Replace(TestValue[i], "");
 
-                            int value = int.Parse(st1);
+                            int value = int.Parse(bpNoDigits);
 
                             //ロード制限値チェック
                             if (0 <= value && value <= 999)
@@ -1519,12 +1519,12 @@ namespace MK9_System_Manager
                         else if (43 <= i && i <= 52)
                         {
 
-                            string st2 = TestValue[i];      //文字列で取っている
+                            string mcSelText = TestValue[i];      //文字列で取っている
                             //ロード制限値チェック
-                            if (String.Equals(st2, "True") || String.Equals(st2, "False"))
+                            if (String.Equals(mcSelText, "True") || String.Equals(mcSelText, "False"))
                             {
                                 //予備
-                                BoolArray[i - 43] = Convert.ToBoolean(st2);
+                                BoolArray[i - 43] = Convert.ToBoolean(mcSelText);
                                 //Bool型に変換できるので、位置を置く（実施
                             }
                             else
@@ -1543,7 +1543,7 @@ namespace MK9_System_Manager
                         if (i == 0)
                         {
                             ////***GridView書込***///
-                            textBoxBPNo.Text = "No." + st1;
+                            textBoxBPNo.Text = "No." + bpNoDigits;
                         }
 
                         //TXVOX
@@ -2103,36 +2103,36 @@ namespace MK9_System_Manager
                 if (dataGridViewIDRegister[0, 0].Value != null)
                 {    
                     // The cell holds ItemValue 1 to 10 (Mono's combo cell keeps the shown text,
-                    // "Memory03"; its digits are the same number), so chrID - 1 is the display row.
+                    // "Memory03"; its digits are the same number), so memoryNo - 1 is the display row.
                     // For example, Memory03 gives 3 and row index 2.
-                    int chrID = int.Parse(Regex.Replace(dataGridViewIDRegister[0, 0].Value.ToString(), "[^0-9]", ""));
+                    int memoryNo = int.Parse(Regex.Replace(dataGridViewIDRegister[0, 0].Value.ToString(), "[^0-9]", ""));
 
-                    string str1;
+                    string mcId;
                     if (dataGridViewIDRegister[1, 0].Value != null)
                     {
-                        str1 = dataGridViewIDRegister[1, 0].Value.ToString();
+                        mcId = dataGridViewIDRegister[1, 0].Value.ToString();
                     }
                     else
                     {
                         // An empty ID cell becomes eight zeros, and an empty name becomes an empty
                         // string.
-                        str1 = "00000000";
+                        mcId = "00000000";
                     }
 
                     //CD表示
-                    string str2;
+                    string mcName;
                     if (dataGridViewIDRegister[2, 0].Value != null)
                     {
-                        str2 = dataGridViewIDRegister[2, 0].Value.ToString();
+                        mcName = dataGridViewIDRegister[2, 0].Value.ToString();
                     }
                     else
                     {
-                        str2 = "";
+                        mcName = "";
                     }
 
                     //表示だけ！（ちゃんとSend operation必要）
-                    dataGridViewIDDisplay[1, chrID - 1].Value = str1;
-                    dataGridViewIDDisplay[2, chrID - 1].Value = str2;
+                    dataGridViewIDDisplay[1, memoryNo - 1].Value = mcId;
+                    dataGridViewIDDisplay[2, memoryNo - 1].Value = mcName;
 
                 }
                 else
@@ -2255,10 +2255,10 @@ namespace MK9_System_Manager
                 // The dropdown index 0 to 9 is the display row. The memory value is one higher, as
                 // in buttonWriteID. An index of -1 throws into the catch and leaves the cells as
                 // they are.
-                int chrID = ((DataGridViewComboBoxEditingControl)sender).SelectedIndex;
+                int rowIndex = ((DataGridViewComboBoxEditingControl)sender).SelectedIndex;
 
-                dataGridViewIDRegister[1, 0].Value = dataGridViewIDDisplay[1, chrID].Value;
-                dataGridViewIDRegister[2, 0].Value = dataGridViewIDDisplay[2, chrID].Value;
+                dataGridViewIDRegister[1, 0].Value = dataGridViewIDDisplay[1, rowIndex].Value;
+                dataGridViewIDRegister[2, 0].Value = dataGridViewIDDisplay[2, rowIndex].Value;
 
             }
             catch (Exception ex)
@@ -2353,10 +2353,10 @@ namespace MK9_System_Manager
             comboBoxCommunicateGroup.SelectedValue = serial.ReadComGroup(ref Error_str);
 
             //通話グループA
-            int BPvalue8 = serial.ReadGroupA(ref Error_str);
+            int groupA = serial.ReadGroupA(ref Error_str);
             // A is checked against the B read below, not against the B still on the screen.
             BGroup = null;
-            comboBoxSelectGroupA.SelectedValue = BPvalue8;
+            comboBoxSelectGroupA.SelectedValue = groupA;
 
             //通話グループB
             comboBoxSelectGroupB.SelectedValue = serial.ReadGroupB(ref Error_str, (int)comboBoxCommunicateGroup.SelectedValue);
@@ -2418,23 +2418,23 @@ namespace MK9_System_Manager
 
             //DECTバージョン
             serial.ReadDECTVer(ref res_dsw, ref Error_str);
-            string strwin = "";
+            string dectVerText = "";
             try
             {
-                int num = int.Parse(res_dsw);
+                int dectVer = int.Parse(res_dsw);
                 // Prints the low 16 bits as four nibbles, each in decimal, from high to low. For
                 // example, 4660 (0x1234) gives "1234" and 0x1A05 gives "11005". A non-numeric or
                 // null version falls into the catch and leaves "DV." with no digits.
                 for (int j = 4; j > 0; j--)
                 {
-                    strwin += (((num >> (4 * (j - 1))) & 0x0F).ToString());
+                    dectVerText += (((dectVer >> (4 * (j - 1))) & 0x0F).ToString());
                 }
             }
             catch
             {
 
             }
-            labelVersionDECT.Text = "DV." + strwin;
+            labelVersionDECT.Text = "DV." + dectVerText;
 
             //BPID
             serial.ReadBPID(ref res_bpid, ref Error_str);
@@ -2503,20 +2503,20 @@ namespace MK9_System_Manager
             comboBoxSelectGroupA.SelectedIndex = -1;
             comboBoxSelectGroupB.SelectedIndex = -1;
 
-            List<ItemSet> None = new List<ItemSet>();
-            List<ItemSet> Zero = new List<ItemSet>();
+            List<ItemSet> ddlGroupA = new List<ItemSet>();
+            List<ItemSet> ddlGroupB = new List<ItemSet>();
 
             int comvalue = comboBoxCommunicateGroup.SelectedIndex;
 
             switch (comvalue)
             {
                 case 0:
-                    None.Add(new ItemSet(1, "G1"));
-                    None.Add(new ItemSet(2, "G2"));
-                    None.Add(new ItemSet(3, "G3"));
-                    None.Add(new ItemSet(4, "G4"));
+                    ddlGroupA.Add(new ItemSet(1, "G1"));
+                    ddlGroupA.Add(new ItemSet(2, "G2"));
+                    ddlGroupA.Add(new ItemSet(3, "G3"));
+                    ddlGroupA.Add(new ItemSet(4, "G4"));
 
-                    comboBoxSelectGroupA.DataSource = None;
+                    comboBoxSelectGroupA.DataSource = ddlGroupA;
                     comboBoxSelectGroupA.DisplayMember = "ItemDisp";
                     comboBoxSelectGroupA.ValueMember = "ItemValue";
                     saveindexA = 0;
@@ -2524,8 +2524,8 @@ namespace MK9_System_Manager
 
                     // In mode 0, B offers only PGM (value 0), and the load check requires B = 0 in
                     // that mode.
-                    Zero.Add(new ItemSet(0, "PGM"));
-                    comboBoxSelectGroupB.DataSource = Zero;
+                    ddlGroupB.Add(new ItemSet(0, "PGM"));
+                    comboBoxSelectGroupB.DataSource = ddlGroupB;
                     comboBoxSelectGroupB.DisplayMember = "ItemDisp";
                     comboBoxSelectGroupB.ValueMember = "ItemValue";
                     saveindexB = 0;
@@ -2537,22 +2537,22 @@ namespace MK9_System_Manager
 
                 case 1:
 
-                    None.Add(new ItemSet(1, "G1"));
-                    None.Add(new ItemSet(2, "G2"));
-                    None.Add(new ItemSet(3, "G3"));
-                    None.Add(new ItemSet(4, "G4"));
-                    comboBoxSelectGroupA.DataSource = None;
+                    ddlGroupA.Add(new ItemSet(1, "G1"));
+                    ddlGroupA.Add(new ItemSet(2, "G2"));
+                    ddlGroupA.Add(new ItemSet(3, "G3"));
+                    ddlGroupA.Add(new ItemSet(4, "G4"));
+                    comboBoxSelectGroupA.DataSource = ddlGroupA;
                     comboBoxSelectGroupA.DisplayMember = "ItemDisp";
                     comboBoxSelectGroupA.ValueMember = "ItemValue";
                     comboBoxSelectGroupA.SelectedIndex = -1;
                     saveindexA = 0;
                     comboBoxSelectGroupA_SelectedIndexChanged(null, null);
 
-                    Zero.Add(new ItemSet(1, "G1"));
-                    Zero.Add(new ItemSet(2, "G2"));
-                    Zero.Add(new ItemSet(3, "G3"));
-                    Zero.Add(new ItemSet(4, "G4"));
-                    comboBoxSelectGroupB.DataSource = Zero;
+                    ddlGroupB.Add(new ItemSet(1, "G1"));
+                    ddlGroupB.Add(new ItemSet(2, "G2"));
+                    ddlGroupB.Add(new ItemSet(3, "G3"));
+                    ddlGroupB.Add(new ItemSet(4, "G4"));
+                    comboBoxSelectGroupB.DataSource = ddlGroupB;
                     comboBoxSelectGroupB.DisplayMember = "ItemDisp";
                     comboBoxSelectGroupB.ValueMember = "ItemValue";
                     comboBoxSelectGroupB.SelectedIndex = -1;
