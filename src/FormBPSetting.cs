@@ -140,45 +140,45 @@ namespace MK9_System_Manager
             dataGridViewIDDisplay.Font = new Font(dataGridViewIDDisplay.Font.Name, 12);
 
             //IDデータグリッドビューに行を作る＋初期値
-            for (int Column1 = 1; Column1 < 11; Column1++)
+            for (int number = 1; number < 11; number++)
             {
                 dataGridViewIDDisplay.Rows.Add();
-                for (int Column2 = 0; Column2 < 3; Column2++)
+                for (int column = 0; column < 3; column++)
                 {
-                    switch (Column2)
+                    switch (column)
                     {
                         case 0:
-                            dataGridViewIDDisplay[Column2, Column1 - 1].Value = string.Format("{0:D2}", Column1);
+                            dataGridViewIDDisplay[column, number - 1].Value = string.Format("{0:D2}", number);
                             break;
 
                         case 1:
-                            dataGridViewIDDisplay[Column2, Column1 - 1].Value = "****";
+                            dataGridViewIDDisplay[column, number - 1].Value = "****";
                             break;
 
                         case 2:
                             // Rows 1 and 2 are labelled Ast and Bst; rows 3 to 10 are labelled
                             // Memory03 to Memory10.
-                            if (Column1 < 3)
+                            if (number < 3)
                             {
-                                if (Column1 == 1)
+                                if (number == 1)
                                 {
-                                    dataGridViewIDDisplay[Column2, Column1 - 1].Value = "Ast";
+                                    dataGridViewIDDisplay[column, number - 1].Value = "Ast";
                                 }
                                 else
                                 {
-                                    dataGridViewIDDisplay[Column2, Column1 - 1].Value = "Bst";
+                                    dataGridViewIDDisplay[column, number - 1].Value = "Bst";
                                 }
 
                             }
                             else
                             {
-                                dataGridViewIDDisplay[Column2, Column1 - 1].Value = ("Memory" + string.Format("{0:D2}", Column1));
+                                dataGridViewIDDisplay[column, number - 1].Value = ("Memory" + string.Format("{0:D2}", number));
                             }
                             break;
                     }
                     // Column 3 is the selection checkbox. Every row starts unchecked so the Write
                     // loop's (bool) cast never meets a null.
-                    dataGridViewIDDisplay[3, Column1 - 1].Value = false;
+                    dataGridViewIDDisplay[3, number - 1].Value = false;
                 }
             }
             
@@ -195,13 +195,13 @@ namespace MK9_System_Manager
             dataGridViewNotifySound.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewNotifySound.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewNotifySound.Font = new Font(dataGridViewNotifySound.Font.Name, 12);
-            for (int column1 = 0; column1 < 6; column1++)
+            for (int row = 0; row < 6; row++)
             {
                 //データグリッドに行追加
                 dataGridViewNotifySound.Rows.Add();
                 
                 //ドロップダウンリスト
-                DataGridViewComboBoxCell dgvComboBox = (DataGridViewComboBoxCell)dataGridViewNotifySound[1, column1];
+                DataGridViewComboBoxCell dgvComboBox = (DataGridViewComboBoxCell)dataGridViewNotifySound[1, row];
                 //Dataソース登録
                 dgvComboBox.DataSource = ddlMuteSound;
                 //表示値(ItemSetのメンバ)
@@ -209,7 +209,7 @@ namespace MK9_System_Manager
                 //内部値(ItemSetのメンバ)
                 dgvComboBox.ValueMember = "ItemValue";
                 //初期値
-                dataGridViewNotifySound[1, column1].Value = (int)2;
+                dataGridViewNotifySound[1, row].Value = 2;
             }
             dataGridViewNotifySound[0, 0].Value = Resources.ReduceVoltage;
             dataGridViewNotifySound[0, 1].Value = Resources.OutOfService;
@@ -219,12 +219,12 @@ namespace MK9_System_Manager
             dataGridViewNotifySound[0, 5].Value = Resources.GroupSwitch;
             
             ////*****************ID手動登録のコンボボックス内容設定*******************////
-            List<ItemSet> Column1_Row00 = new List<ItemSet>();
-            for (int Column1 = 1; Column1 < 11; Column1++)
+            List<ItemSet> ddlMemory = new List<ItemSet>();
+            for (int number = 1; number < 11; number++)
             {
                 // Each ItemValue is 1 to 10, matching the memory number. buttonWriteID subtracts 1
                 // from it to get the display row.
-                Column1_Row00.Add(new ItemSet(Column1, "Memory" + String.Format("{0:00}", Column1)));
+                ddlMemory.Add(new ItemSet(number, "Memory" + String.Format("{0:00}", number)));
             }
 
             /////*****************ID手動登録のデーターグリッド内容設定*******************////
@@ -233,11 +233,11 @@ namespace MK9_System_Manager
             dataGridViewIDRegister.Font = new Font(dataGridViewIDRegister.Font.Name, 12);
             dataGridViewIDRegister.Rows.Add();
 
-            DataGridViewComboBoxCell Column1_Select = (DataGridViewComboBoxCell)dataGridViewIDRegister[0, 0];
-            Column1_Select.FlatStyle = FlatStyle.Flat;
-            Column1_Select.DataSource = Column1_Row00;
-            Column1_Select.DisplayMember = "ItemDisp";
-            Column1_Select.ValueMember = "ItemValue";
+            DataGridViewComboBoxCell dgvMemoryComboBox = (DataGridViewComboBoxCell)dataGridViewIDRegister[0, 0];
+            dgvMemoryComboBox.FlatStyle = FlatStyle.Flat;
+            dgvMemoryComboBox.DataSource = ddlMemory;
+            dgvMemoryComboBox.DisplayMember = "ItemDisp";
+            dgvMemoryComboBox.ValueMember = "ItemValue";
             dataGridViewIDRegister[1, 0].Value = "********";
             dataGridViewIDRegister[2, 0].Value = "Ast";
         }
@@ -327,12 +327,12 @@ namespace MK9_System_Manager
         private void DropDown_init()
         {
             ////*****************TXVOX*******************////
-            var Down_01_02 = new List<ItemSet>()
+            var ddlTxVox = new List<ItemSet>()
             {   new ItemSet(0, "DISABLE"),
                 new ItemSet(1, "ENABLE")
             };
 
-            comboBoxTxVox.DataSource = Down_01_02;
+            comboBoxTxVox.DataSource = ddlTxVox;
             comboBoxTxVox.DisplayMember = "ItemDisp";
             comboBoxTxVox.ValueMember = "ItemValue";
             comboBoxTxVox.SelectedIndex = 1;
@@ -342,12 +342,12 @@ namespace MK9_System_Manager
             comboBoxTxVox_SelectedIndexChanged(null, null);
 
             ////*****************RXVOX*******************////
-            var Down_02_02 = new List<ItemSet>()
+            var ddlRxVox = new List<ItemSet>()
             {   new ItemSet(0, "DISABLE"),
                 new ItemSet(1, "ENABLE")
             };
 
-            comboBoxRxVox.DataSource = Down_02_02;
+            comboBoxRxVox.DataSource = ddlRxVox;
             comboBoxRxVox.DisplayMember = "ItemDisp";
             comboBoxRxVox.ValueMember = "ItemValue";
             comboBoxRxVox.SelectedIndex = 1;
@@ -355,7 +355,7 @@ namespace MK9_System_Manager
             comboBoxRxVox_SelectedIndexChanged(null, null);
 
             ////*****************SideTone*******************////
-            var Down_03_02 = new List<ItemSet>()
+            var ddlSideTone = new List<ItemSet>()
             {   new ItemSet(0, "OFF"),
                 new ItemSet(1, "1"),
                 new ItemSet(2, "2"),
@@ -364,7 +364,7 @@ namespace MK9_System_Manager
                 new ItemSet(5, "5")
             };
 
-            comboBoxSideTone.DataSource = Down_03_02;
+            comboBoxSideTone.DataSource = ddlSideTone;
             comboBoxSideTone.DisplayMember = "ItemDisp";
             comboBoxSideTone.ValueMember = "ItemValue";
             comboBoxSideTone.SelectedIndex = 3;
@@ -372,12 +372,12 @@ namespace MK9_System_Manager
             comboBoxSideTone_SelectedIndexChanged(null, null);
 
             ////*****************Battery*******************////
-            var Down_04_02 = new List<ItemSet>()
+            var ddlBattery = new List<ItemSet>()
             {   new ItemSet(0, "ALKALINE"),
                 new ItemSet(1, "Ni-MH")
             };
 
-            comboBoxBattery.DataSource = Down_04_02;
+            comboBoxBattery.DataSource = ddlBattery;
             comboBoxBattery.DisplayMember = "ItemDisp";
             comboBoxBattery.ValueMember = "ItemValue";
             comboBoxBattery.SelectedIndex = 0;
@@ -385,12 +385,12 @@ namespace MK9_System_Manager
             comboBoxBattery_SelectedIndexChanged(null, null);
 
             ////*****************MicGain*******************////
-            var Down_05_02 = new List<ItemSet>()
+            var ddlMicGain = new List<ItemSet>()
             {   new ItemSet(0, "LOW"),
                 new ItemSet(1, "STANDARD"),
             };
 
-            comboBoxMicGain.DataSource = Down_05_02;
+            comboBoxMicGain.DataSource = ddlMicGain;
             comboBoxMicGain.DisplayMember = "ItemDisp";
             comboBoxMicGain.ValueMember = "ItemValue";
             comboBoxMicGain.SelectedIndex = 1;
@@ -398,12 +398,12 @@ namespace MK9_System_Manager
             comboBoxMicGain_SelectedIndexChanged(null, null);
 
             ////*****************CommunicateSystem*******************////
-            var Down_06_02 = new List<ItemSet>()
+            var ddlCommunicateSystem = new List<ItemSet>()
             {   new ItemSet(0, "DUPLEX"),
                 new ItemSet(1, "LISTENONLY")
             };
 
-            comboBoxCommunicateSystem.DataSource = Down_06_02;
+            comboBoxCommunicateSystem.DataSource = ddlCommunicateSystem;
             comboBoxCommunicateSystem.DisplayMember = "ItemDisp";
             comboBoxCommunicateSystem.ValueMember = "ItemValue";
             comboBoxCommunicateSystem.SelectedIndex = 0;
@@ -411,12 +411,12 @@ namespace MK9_System_Manager
             comboBoxCommunicateSystem_SelectedIndexChanged(null, null);
 
             ////*****************CommunicateGroup*******************////
-            var Down_07_02 = new List<ItemSet>()
+            var ddlCommunicateGroup = new List<ItemSet>()
             {   new ItemSet(0, "1G+PGM"),
                 new ItemSet(1, "2G+PGM")
             };
 
-            comboBoxCommunicateGroup.DataSource = Down_07_02;
+            comboBoxCommunicateGroup.DataSource = ddlCommunicateGroup;
             comboBoxCommunicateGroup.DisplayMember = "ItemDisp";
             comboBoxCommunicateGroup.ValueMember = "ItemValue";
             comboBoxCommunicateGroup.SelectedIndex = 0;
@@ -426,13 +426,13 @@ namespace MK9_System_Manager
             comboBoxCommunicateGroup_SelectedIndexChanged(null, null);
 
             ////*****************comboBoxLoud*******************////
-            var Down_10_02 = new List<ItemSet>()
+            var ddlLoud = new List<ItemSet>()
             {   new ItemSet(0, "DISABLE"),
                 new ItemSet(1, "ENABLE"),
                 new ItemSet(2, "FORCE")
             };
 
-            comboBoxLoud.DataSource = Down_10_02;
+            comboBoxLoud.DataSource = ddlLoud;
             comboBoxLoud.DisplayMember = "ItemDisp";
             comboBoxLoud.ValueMember = "ItemValue";
             comboBoxLoud.SelectedIndex = 0;
@@ -440,13 +440,13 @@ namespace MK9_System_Manager
             comboBoxLoud_SelectedIndexChanged(null, null);
 
             ////*****************UTL*******************////
-            var Down_11_02 = new List<ItemSet>()
+            var ddlUtl = new List<ItemSet>()
             {   new ItemSet(0, "GROUP SEL"),
                 new ItemSet(1, "TALK ACTIVE"),
                 new ItemSet(2, "TALK ACTIVE+GROUP SEL")
             };
 
-            comboBoxUtl.DataSource = Down_11_02;
+            comboBoxUtl.DataSource = ddlUtl;
             comboBoxUtl.DisplayMember = "ItemDisp";
             comboBoxUtl.ValueMember = "ItemValue";
             comboBoxUtl.SelectedIndex = 0;
@@ -454,13 +454,13 @@ namespace MK9_System_Manager
             comboBoxUtl_SelectedIndexChanged(null, null);
 
             ////*****************HSUTL*******************////
-            var Down_12_02 = new List<ItemSet>()
+            var ddlHsUtl = new List<ItemSet>()
             {   new ItemSet(0, "TALK ALL"),
                 new ItemSet(1, "ISO"),
                 new ItemSet(2, "TALK")
             };
 
-            comboBoxHsUtl.DataSource = Down_12_02;
+            comboBoxHsUtl.DataSource = ddlHsUtl;
             comboBoxHsUtl.DisplayMember = "ItemDisp";
             comboBoxHsUtl.ValueMember = "ItemValue";
             comboBoxHsUtl.SelectedIndex = 2;
@@ -468,13 +468,13 @@ namespace MK9_System_Manager
             comboBoxHsUtl_SelectedIndexChanged(null, null);
 
             /////*****************Loglevel*******************////
-            var Down_13_02 = new List<ItemSet>()
+            var ddlLogLevel = new List<ItemSet>()
             {   new ItemSet(0, "SIMPLE"),
                 new ItemSet(1, "STANDARD"),
                 new ItemSet(2, "DETAILED")
             };
 
-            comboBoxLogLevel.DataSource = Down_13_02;
+            comboBoxLogLevel.DataSource = ddlLogLevel;
             comboBoxLogLevel.DisplayMember = "ItemDisp";
             comboBoxLogLevel.ValueMember = "ItemValue";
             comboBoxLogLevel.SelectedIndex = 1;
@@ -483,12 +483,12 @@ namespace MK9_System_Manager
 
 
             ////*****************ModeBT*******************////
-            var Down_14_02 = new List<ItemSet>()
+            var ddlModeBT = new List<ItemSet>()
             {   new ItemSet(0, "MASTER"),
                 new ItemSet(1, "SLAVE")
             };
 
-            comboBoxModeBT.DataSource = Down_14_02;
+            comboBoxModeBT.DataSource = ddlModeBT;
             comboBoxModeBT.DisplayMember = "ItemDisp";
             comboBoxModeBT.ValueMember = "ItemValue";
             comboBoxModeBT.SelectedIndex = 0;
@@ -496,13 +496,13 @@ namespace MK9_System_Manager
             comboBoxModeBT_SelectedIndexChanged(null, null);
 
             ////*****************EnableBT*******************////
-            var Down_15_02 = new List<ItemSet>()
+            var ddlEnableBT = new List<ItemSet>()
             {   new ItemSet(0, "OFF"),
                 new ItemSet(1, "ON-HSON"),
                 new ItemSet(2, "ON-HSOFF")
             };
 
-            comboBoxEnableBT.DataSource = Down_15_02;
+            comboBoxEnableBT.DataSource = ddlEnableBT;
             comboBoxEnableBT.DisplayMember = "ItemDisp";
             comboBoxEnableBT.ValueMember = "ItemValue";
             comboBoxEnableBT.SelectedIndex = 0;
@@ -756,7 +756,6 @@ namespace MK9_System_Manager
         private void buttonWrite_Click(object sender, EventArgs e)
         {
             string strValue;
-            string str = null;
             //確認メッセージ
             DialogResult msg = MessageBox.Show(Resources.StartWrite, "MK9 System Manager", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
 
@@ -799,16 +798,13 @@ namespace MK9_System_Manager
                         //ID情報
                         for (int number = 1; number < 11; number++)
                         {
-                            var chrValue1 = dataGridViewIDDisplay[1, number - 1].Value.ToString();
-                            serial.WriteMCID(ref Error_str, chrValue1, number);
+                            serial.WriteMCID(ref Error_str, dataGridViewIDDisplay[1, number - 1].Value.ToString(), number);
 
-                            var chrValue2 = dataGridViewIDDisplay[2, number - 1].Value.ToString();
-                            serial.WriteMCName(ref Error_str, chrValue2, number);
+                            serial.WriteMCName(ref Error_str, dataGridViewIDDisplay[2, number - 1].Value.ToString(), number);
 
                             // The cast needs a bool in the checkbox cell. The constructor,
                             // BPInfo_Read and file load all store bools there.
-                            var chrValue3 = (bool)(dataGridViewIDDisplay[3, number - 1].Value);
-                            serial.WriteMCSel(ref Error_str, chrValue3, number);
+                            serial.WriteMCSel(ref Error_str, (bool)(dataGridViewIDDisplay[3, number - 1].Value), number);
                         }
 
                         //TXVOX.CSw0207(追加)
@@ -820,10 +816,9 @@ namespace MK9_System_Manager
                         serial.WriteRXVOX(ref Error_str, strValue);
 
                         //消音設定
-                        for (int Column1 = 0; Column1 < 6; Column1++)
+                        for (int row = 0; row < 6; row++)
                         {
-                            var chrValue1 = dataGridViewNotifySound[1, Column1].Value.ToString();
-                            serial.WriteTvol(ref Error_str, chrValue1, Column1);
+                            serial.WriteTvol(ref Error_str, dataGridViewNotifySound[1, row].Value.ToString(), row);
                         }
 
                         //サイドトーン
@@ -853,8 +848,7 @@ namespace MK9_System_Manager
                         serial.WriteGroupB(ref Error_str, strValue);
 
                         //送信（Tolk）グループ
-                        str = side.ToString();
-                        serial.WriteGroupSel(ref Error_str, str);
+                        serial.WriteGroupSel(ref Error_str, side.ToString());
 
                         //ラウド通話
                         strValue = comboBoxLoud.SelectedValue.ToString();
@@ -877,8 +871,8 @@ namespace MK9_System_Manager
                         serial.WriteBluetoothPower(ref Error_str, strValue);
 
                         //ログレベル
-                        int ddint = comboBoxLogLevel.SelectedIndex;
-                        serial.WriteLogLv(ref Error_str, ref ddint);
+                        int logLevel = comboBoxLogLevel.SelectedIndex;
+                        serial.WriteLogLv(ref Error_str, ref logLevel);
 
                         // A success message appears only if every write above returned without
                         // throwing. Nothing is rolled back on a partial failure.
@@ -957,7 +951,7 @@ namespace MK9_System_Manager
                         //BP番号
                         if (i == 0)
                         {
-                            Test.ListIn(new XmlList(i, "BPNo", textBoxBPNo.Text.ToString()));
+                            Test.ListIn(new XmlList(i, "BPNo", textBoxBPNo.Text));
                         }
 
                         //TXVOX
@@ -1090,11 +1084,8 @@ namespace MK9_System_Manager
                     //シリアライズオブジェクトの作成
                     XmlSerializer serializer = new XmlSerializer(typeof(XmlTestObject));
 
-                    //保存先のファイル名
-                    string fileName = save_file;
-
                     //書き込むファイルを開く（UTF-8で書き込み）
-                    wr = new StreamWriter(fileName, false, new UTF8Encoding(false));
+                    wr = new StreamWriter(save_file, false, new UTF8Encoding(false));
 
                     //シリアル化し、XMLファイルに保存する
                     serializer.Serialize(wr, Test);
@@ -1154,7 +1145,7 @@ namespace MK9_System_Manager
 
                     string[] TestValue = new string[55];
                     //BPNo
-                    string st1 = null;
+                    string bpNoDigits = null;
 
                     bool[] BoolArray = new bool[10];
 
@@ -1175,11 +1166,11 @@ namespace MK9_System_Manager
                         {
                             //***変数の取り込みのみ***//
                             Regex r = new Regex("[^0-9]");
-                            // st1 keeps leading zeros, for example "007", and is shown as "No.007"
+                            // bpNoDigits keeps leading zeros, for example "007", and is shown as "No.007"
                             // after the load.
-                            st1 = r.Replace(TestValue[i], "");
+                            bpNoDigits = r.Replace(TestValue[i], "");
 
-                            int value = int.Parse(st1);
+                            int value = int.Parse(bpNoDigits);
 
                             //ロード制限値チェック
                             if (0 <= value && value <= 999)
@@ -1528,12 +1519,12 @@ namespace MK9_System_Manager
                         else if (43 <= i && i <= 52)
                         {
 
-                            string st2 = TestValue[i];      //文字列で取っている
+                            string mcSelText = TestValue[i];      //文字列で取っている
                             //ロード制限値チェック
-                            if (String.Equals(st2, "True") || String.Equals(st2, "False"))
+                            if (String.Equals(mcSelText, "True") || String.Equals(mcSelText, "False"))
                             {
                                 //予備
-                                BoolArray[i - 43] = Convert.ToBoolean(st2);
+                                BoolArray[i - 43] = Convert.ToBoolean(mcSelText);
                                 //Bool型に変換できるので、位置を置く（実施
                             }
                             else
@@ -1552,7 +1543,7 @@ namespace MK9_System_Manager
                         if (i == 0)
                         {
                             ////***GridView書込***///
-                            textBoxBPNo.Text = "No." + st1;
+                            textBoxBPNo.Text = "No." + bpNoDigits;
                         }
 
                         //TXVOX
@@ -2112,36 +2103,36 @@ namespace MK9_System_Manager
                 if (dataGridViewIDRegister[0, 0].Value != null)
                 {    
                     // The cell holds ItemValue 1 to 10 (Mono's combo cell keeps the shown text,
-                    // "Memory03"; its digits are the same number), so chrID - 1 is the display row.
+                    // "Memory03"; its digits are the same number), so memoryNo - 1 is the display row.
                     // For example, Memory03 gives 3 and row index 2.
-                    int chrID = int.Parse(Regex.Replace(dataGridViewIDRegister[0, 0].Value.ToString(), "[^0-9]", ""));
+                    int memoryNo = int.Parse(Regex.Replace(dataGridViewIDRegister[0, 0].Value.ToString(), "[^0-9]", ""));
 
-                    string str1;
+                    string mcId;
                     if (dataGridViewIDRegister[1, 0].Value != null)
                     {
-                        str1 = dataGridViewIDRegister[1, 0].Value.ToString();
+                        mcId = dataGridViewIDRegister[1, 0].Value.ToString();
                     }
                     else
                     {
                         // An empty ID cell becomes eight zeros, and an empty name becomes an empty
                         // string.
-                        str1 = "00000000";
+                        mcId = "00000000";
                     }
 
                     //CD表示
-                    string str2;
+                    string mcName;
                     if (dataGridViewIDRegister[2, 0].Value != null)
                     {
-                        str2 = dataGridViewIDRegister[2, 0].Value.ToString();
+                        mcName = dataGridViewIDRegister[2, 0].Value.ToString();
                     }
                     else
                     {
-                        str2 = "";
+                        mcName = "";
                     }
 
                     //表示だけ！（ちゃんとSend operation必要）
-                    dataGridViewIDDisplay[1, chrID - 1].Value = str1;
-                    dataGridViewIDDisplay[2, chrID - 1].Value = str2;
+                    dataGridViewIDDisplay[1, memoryNo - 1].Value = mcId;
+                    dataGridViewIDDisplay[2, memoryNo - 1].Value = mcName;
 
                 }
                 else
@@ -2264,10 +2255,10 @@ namespace MK9_System_Manager
                 // The dropdown index 0 to 9 is the display row. The memory value is one higher, as
                 // in buttonWriteID. An index of -1 throws into the catch and leaves the cells as
                 // they are.
-                int chrID = ((DataGridViewComboBoxEditingControl)sender).SelectedIndex;
+                int rowIndex = ((DataGridViewComboBoxEditingControl)sender).SelectedIndex;
 
-                dataGridViewIDRegister[1, 0].Value = dataGridViewIDDisplay[1, chrID].Value;
-                dataGridViewIDRegister[2, 0].Value = dataGridViewIDDisplay[2, chrID].Value;
+                dataGridViewIDRegister[1, 0].Value = dataGridViewIDDisplay[1, rowIndex].Value;
+                dataGridViewIDRegister[2, 0].Value = dataGridViewIDDisplay[2, rowIndex].Value;
 
             }
             catch (Exception ex)
@@ -2330,54 +2321,45 @@ namespace MK9_System_Manager
             textBoxBPNo.Text = "No." + string.Format("{0:D3}", valuenum);
 
             //TXVOX
-            int BPvalue = serial.ReadTXVOX(ref Error_str);
-            comboBoxTxVox.SelectedValue = BPvalue;
+            comboBoxTxVox.SelectedValue = serial.ReadTXVOX(ref Error_str);
 
             //RXVOX
-            int BPvalue1 = serial.ReadRXVOX(ref Error_str);
-            comboBoxRxVox.SelectedValue = BPvalue1;
+            comboBoxRxVox.SelectedValue = serial.ReadRXVOX(ref Error_str);
 
             //消音設定
             for (int Index = 0; Index < 6; Index++)
             {
-                int chrValue = serial.ReadTvol(ref Error_str, Index);
-                dataGridViewNotifySound[1, Index].Value = chrValue;
+                dataGridViewNotifySound[1, Index].Value = serial.ReadTvol(ref Error_str, Index);
             }
 
             //SideTone
-            int BPvalue2 = serial.ReadSideTone(ref Error_str);
-            comboBoxSideTone.SelectedValue = BPvalue2;
+            comboBoxSideTone.SelectedValue = serial.ReadSideTone(ref Error_str);
 
             //BatteryType
-            int BPvalue3 = serial.ReadBattery(ref Error_str);
-            comboBoxBattery.SelectedValue = BPvalue3;
+            comboBoxBattery.SelectedValue = serial.ReadBattery(ref Error_str);
 
             //MicGain
-            int BPvalue4 = serial.ReadMicGain(ref Error_str);
-            comboBoxMicGain.SelectedValue = BPvalue4;
+            comboBoxMicGain.SelectedValue = serial.ReadMicGain(ref Error_str);
 
             //通話系統
-            int BPvalue6 = serial.ReadComSystem(ref Error_str);
             // The communication system is set before the group and UTL reads. Once initialize is
             // true its handler resets groups A/B and UTL, and the reads below overwrite that
             // reset.
-            comboBoxCommunicateSystem.SelectedValue = BPvalue6;
+            comboBoxCommunicateSystem.SelectedValue = serial.ReadComSystem(ref Error_str);
 
             //通話グループ
-            int BPvalue7 = serial.ReadComGroup(ref Error_str);
             // Setting the group rebuilds the A/B lists. This must happen before A and B are set,
             // and ReadGroupB is passed this same value.
-            comboBoxCommunicateGroup.SelectedValue = BPvalue7;
+            comboBoxCommunicateGroup.SelectedValue = serial.ReadComGroup(ref Error_str);
 
             //通話グループA
-            int BPvalue8 = serial.ReadGroupA(ref Error_str);
+            int groupA = serial.ReadGroupA(ref Error_str);
             // A is checked against the B read below, not against the B still on the screen.
             BGroup = null;
-            comboBoxSelectGroupA.SelectedValue = BPvalue8;
+            comboBoxSelectGroupA.SelectedValue = groupA;
 
             //通話グループB
-            int BPvalue9 = serial.ReadGroupB(ref Error_str, (int)comboBoxCommunicateGroup.SelectedValue);
-            comboBoxSelectGroupB.SelectedValue = BPvalue9;
+            comboBoxSelectGroupB.SelectedValue = serial.ReadGroupB(ref Error_str, (int)comboBoxCommunicateGroup.SelectedValue);
             // A B equal to the one shown raises no event, so BGroup, cleared above, is taken
             // again from the combo for the check of later changes.
             BGroup = comboBoxSelectGroupB.SelectedValue?.ToString();
@@ -2394,16 +2376,13 @@ namespace MK9_System_Manager
             }
 
             //ラウド通話
-            int BPvalue10 = serial.ReadLOUD(ref Error_str);
-            comboBoxLoud.SelectedValue = BPvalue10;
+            comboBoxLoud.SelectedValue = serial.ReadLOUD(ref Error_str);
 
             //Utl
-            int BPvalue11 = serial.ReadUTL(ref Error_str);
-            comboBoxUtl.SelectedValue = BPvalue11;
+            comboBoxUtl.SelectedValue = serial.ReadUTL(ref Error_str);
 
             //HS Utl
-            int BPvalue12 = serial.ReadHSUTL(ref Error_str);
-            comboBoxHsUtl.SelectedValue = BPvalue12;
+            comboBoxHsUtl.SelectedValue = serial.ReadHSUTL(ref Error_str);
 
             //ログ状態
             if (serial.ReadLogSt(ref Error_str) == 0)
@@ -2418,17 +2397,14 @@ namespace MK9_System_Manager
             }
 
             //ログレベル
-            int BPvalue13 = serial.ReadLogLv(ref Error_str);
-            comboBoxLogLevel.SelectedValue = BPvalue13;
+            comboBoxLogLevel.SelectedValue = serial.ReadLogLv(ref Error_str);
 
 
             //Bluetoothモード
-            int BPvalue14 = serial.ReadBluetoothMode(ref Error_str);
-            comboBoxModeBT.SelectedValue = BPvalue14;
+            comboBoxModeBT.SelectedValue = serial.ReadBluetoothMode(ref Error_str);
 
             //Bluetooth有効状態
-            int BPvalue16 = serial.ReadBluetoothPower(ref Error_str);
-            comboBoxEnableBT.SelectedValue = BPvalue16;
+            comboBoxEnableBT.SelectedValue = serial.ReadBluetoothPower(ref Error_str);
         }
 
         /// <summary>
@@ -2442,23 +2418,23 @@ namespace MK9_System_Manager
 
             //DECTバージョン
             serial.ReadDECTVer(ref res_dsw, ref Error_str);
-            string strwin = "";
+            string dectVerText = "";
             try
             {
-                int num = int.Parse(res_dsw);
+                int dectVer = int.Parse(res_dsw);
                 // Prints the low 16 bits as four nibbles, each in decimal, from high to low. For
                 // example, 4660 (0x1234) gives "1234" and 0x1A05 gives "11005". A non-numeric or
                 // null version falls into the catch and leaves "DV." with no digits.
                 for (int j = 4; j > 0; j--)
                 {
-                    strwin += (((num >> (4 * (j - 1))) & 0x0F).ToString());
+                    dectVerText += (((dectVer >> (4 * (j - 1))) & 0x0F).ToString());
                 }
             }
             catch
             {
 
             }
-            labelVersionDECT.Text = "DV." + strwin;
+            labelVersionDECT.Text = "DV." + dectVerText;
 
             //BPID
             serial.ReadBPID(ref res_bpid, ref Error_str);
@@ -2527,20 +2503,20 @@ namespace MK9_System_Manager
             comboBoxSelectGroupA.SelectedIndex = -1;
             comboBoxSelectGroupB.SelectedIndex = -1;
 
-            List<ItemSet> None = new List<ItemSet>();
-            List<ItemSet> Zero = new List<ItemSet>();
+            List<ItemSet> ddlGroupA = new List<ItemSet>();
+            List<ItemSet> ddlGroupB = new List<ItemSet>();
 
             int comvalue = comboBoxCommunicateGroup.SelectedIndex;
 
             switch (comvalue)
             {
                 case 0:
-                    None.Add(new ItemSet(1, "G1"));
-                    None.Add(new ItemSet(2, "G2"));
-                    None.Add(new ItemSet(3, "G3"));
-                    None.Add(new ItemSet(4, "G4"));
+                    ddlGroupA.Add(new ItemSet(1, "G1"));
+                    ddlGroupA.Add(new ItemSet(2, "G2"));
+                    ddlGroupA.Add(new ItemSet(3, "G3"));
+                    ddlGroupA.Add(new ItemSet(4, "G4"));
 
-                    comboBoxSelectGroupA.DataSource = None;
+                    comboBoxSelectGroupA.DataSource = ddlGroupA;
                     comboBoxSelectGroupA.DisplayMember = "ItemDisp";
                     comboBoxSelectGroupA.ValueMember = "ItemValue";
                     saveindexA = 0;
@@ -2548,8 +2524,8 @@ namespace MK9_System_Manager
 
                     // In mode 0, B offers only PGM (value 0), and the load check requires B = 0 in
                     // that mode.
-                    Zero.Add(new ItemSet(0, "PGM"));
-                    comboBoxSelectGroupB.DataSource = Zero;
+                    ddlGroupB.Add(new ItemSet(0, "PGM"));
+                    comboBoxSelectGroupB.DataSource = ddlGroupB;
                     comboBoxSelectGroupB.DisplayMember = "ItemDisp";
                     comboBoxSelectGroupB.ValueMember = "ItemValue";
                     saveindexB = 0;
@@ -2561,22 +2537,22 @@ namespace MK9_System_Manager
 
                 case 1:
 
-                    None.Add(new ItemSet(1, "G1"));
-                    None.Add(new ItemSet(2, "G2"));
-                    None.Add(new ItemSet(3, "G3"));
-                    None.Add(new ItemSet(4, "G4"));
-                    comboBoxSelectGroupA.DataSource = None;
+                    ddlGroupA.Add(new ItemSet(1, "G1"));
+                    ddlGroupA.Add(new ItemSet(2, "G2"));
+                    ddlGroupA.Add(new ItemSet(3, "G3"));
+                    ddlGroupA.Add(new ItemSet(4, "G4"));
+                    comboBoxSelectGroupA.DataSource = ddlGroupA;
                     comboBoxSelectGroupA.DisplayMember = "ItemDisp";
                     comboBoxSelectGroupA.ValueMember = "ItemValue";
                     comboBoxSelectGroupA.SelectedIndex = -1;
                     saveindexA = 0;
                     comboBoxSelectGroupA_SelectedIndexChanged(null, null);
 
-                    Zero.Add(new ItemSet(1, "G1"));
-                    Zero.Add(new ItemSet(2, "G2"));
-                    Zero.Add(new ItemSet(3, "G3"));
-                    Zero.Add(new ItemSet(4, "G4"));
-                    comboBoxSelectGroupB.DataSource = Zero;
+                    ddlGroupB.Add(new ItemSet(1, "G1"));
+                    ddlGroupB.Add(new ItemSet(2, "G2"));
+                    ddlGroupB.Add(new ItemSet(3, "G3"));
+                    ddlGroupB.Add(new ItemSet(4, "G4"));
+                    comboBoxSelectGroupB.DataSource = ddlGroupB;
                     comboBoxSelectGroupB.DisplayMember = "ItemDisp";
                     comboBoxSelectGroupB.ValueMember = "ItemValue";
                     comboBoxSelectGroupB.SelectedIndex = -1;
