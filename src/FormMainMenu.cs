@@ -214,15 +214,14 @@ namespace MK9_System_Manager
             object nameObj = device.GetPropertyValue("Name");
             if (nameObj == null) return false;
 
-            object vidinf = device.GetPropertyValue("DeviceID");
-            string tmp = vidinf.ToString();
-            if (!string.IsNullOrEmpty(tmp))
+            string deviceId = device.GetPropertyValue("DeviceID").ToString();
+            if (!string.IsNullOrEmpty(deviceId))
             {
                 // This takes the text between "VID_" and the first "+". For
                 // "FTDIBUS\VID_0403+PID_6001" it gives "0403". If there is no match, the result is
                 // empty and the method returns false.
                 var pattern = @"(VID_)(?<vid>.+?)(\+)";
-                string strVid = Regex.Match(tmp, pattern).Groups["vid"].Value;
+                string strVid = Regex.Match(deviceId, pattern).Groups["vid"].Value;
                 Console.WriteLine(strVid);
 
                 if (strVid == "0403")
@@ -301,9 +300,9 @@ namespace MK9_System_Manager
             // Ports are scanned once at load, because a device that was already plugged in raises
             // no arrival message. The scan is claimed here, on the UI thread as WndProc claims it.
             is_testing_port = true;
-            var tankThread = new Thread(CheckComPort);
-            tankThread.IsBackground = true;
-            tankThread.Start();
+            var threadConnect = new Thread(CheckComPort);
+            threadConnect.IsBackground = true;
+            threadConnect.Start();
 
             timer1.Interval = 1000;
             timer1.Enabled = true;
@@ -392,19 +391,19 @@ namespace MK9_System_Manager
 
         private void buttonMC_AA_Setting_Click(object sender, EventArgs e)
         {
-            PopUpInCamStop frmsl = new PopUpInCamStop(this);
+            PopUpInCamStop popUpInCamStop = new PopUpInCamStop(this);
             // The popup receives the device kind last reported by the controller. Both the MC/AA
             // and Portable buttons open the same popup.
-            frmsl.deviceType = connected_machine_kind;
-            frmsl.Show();
+            popUpInCamStop.deviceType = connected_machine_kind;
+            popUpInCamStop.Show();
             this.Hide();            
         }
 
         private void buttonPortableSetting_Click(object sender, EventArgs e)
         {
-            PopUpInCamStop frmsl = new PopUpInCamStop(this);
-            frmsl.deviceType = connected_machine_kind;
-            frmsl.Show();
+            PopUpInCamStop popUpInCamStop = new PopUpInCamStop(this);
+            popUpInCamStop.deviceType = connected_machine_kind;
+            popUpInCamStop.Show();
             this.Hide();
         }
 
