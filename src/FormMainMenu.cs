@@ -313,7 +313,7 @@ namespace MK9_System_Manager
                 // The device kind is the high byte of the first two DeviceInfo bytes, read in
                 // machine byte order (little-endian on Windows). For example, bytes {0x05, 0x02}
                 // give 0x0205, and shifting right by 8 gives 2.
-                connected_machine_kind = (AppCommon.DeviceType)((Int16)(BitConverter.ToInt16(e.DeviceInfo, 0)) >> 8);
+                connected_machine_kind = (AppCommon.DeviceType)(BitConverter.ToInt16(e.DeviceInfo, 0) >> 8);
                 FormBase.tcpClient.IsCommunicated = true;
                 FormBase.tcpClient.connected_machine_kind = connected_machine_kind;
                 this.EnableControls();
@@ -377,15 +377,13 @@ namespace MK9_System_Manager
 
         private void buttonEasySetting_Click(object sender, EventArgs e)
         {
-            FormEasySetting frmoo = new FormEasySetting();
-            frmoo.Show();
+            new FormEasySetting().Show();
             this.Hide();
         }
 
         private void buttonBPSetting_Click(object sender, EventArgs e)
         {
-            FormBPSetting frmop = new FormBPSetting(this);
-            frmop.Show();
+            new FormBPSetting(this).Show();
             this.Hide();
         }
 
@@ -414,36 +412,31 @@ namespace MK9_System_Manager
 
         private void buttonAdjustBP_Click(object sender, EventArgs e)
         {
-            FormAdjustmentBP frmop = new FormAdjustmentBP(this);
-            frmop.Show();
+            new FormAdjustmentBP(this).Show();
             this.Hide();
         }
 
         private void buttonAdjustMCAA_Click(object sender, EventArgs e)
         {
-            FormAdjustmentMCAA frmmca = new FormAdjustmentMCAA(this);
-            frmmca.Show();
+            new FormAdjustmentMCAA(this).Show();
             this.Hide();
         }
 
         private void buttonAdjustPortable_Click(object sender, EventArgs e)
         {
-            FormAdjustmentPortable frmmca = new FormAdjustmentPortable(this);
-            frmmca.Show();
+            new FormAdjustmentPortable(this).Show();
             this.Hide();
         }
 
         private void buttonDebugMMBack_Click(object sender, EventArgs e)
         {
-            PopUpIsCancel frmic = new PopUpIsCancel();
-            frmic.Show();
+            new PopUpIsCancel().Show();
             this.Hide();
         }
 
         public override void ToolStripMenuItemSettingIPAddress_Click(object sender, EventArgs e)
         {
-            FormIPAddressSetting frmip = new FormIPAddressSetting();
-            frmip.Show();
+            new FormIPAddressSetting().Show();
             // This records that the IP setting screen was opened from the main menu.
             AppCommon.PreviewPage = AppCommon.Page.Main;
             this.Hide();
