@@ -37,10 +37,10 @@ namespace MK9_System_Manager
         private List<TcpClient.MonitorInfoAA> aaMonitorInfoList = new List<TcpClient.MonitorInfoAA>();
         public bool isUserOperation;
         private Color defaultButtonBackColor = Color.Chartreuse;
-        private Image img1 = Resources.BlueCircle;
-        private Image img2 = Resources.GreenCircle;
-        private Image img3 = Resources.YellowCircle;
-        private Image img4 = Resources.RedCircle;
+        private Image imgBlueCircle = Resources.BlueCircle;
+        private Image imgGreenCircle = Resources.GreenCircle;
+        private Image imgYellowCircle = Resources.YellowCircle;
+        private Image imgRedCircle = Resources.RedCircle;
         public int logst = 0;
         public int Second = 0;
         public int RedFlag = 0;
@@ -273,10 +273,10 @@ namespace MK9_System_Manager
                 nowShowTab = SHOW_PORTABLE_TAB;
             }
 
-            pictureBoxRunState.Image = img1;
-            pictureBoxPowerSupply.Image = img1;
-            pictureBoxSync.Image = img1;
-            pictureBoxSyncMode.Image = img1;
+            pictureBoxRunState.Image = imgBlueCircle;
+            pictureBoxPowerSupply.Image = imgBlueCircle;
+            pictureBoxSync.Image = imgBlueCircle;
+            pictureBoxSyncMode.Image = imgBlueCircle;
 
             this.timer1.Enabled = false;
             // The timer is disabled while its interval and stopwatch are reset, so no tick runs
@@ -1166,24 +1166,24 @@ namespace MK9_System_Manager
             // パワーサプライ
             if (info.PowerState == 0)
             {
-                // A power state of 0 shows img1 and any other value shows img2.
-                pictureBoxPowerSupply.Image = img1;// バッテリー駆動
+                // A power state of 0 shows imgBlueCircle and any other value shows imgGreenCircle.
+                pictureBoxPowerSupply.Image = imgBlueCircle;// バッテリー駆動
             }
             else
             {
-                pictureBoxPowerSupply.Image = img2;// AC電源
+                pictureBoxPowerSupply.Image = imgGreenCircle;// AC電源
             }
 
             // 同期モード
             if (info.SyncState != 0)
             {
-                pictureBoxSync.Image = img2;// 同期
+                pictureBoxSync.Image = imgGreenCircle;// 同期
                 // 同期モード
                 this.labelSyncMode.Text = "同期中";
             }
             else
             {
-                pictureBoxSync.Image = img1;// 非同期
+                pictureBoxSync.Image = imgBlueCircle;// 非同期
                 // 同期モード
                 this.labelSyncMode.Text = "非同期";
             }
@@ -1229,13 +1229,13 @@ namespace MK9_System_Manager
             // 同期モード
             if (info.SyncState != 0)
             {
-                pictureBoxSyncMode.Image = img2;// 同期
+                pictureBoxSyncMode.Image = imgGreenCircle;// 同期
                 // 同期モード
                 this.labelSyncModePortable.Text = "同期中";
             }
             else
             {
-                pictureBoxSyncMode.Image = img1;// 非同期
+                pictureBoxSyncMode.Image = imgBlueCircle;// 非同期
                 // 同期モード
                 this.labelSyncModePortable.Text = "非同期";
             }
