@@ -402,7 +402,7 @@ namespace MK9_System_Manager
             // This maps the reverse direction from the display text: Simple is 0, Standard is 1,
             // and anything else is 2. It must stay consistent with the mapping in
             // UpdatePanelDataMC.
-            AppCommon.LogLevelMC logLevel = (AppCommon.LogLevelMC)(comboBoxLogLevel.Text == "Simple" ? 0 : comboBoxLogLevel.Text == "Standard" ? 1 : 2);
+            AppCommon.LogLevelMC logLevel = comboBoxLogLevel.Text == "Simple" ? AppCommon.LogLevelMC.Simple : comboBoxLogLevel.Text == "Standard" ? AppCommon.LogLevelMC.Standard : AppCommon.LogLevelMC.Detailed;
             tcpClient.Send_SetLogLevelRequest(logLevel);
 
             CLog.AddLog(enLogLevel.LINFO, "popUpSettingDataDialog表示");
@@ -465,7 +465,7 @@ namespace MK9_System_Manager
 
             // The 16 rows here also size aaledBlink, which UpdatePanelDataAA later indexes by
             // position.
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < AA_MAX; i++)
             {
                 this.dataGridViewAA.Rows.Add();
 
@@ -505,7 +505,7 @@ namespace MK9_System_Manager
             }
 
             //DataGridView Sort:ColumnName
-            this.dataGridViewAA.Sort(this.dataGridViewAA.Columns[1], System.ComponentModel.ListSortDirection.Ascending);
+            this.dataGridViewAA.Sort(this.dataGridViewAA.Columns[(int)ColumnAA.Name], System.ComponentModel.ListSortDirection.Ascending);
 
             // After sorting by name, rows are renumbered from 1, and even positions get grey
             // stripes.
@@ -708,7 +708,7 @@ namespace MK9_System_Manager
                     {
                         nAlarm++;
                         Array.Resize(ref strAlarm, nAlarm);
-                        strAlarm[nAlarm - 1] = dataGridViewAA[0, j].Value.ToString();
+                        strAlarm[nAlarm - 1] = dataGridViewAA[(int)ColumnAA.No, j].Value.ToString();
                     }
                 }
             }
@@ -1350,7 +1350,7 @@ namespace MK9_System_Manager
             }
 
             //DataGridView Sort:ColumnName
-            this.dataGridViewAA.Sort(this.dataGridViewAA.Columns[1], System.ComponentModel.ListSortDirection.Ascending);
+            this.dataGridViewAA.Sort(this.dataGridViewAA.Columns[(int)ColumnAA.Name], System.ComponentModel.ListSortDirection.Ascending);
 
             for (int i = 0; i < dataGridViewAA.Rows.Count; i++)
             {
@@ -2043,14 +2043,14 @@ namespace MK9_System_Manager
                     tcpClient.Send_SetSoundRooting(soundIn, soundOut, isConnected);
 
                     string connectionStatus = isConnected ? this.soundMatrixMap["Connect"] : this.soundMatrixMap["Disconnect"];
-                    // The portable grid mirrors the cell unless the input is 5. Unlike the MC
+                    // The portable grid mirrors the cell unless the input is PGM. Unlike the MC
                     // path, it has no PGM or HS offset.
-                    if (soundIn != 5)
+                    if (soundIn != (byte)AppCommon.SoundSourcePortable.PGM)
                     {
                         ((DataGridViewComboBoxCell)this.dataGridViewPortable.Rows[columnIndex].Cells[rowIndex]).Value = connectionStatus;
                     }
                     // The portable grid sends the reverse route for GPL and HYB pairs in any
-                    // combination, and for GPL paired with source 4 in either direction.
+                    // combination, and for GPL paired with HS in either direction.
                     if ((soundIn >= (byte)AppCommon.SoundSourcePortable.GPL1 && soundIn <= (byte)AppCommon.SoundSourcePortable.GPL2 &&
                         soundOut >= (byte)AppCommon.SoundSourcePortable.HYB1 && soundOut <= (byte)AppCommon.SoundSourcePortable.HYB2) ||
                        (soundOut >= (byte)AppCommon.SoundSourcePortable.GPL1 && soundOut <= (byte)AppCommon.SoundSourcePortable.GPL2 &&
@@ -2060,9 +2060,9 @@ namespace MK9_System_Manager
                        (soundOut >= (byte)AppCommon.SoundSourcePortable.HYB1 && soundOut <= (byte)AppCommon.SoundSourcePortable.HYB2 &&
                         soundIn >= (byte)AppCommon.SoundSourcePortable.HYB1 && soundIn <= (byte)AppCommon.SoundSourcePortable.HYB2) ||
                        (soundIn >= (byte)AppCommon.SoundSourcePortable.GPL1 && soundIn <= (byte)AppCommon.SoundSourcePortable.GPL2 && 
-                       soundOut == 4) ||
+                       soundOut == (byte)AppCommon.SoundSourcePortable.HS) ||
                        (soundOut >= (byte)AppCommon.SoundSourcePortable.GPL1 && soundOut <= (byte)AppCommon.SoundSourcePortable.GPL2 &&
-                        soundIn == 4))
+                        soundIn == (byte)AppCommon.SoundSourcePortable.HS))
                     {
                         byte buff = soundIn;
                         soundIn = soundOut;
