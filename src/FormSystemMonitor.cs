@@ -855,8 +855,7 @@ namespace MK9_System_Manager
         public override void ToolStripMenuItemSettingIPAddress_Click(object sender, EventArgs e)
         {
             this.isUserOperation = true;
-            FormIPAddressSetting frmBasicSettings = new FormIPAddressSetting();
-            frmBasicSettings.Show();
+            new FormIPAddressSetting().Show();
             // The current page is recorded, presumably so the IP address screen can come back to
             // the monitor.
             AppCommon.PreviewPage = AppCommon.Page.Monitor;
@@ -1270,8 +1269,7 @@ namespace MK9_System_Manager
                 {
                     if (IsDisableSoundMatrixPortableCell(k, j) == false)
                     {
-                        string soundMatrixValue = this.soundMatrixMap["Connect"];
-                        ((DataGridViewComboBoxCell)this.dataGridViewPortable.Rows[k].Cells[j]).Value = soundMatrixValue;
+                        ((DataGridViewComboBoxCell)this.dataGridViewPortable.Rows[k].Cells[j]).Value = this.soundMatrixMap["Connect"];
                     }
                 }
             }
@@ -1866,7 +1864,6 @@ namespace MK9_System_Manager
         {
             if (e.Control is DataGridViewComboBoxEditingControl)
             {
-                DataGridView dg = (DataGridView)sender;
                 int rowIndex = dataGridViewMC.CurrentCell.RowIndex;
                 int columnIndex = dataGridViewMC.CurrentCell.ColumnIndex;
                 // The current value is saved before editing, so SelectedIndexChanged can tell a
@@ -1885,7 +1882,6 @@ namespace MK9_System_Manager
         {
             if (e.Control is DataGridViewComboBoxEditingControl)
             {
-                DataGridView dg = (DataGridView)sender;
                 int rowIndex = dataGridViewPortable.CurrentCell.RowIndex;
                 int columnIndex = dataGridViewPortable.CurrentCell.ColumnIndex;
                 previewSoundRootingStatePortable = dataGridViewPortable.Rows[rowIndex].Cells[columnIndex].Value.ToString();
@@ -2152,7 +2148,6 @@ namespace MK9_System_Manager
 
         private void FormSystemMonitor_FormClosing(object sender, FormClosingEventArgs e)
         {
-            var items = this.dataGridViewAA;
         }
 
         /// <summary>
