@@ -161,8 +161,7 @@ namespace MK9_System_Manager
         {
             List<ManagementObject> devices = new List<ManagementObject>();
 
-            ManagementClass sc = new ManagementClass("Win32_PnPEntity");
-            ManagementObjectCollection collection = sc.GetInstances();
+            ManagementObjectCollection collection = new ManagementClass("Win32_PnPEntity").GetInstances();
 
             // This matches COM1 to COM999. COM0 and names without a COM number are left out of the
             // device list.
