@@ -161,8 +161,7 @@ namespace MK9_System_Manager
         {
             List<ManagementObject> devices = new List<ManagementObject>();
 
-            ManagementClass sc = new ManagementClass("Win32_PnPEntity");
-            ManagementObjectCollection collection = sc.GetInstances();
+            ManagementObjectCollection collection = new ManagementClass("Win32_PnPEntity").GetInstances();
 
             // This matches COM1 to COM999. COM0 and names without a COM number are left out of the
             // device list.
@@ -214,15 +213,14 @@ namespace MK9_System_Manager
             object nameObj = device.GetPropertyValue("Name");
             if (nameObj == null) return false;
 
-            object vidinf = device.GetPropertyValue("DeviceID");
-            string tmp = vidinf.ToString();
-            if (!string.IsNullOrEmpty(tmp))
+            string deviceId = device.GetPropertyValue("DeviceID").ToString();
+            if (!string.IsNullOrEmpty(deviceId))
             {
                 // This takes the text between "VID_" and the first "+". For
                 // "FTDIBUS\VID_0403+PID_6001" it gives "0403". If there is no match, the result is
                 // empty and the method returns false.
                 var pattern = @"(VID_)(?<vid>.+?)(\+)";
-                string strVid = Regex.Match(tmp, pattern).Groups["vid"].Value;
+                string strVid = Regex.Match(deviceId, pattern).Groups["vid"].Value;
                 Console.WriteLine(strVid);
 
                 if (strVid == "0403")
@@ -301,9 +299,9 @@ namespace MK9_System_Manager
             // Ports are scanned once at load, because a device that was already plugged in raises
             // no arrival message. The scan is claimed here, on the UI thread as WndProc claims it.
             is_testing_port = true;
-            var tankThread = new Thread(CheckComPort);
-            tankThread.IsBackground = true;
-            tankThread.Start();
+            var threadConnect = new Thread(CheckComPort);
+            threadConnect.IsBackground = true;
+            threadConnect.Start();
 
             timer1.Interval = 1000;
             timer1.Enabled = true;
@@ -314,7 +312,7 @@ namespace MK9_System_Manager
                 // The device kind is the high byte of the first two DeviceInfo bytes, read in
                 // machine byte order (little-endian on Windows). For example, bytes {0x05, 0x02}
                 // give 0x0205, and shifting right by 8 gives 2.
-                connected_machine_kind = (AppCommon.DeviceType)((Int16)(BitConverter.ToInt16(e.DeviceInfo, 0)) >> 8);
+                connected_machine_kind = (AppCommon.DeviceType)(BitConverter.ToInt16(e.DeviceInfo, 0) >> 8);
                 FormBase.tcpClient.IsCommunicated = true;
                 FormBase.tcpClient.connected_machine_kind = connected_machine_kind;
                 this.EnableControls();
@@ -378,33 +376,31 @@ namespace MK9_System_Manager
 
         private void buttonEasySetting_Click(object sender, EventArgs e)
         {
-            FormEasySetting frmoo = new FormEasySetting();
-            frmoo.Show();
+            new FormEasySetting().Show();
             this.Hide();
         }
 
         private void buttonBPSetting_Click(object sender, EventArgs e)
         {
-            FormBPSetting frmop = new FormBPSetting(this);
-            frmop.Show();
+            new FormBPSetting(this).Show();
             this.Hide();
         }
 
         private void buttonMC_AA_Setting_Click(object sender, EventArgs e)
         {
-            PopUpInCamStop frmsl = new PopUpInCamStop(this);
+            PopUpInCamStop popUpInCamStop = new PopUpInCamStop(this);
             // The popup receives the device kind last reported by the controller. Both the MC/AA
             // and Portable buttons open the same popup.
-            frmsl.deviceType = connected_machine_kind;
-            frmsl.Show();
+            popUpInCamStop.deviceType = connected_machine_kind;
+            popUpInCamStop.Show();
             this.Hide();            
         }
 
         private void buttonPortableSetting_Click(object sender, EventArgs e)
         {
-            PopUpInCamStop frmsl = new PopUpInCamStop(this);
-            frmsl.deviceType = connected_machine_kind;
-            frmsl.Show();
+            PopUpInCamStop popUpInCamStop = new PopUpInCamStop(this);
+            popUpInCamStop.deviceType = connected_machine_kind;
+            popUpInCamStop.Show();
             this.Hide();
         }
 
@@ -415,36 +411,31 @@ namespace MK9_System_Manager
 
         private void buttonAdjustBP_Click(object sender, EventArgs e)
         {
-            FormAdjustmentBP frmop = new FormAdjustmentBP(this);
-            frmop.Show();
+            new FormAdjustmentBP(this).Show();
             this.Hide();
         }
 
         private void buttonAdjustMCAA_Click(object sender, EventArgs e)
         {
-            FormAdjustmentMCAA frmmca = new FormAdjustmentMCAA(this);
-            frmmca.Show();
+            new FormAdjustmentMCAA(this).Show();
             this.Hide();
         }
 
         private void buttonAdjustPortable_Click(object sender, EventArgs e)
         {
-            FormAdjustmentPortable frmmca = new FormAdjustmentPortable(this);
-            frmmca.Show();
+            new FormAdjustmentPortable(this).Show();
             this.Hide();
         }
 
         private void buttonDebugMMBack_Click(object sender, EventArgs e)
         {
-            PopUpIsCancel frmic = new PopUpIsCancel();
-            frmic.Show();
+            new PopUpIsCancel().Show();
             this.Hide();
         }
 
         public override void ToolStripMenuItemSettingIPAddress_Click(object sender, EventArgs e)
         {
-            FormIPAddressSetting frmip = new FormIPAddressSetting();
-            frmip.Show();
+            new FormIPAddressSetting().Show();
             // This records that the IP setting screen was opened from the main menu.
             AppCommon.PreviewPage = AppCommon.Page.Main;
             this.Hide();

@@ -37,10 +37,10 @@ namespace MK9_System_Manager
         private List<TcpClient.MonitorInfoAA> aaMonitorInfoList = new List<TcpClient.MonitorInfoAA>();
         public bool isUserOperation;
         private Color defaultButtonBackColor = Color.Chartreuse;
-        private Image img1 = Resources.BlueCircle;
-        private Image img2 = Resources.GreenCircle;
-        private Image img3 = Resources.YellowCircle;
-        private Image img4 = Resources.RedCircle;
+        private Image imgBlueCircle = Resources.BlueCircle;
+        private Image imgGreenCircle = Resources.GreenCircle;
+        private Image imgYellowCircle = Resources.YellowCircle;
+        private Image imgRedCircle = Resources.RedCircle;
         public int logst = 0;
         public int Second = 0;
         public int RedFlag = 0;
@@ -273,10 +273,10 @@ namespace MK9_System_Manager
                 nowShowTab = SHOW_PORTABLE_TAB;
             }
 
-            pictureBoxRunState.Image = img1;
-            pictureBoxPowerSupply.Image = img1;
-            pictureBoxSync.Image = img1;
-            pictureBoxSyncMode.Image = img1;
+            pictureBoxRunState.Image = imgBlueCircle;
+            pictureBoxPowerSupply.Image = imgBlueCircle;
+            pictureBoxSync.Image = imgBlueCircle;
+            pictureBoxSyncMode.Image = imgBlueCircle;
 
             this.timer1.Enabled = false;
             // The timer is disabled while its interval and stopwatch are reset, so no tick runs
@@ -402,7 +402,7 @@ namespace MK9_System_Manager
             // This maps the reverse direction from the display text: Simple is 0, Standard is 1,
             // and anything else is 2. It must stay consistent with the mapping in
             // UpdatePanelDataMC.
-            AppCommon.LogLevelMC logLevel = (AppCommon.LogLevelMC)(comboBoxLogLevel.Text == "Simple" ? 0 : comboBoxLogLevel.Text == "Standard" ? 1 : 2);
+            AppCommon.LogLevelMC logLevel = comboBoxLogLevel.Text == "Simple" ? AppCommon.LogLevelMC.Simple : comboBoxLogLevel.Text == "Standard" ? AppCommon.LogLevelMC.Standard : AppCommon.LogLevelMC.Detailed;
             tcpClient.Send_SetLogLevelRequest(logLevel);
 
             CLog.AddLog(enLogLevel.LINFO, "popUpSettingDataDialog表示");
@@ -465,7 +465,7 @@ namespace MK9_System_Manager
 
             // The 16 rows here also size aaledBlink, which UpdatePanelDataAA later indexes by
             // position.
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < AA_MAX; i++)
             {
                 this.dataGridViewAA.Rows.Add();
 
@@ -505,7 +505,7 @@ namespace MK9_System_Manager
             }
 
             //DataGridView Sort:ColumnName
-            this.dataGridViewAA.Sort(this.dataGridViewAA.Columns[1], System.ComponentModel.ListSortDirection.Ascending);
+            this.dataGridViewAA.Sort(this.dataGridViewAA.Columns[(int)ColumnAA.Name], System.ComponentModel.ListSortDirection.Ascending);
 
             // After sorting by name, rows are renumbered from 1, and even positions get grey
             // stripes.
@@ -708,7 +708,7 @@ namespace MK9_System_Manager
                     {
                         nAlarm++;
                         Array.Resize(ref strAlarm, nAlarm);
-                        strAlarm[nAlarm - 1] = dataGridViewAA[0, j].Value.ToString();
+                        strAlarm[nAlarm - 1] = dataGridViewAA[(int)ColumnAA.No, j].Value.ToString();
                     }
                 }
             }
@@ -855,8 +855,7 @@ namespace MK9_System_Manager
         public override void ToolStripMenuItemSettingIPAddress_Click(object sender, EventArgs e)
         {
             this.isUserOperation = true;
-            FormIPAddressSetting frmBasicSettings = new FormIPAddressSetting();
-            frmBasicSettings.Show();
+            new FormIPAddressSetting().Show();
             // The current page is recorded, presumably so the IP address screen can come back to
             // the monitor.
             AppCommon.PreviewPage = AppCommon.Page.Monitor;
@@ -1166,24 +1165,24 @@ namespace MK9_System_Manager
             // パワーサプライ
             if (info.PowerState == 0)
             {
-                // A power state of 0 shows img1 and any other value shows img2.
-                pictureBoxPowerSupply.Image = img1;// バッテリー駆動
+                // A power state of 0 shows imgBlueCircle and any other value shows imgGreenCircle.
+                pictureBoxPowerSupply.Image = imgBlueCircle;// バッテリー駆動
             }
             else
             {
-                pictureBoxPowerSupply.Image = img2;// AC電源
+                pictureBoxPowerSupply.Image = imgGreenCircle;// AC電源
             }
 
             // 同期モード
             if (info.SyncState != 0)
             {
-                pictureBoxSync.Image = img2;// 同期
+                pictureBoxSync.Image = imgGreenCircle;// 同期
                 // 同期モード
                 this.labelSyncMode.Text = "同期中";
             }
             else
             {
-                pictureBoxSync.Image = img1;// 非同期
+                pictureBoxSync.Image = imgBlueCircle;// 非同期
                 // 同期モード
                 this.labelSyncMode.Text = "非同期";
             }
@@ -1229,13 +1228,13 @@ namespace MK9_System_Manager
             // 同期モード
             if (info.SyncState != 0)
             {
-                pictureBoxSyncMode.Image = img2;// 同期
+                pictureBoxSyncMode.Image = imgGreenCircle;// 同期
                 // 同期モード
                 this.labelSyncModePortable.Text = "同期中";
             }
             else
             {
-                pictureBoxSyncMode.Image = img1;// 非同期
+                pictureBoxSyncMode.Image = imgBlueCircle;// 非同期
                 // 同期モード
                 this.labelSyncModePortable.Text = "非同期";
             }
@@ -1270,8 +1269,7 @@ namespace MK9_System_Manager
                 {
                     if (IsDisableSoundMatrixPortableCell(k, j) == false)
                     {
-                        string soundMatrixValue = this.soundMatrixMap["Connect"];
-                        ((DataGridViewComboBoxCell)this.dataGridViewPortable.Rows[k].Cells[j]).Value = soundMatrixValue;
+                        ((DataGridViewComboBoxCell)this.dataGridViewPortable.Rows[k].Cells[j]).Value = this.soundMatrixMap["Connect"];
                     }
                 }
             }
@@ -1350,7 +1348,7 @@ namespace MK9_System_Manager
             }
 
             //DataGridView Sort:ColumnName
-            this.dataGridViewAA.Sort(this.dataGridViewAA.Columns[1], System.ComponentModel.ListSortDirection.Ascending);
+            this.dataGridViewAA.Sort(this.dataGridViewAA.Columns[(int)ColumnAA.Name], System.ComponentModel.ListSortDirection.Ascending);
 
             for (int i = 0; i < dataGridViewAA.Rows.Count; i++)
             {
@@ -1866,7 +1864,6 @@ namespace MK9_System_Manager
         {
             if (e.Control is DataGridViewComboBoxEditingControl)
             {
-                DataGridView dg = (DataGridView)sender;
                 int rowIndex = dataGridViewMC.CurrentCell.RowIndex;
                 int columnIndex = dataGridViewMC.CurrentCell.ColumnIndex;
                 // The current value is saved before editing, so SelectedIndexChanged can tell a
@@ -1885,7 +1882,6 @@ namespace MK9_System_Manager
         {
             if (e.Control is DataGridViewComboBoxEditingControl)
             {
-                DataGridView dg = (DataGridView)sender;
                 int rowIndex = dataGridViewPortable.CurrentCell.RowIndex;
                 int columnIndex = dataGridViewPortable.CurrentCell.ColumnIndex;
                 previewSoundRootingStatePortable = dataGridViewPortable.Rows[rowIndex].Cells[columnIndex].Value.ToString();
@@ -2043,14 +2039,14 @@ namespace MK9_System_Manager
                     tcpClient.Send_SetSoundRooting(soundIn, soundOut, isConnected);
 
                     string connectionStatus = isConnected ? this.soundMatrixMap["Connect"] : this.soundMatrixMap["Disconnect"];
-                    // The portable grid mirrors the cell unless the input is 5. Unlike the MC
+                    // The portable grid mirrors the cell unless the input is PGM. Unlike the MC
                     // path, it has no PGM or HS offset.
-                    if (soundIn != 5)
+                    if (soundIn != (byte)AppCommon.SoundSourcePortable.PGM)
                     {
                         ((DataGridViewComboBoxCell)this.dataGridViewPortable.Rows[columnIndex].Cells[rowIndex]).Value = connectionStatus;
                     }
                     // The portable grid sends the reverse route for GPL and HYB pairs in any
-                    // combination, and for GPL paired with source 4 in either direction.
+                    // combination, and for GPL paired with HS in either direction.
                     if ((soundIn >= (byte)AppCommon.SoundSourcePortable.GPL1 && soundIn <= (byte)AppCommon.SoundSourcePortable.GPL2 &&
                         soundOut >= (byte)AppCommon.SoundSourcePortable.HYB1 && soundOut <= (byte)AppCommon.SoundSourcePortable.HYB2) ||
                        (soundOut >= (byte)AppCommon.SoundSourcePortable.GPL1 && soundOut <= (byte)AppCommon.SoundSourcePortable.GPL2 &&
@@ -2060,9 +2056,9 @@ namespace MK9_System_Manager
                        (soundOut >= (byte)AppCommon.SoundSourcePortable.HYB1 && soundOut <= (byte)AppCommon.SoundSourcePortable.HYB2 &&
                         soundIn >= (byte)AppCommon.SoundSourcePortable.HYB1 && soundIn <= (byte)AppCommon.SoundSourcePortable.HYB2) ||
                        (soundIn >= (byte)AppCommon.SoundSourcePortable.GPL1 && soundIn <= (byte)AppCommon.SoundSourcePortable.GPL2 && 
-                       soundOut == 4) ||
+                       soundOut == (byte)AppCommon.SoundSourcePortable.HS) ||
                        (soundOut >= (byte)AppCommon.SoundSourcePortable.GPL1 && soundOut <= (byte)AppCommon.SoundSourcePortable.GPL2 &&
-                        soundIn == 4))
+                        soundIn == (byte)AppCommon.SoundSourcePortable.HS))
                     {
                         byte buff = soundIn;
                         soundIn = soundOut;
@@ -2152,7 +2148,6 @@ namespace MK9_System_Manager
 
         private void FormSystemMonitor_FormClosing(object sender, FormClosingEventArgs e)
         {
-            var items = this.dataGridViewAA;
         }
 
         /// <summary>
