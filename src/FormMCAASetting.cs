@@ -942,10 +942,10 @@ namespace MK9_System_Manager {
                     }
 
                     //各要素の値を取り出す
-                    string ComIndex = xml.Element("ComIndex").Value.ToString();
-                    string RFpowIndex = xml.Element("RFpowIndex").Value.ToString();
-                    string ContactOutIndex = xml.Element("ContactOutIndex").Value.ToString();
-                    string AALedIndex = xml.Element("AALedIndex").Value.ToString();
+                    string ComIndex = xml.Element("ComIndex").Value;
+                    string RFpowIndex = xml.Element("RFpowIndex").Value;
+                    string ContactOutIndex = xml.Element("ContactOutIndex").Value;
+                    string AALedIndex = xml.Element("AALedIndex").Value;
 
                     Console.WriteLine(ComIndex);
                     // Every range is checked before any control is touched, so a bad file leaves
@@ -980,7 +980,7 @@ namespace MK9_System_Manager {
                     //サウンドマトリクス
                     DataGridView dataGridView = dataGridViewSoundMatrix;
 
-                    string SoundMatrixVal = xml.Element("SoundMatrixVal").Value.ToString();
+                    string SoundMatrixVal = xml.Element("SoundMatrixVal").Value;
                     foreach (DataGridViewRow dataGridViewRow in dataGridView.Rows) {
                         if (dataGridViewRow.Index >= soundMatrixRowHeaderHeight) {
                             for (int i = 0; i < soundMatrixColumnNum; i++) {
@@ -1394,7 +1394,7 @@ namespace MK9_System_Manager {
                     string filePath = saveFileDialog.FileName;
 
                     // 接続情報を作成
-                    using (var scp = new ScpClient(ConfigurationManager.AppSettings["IPAddress"], Convert.ToInt32("22"), "root", "<password>")) {
+                    using (var scp = new ScpClient(ConfigurationManager.AppSettings["IPAddress"], 22, "root", "<password>")) {
                         // Shell quoting is applied to the remote path before it goes to the SCP
                         // command.
                         scp.RemotePathTransformation = Renci.SshNet.RemotePathTransformation.ShellQuote;
