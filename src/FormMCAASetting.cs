@@ -187,21 +187,21 @@ namespace MK9_System_Manager {
                 }
             }
 
-            int cols = 1;
-            int rows = 1;
+            int outChannel = 1;
+            int inChannel = 1;
             for (int i=0; i<soundMatrixRowNum; ++i) {
                 // Rows 3 to 10 are numbered 1 to 4 twice in column 2. The last row is left
                 // unnumbered.
                 if (i != soundMatrixRowNum - 1 && i >= soundMatrixRowHeaderHeight) {
-                    dataGridView.Rows[i].Cells[2].Value = cols++;
-                    cols = cols > 4 ? 1 : cols;
+                    dataGridView.Rows[i].Cells[2].Value = outChannel++;
+                    outChannel = outChannel > 4 ? 1 : outChannel;
                 }
                 if ( i == 2) {
                     // Header row 2 numbers columns 3 to 10 as 1 to 4 twice. PGM and HS are left
                     // unnumbered.
                     for (int j=3; j<soundMatrixColumnNum-2; ++j) {
-                        dataGridView.Rows[i].Cells[j].Value = rows++;
-                        rows = rows > 4 ? 1 : rows;
+                        dataGridView.Rows[i].Cells[j].Value = inChannel++;
+                        inChannel = inChannel > 4 ? 1 : inChannel;
                     }
                 }
             }
@@ -281,17 +281,17 @@ namespace MK9_System_Manager {
             }
 
             //ソフトウェアバージョン
-            string str = "";
+            string version = "";
             // The version is two BCD bytes: the high nibble of byte 0 is shown only when non-zero,
             // so 0x01 0x23 shows as "1.23" and 0x12 0x05 as "12.05".
             if (((machineInfo.Version[0] >> 4) & 0x0f) > 0) {
-                str += ((machineInfo.Version[0] >> 4) & 0x0f).ToString();
+                version += ((machineInfo.Version[0] >> 4) & 0x0f).ToString();
             }
-            str += (machineInfo.Version[0] & 0x0f).ToString();
-            str += ".";
-            str += ((machineInfo.Version[1] >> 4) & 0x0f).ToString();
-            str += (machineInfo.Version[1] & 0x0f).ToString();
-            labelVersion.Text = str;
+            version += (machineInfo.Version[0] & 0x0f).ToString();
+            version += ".";
+            version += ((machineInfo.Version[1] >> 4) & 0x0f).ToString();
+            version += (machineInfo.Version[1] & 0x0f).ToString();
+            labelVersion.Text = version;
             //IPアドレス
             labelIPAddress.Text = machineInfo.IpAddress.ToString();
             //サブネットマスク
@@ -415,24 +415,24 @@ namespace MK9_System_Manager {
                             break;
                         case 1:
                             //コンボボックスを設置
-                            DataGridViewComboBoxCell WcbsettingItems = (DataGridViewComboBoxCell)dataGridViewWType[i, k - 1];
-                            WcbsettingItems.DataSource = itemSet1;
-                            WcbsettingItems.DisplayMember = "ItemDisp";
-                            WcbsettingItems.ValueMember = "ItemValue";
+                            DataGridViewComboBoxCell wireCell = (DataGridViewComboBoxCell)dataGridViewWType[i, k - 1];
+                            wireCell.DataSource = itemSet1;
+                            wireCell.DisplayMember = "ItemDisp";
+                            wireCell.ValueMember = "ItemValue";
                             break;
                         case 2:
-                            DataGridViewComboBoxCell WcbsettingItems1 = (DataGridViewComboBoxCell)dataGridViewWType[i, k - 1];
-                            WcbsettingItems1.DataSource = itemSet2;
-                            WcbsettingItems1.DisplayMember = "ItemDisp";
-                            WcbsettingItems1.ValueMember = "ItemValue";
+                            DataGridViewComboBoxCell typeCell = (DataGridViewComboBoxCell)dataGridViewWType[i, k - 1];
+                            typeCell.DataSource = itemSet2;
+                            typeCell.DisplayMember = "ItemDisp";
+                            typeCell.ValueMember = "ItemValue";
 
                             dataGridViewWType[i, k - 1].ReadOnly = true;
                             break;
                         case 3:
-                            DataGridViewComboBoxCell WcbsettingItems2 = (DataGridViewComboBoxCell)dataGridViewWType[i, k - 1];
-                            WcbsettingItems2.DataSource = itemSet3;
-                            WcbsettingItems2.DisplayMember = "ItemDisp";
-                            WcbsettingItems2.ValueMember = "ItemValue";
+                            DataGridViewComboBoxCell terminationCell = (DataGridViewComboBoxCell)dataGridViewWType[i, k - 1];
+                            terminationCell.DataSource = itemSet3;
+                            terminationCell.DisplayMember = "ItemDisp";
+                            terminationCell.ValueMember = "ItemValue";
 
                             dataGridViewWType[i, k - 1].ReadOnly = true;
                             break;
@@ -745,7 +745,7 @@ namespace MK9_System_Manager {
         //エクスポートボタンクリック時
         private void buttonExport_Click(object sender, EventArgs e) {
             SaveFileDialog saveFileDialog = new SaveFileDialog();
-            bool flg = false;
+            bool isNotCopied = false;
 
             //初期ファイル名を指定する
             saveFileDialog.FileName = "TestMCAAset.xml";
@@ -804,7 +804,7 @@ namespace MK9_System_Manager {
                             // A 4W line that still holds type or termination values is saved
                             // without them, and the user is warned that they were not copied.
                             if (dataGridViewWType[2, 0].Value != null || dataGridViewWType[3, 0].Value != null) {
-                                flg = true;
+                                isNotCopied = true;
                             }
                         } 
                     } else {
@@ -826,7 +826,7 @@ namespace MK9_System_Manager {
                             }
                         } else {
                             if (dataGridViewWType[2, 1].Value != null || dataGridViewWType[3, 1].Value != null) {
-                                flg = true;
+                                isNotCopied = true;
                             }
                         }
                     } else {
@@ -848,7 +848,7 @@ namespace MK9_System_Manager {
                             }
                         } else {
                             if (dataGridViewWType[2, 2].Value != null || dataGridViewWType[3, 2].Value != null) {
-                                flg = true;
+                                isNotCopied = true;
                             }
                         }
                     } else {
@@ -870,7 +870,7 @@ namespace MK9_System_Manager {
                             }
                         } else {
                             if (dataGridViewWType[2, 3].Value != null || dataGridViewWType[3, 3].Value != null) {
-                                flg = true;
+                                isNotCopied = true;
                             }
                         }
                     } else {
@@ -881,7 +881,7 @@ namespace MK9_System_Manager {
                     // UTF-8 is written without a byte order mark.
                     xmldata = new StreamWriter(filePath, false, new UTF8Encoding(false));
                     serializer.Serialize(xmldata, save);
-                    if (flg) {
+                    if (isNotCopied) {
                         MessageBox.Show(Properties.Resources.NotCopied, "MK9 System Manager", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                     MessageBox.Show(Properties.Resources.FileSaved, "MK9 System Manager", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1242,7 +1242,7 @@ namespace MK9_System_Manager {
         }
 
         private void buttonCopy_Click(object sender, EventArgs e) {
-            bool flg = false;
+            bool isNotCopied = false;
             // Clear empties the matrix list and sets every wire slot to -1, so an earlier copy
             // does not leak into this one.
             copySettings.Clear();
@@ -1287,15 +1287,15 @@ namespace MK9_System_Manager {
                         } else if ((int)dataGridViewWType[1, i].Value == 0x00) {
                             copySettings.WireCopyVal[0, i] = (int)dataGridViewWType[1, i].Value;
                             if (dataGridViewWType[2, i].Value != null || dataGridViewWType[3, i].Value != null) {
-                                flg = true;
+                                isNotCopied = true;
                             }
                         }
                     } else if (dataGridViewWType[2, i].Value != null || dataGridViewWType[3, i].Value != null) {
-                        flg = true;
+                        isNotCopied = true;
                     }
                 }
             }
-            if (flg) {
+            if (isNotCopied) {
                 MessageBox.Show(Properties.Resources.NotCopied, "MK9 System Manager", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             } else {
                 MessageBox.Show(Properties.Resources.CompleteCopy, "MK9 System Manager", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1534,10 +1534,10 @@ namespace MK9_System_Manager {
                 dataGridViewWType[x+2, y].ReadOnly = true;
                 dataGridViewWType[x+1, y].Value = null;
                 dataGridViewWType[x+2, y].Value = null;
-                DataGridViewComboBoxCell cell_4wW = (DataGridViewComboBoxCell)dataGridViewWType[x+1, y];
-                DataGridViewComboBoxCell cell_4wT = (DataGridViewComboBoxCell)dataGridViewWType[x+2, y];
-                cell_4wW.FlatStyle = FlatStyle.Standard;
-                cell_4wT.FlatStyle = FlatStyle.Standard;
+                DataGridViewComboBoxCell cell_type4w = (DataGridViewComboBoxCell)dataGridViewWType[x+1, y];
+                DataGridViewComboBoxCell cell_termi4w = (DataGridViewComboBoxCell)dataGridViewWType[x+2, y];
+                cell_type4w.FlatStyle = FlatStyle.Standard;
+                cell_termi4w.FlatStyle = FlatStyle.Standard;
             }
         }
 
