@@ -621,7 +621,7 @@ namespace MK9_System_Manager {
             //サウンドマトリクス
             for (int i = 0; i < dataGridViewSoundMatrix.Rows.Count; ++i) {
                 for (int k = 0; k < dataGridViewSoundMatrix.Columns.Count; ++k) {
-                    if (i >= 3 && k >= 3) {
+                    if (i >= soundMatrixRowHeaderHeight && k >= soundMatrixColumnHeaderWidth) {
                         string mode = dataGridViewSoundMatrix.Rows[i].Cells[k].Value.ToString();
                         byte modeVal = (byte)(mode == soundMatrixMap["Connect"] ? 0x01 : mode == soundMatrixMap["Disconnect"] ? 0x00 : 0x02);
 
@@ -705,7 +705,7 @@ namespace MK9_System_Manager {
             //サウンドマトリクス
             for (int i = 0; i < dataGridViewSoundMatrix.Rows.Count; ++i) {
                 for (int k = 0; k < dataGridViewSoundMatrix.Columns.Count; ++k) {
-                    if (i >= 3 && k >= 3) {
+                    if (i >= soundMatrixRowHeaderHeight && k >= soundMatrixColumnHeaderWidth) {
                         string mode = dataGridViewSoundMatrix.Rows[i].Cells[k].Value.ToString();
                         byte modeVal = (byte)(mode == soundMatrixMap["Connect"] ? 0x01 : mode == soundMatrixMap["Disconnect"] ? 0x00 : 0x02);
 
@@ -1257,9 +1257,9 @@ namespace MK9_System_Manager {
             //サウンドマトリクス
             for (int i = 0; i < dataGridViewSoundMatrix.Rows.Count; ++i) {
                 // Only the editable area is copied: rows 3 to 11 and columns 3 to 12.
-                if (i >= 3 && i < 12) {
+                if (i >= soundMatrixRowHeaderHeight && i < soundMatrixRowNum) {
                     for (int k = 0; k < dataGridViewSoundMatrix.Columns.Count; ++k) {
-                        if (k >= 3 && k < 13) {
+                        if (k >= soundMatrixColumnHeaderWidth && k < soundMatrixColumnNum) {
                             string mode = dataGridViewSoundMatrix.Rows[i].Cells[k].Value.ToString();
                             if (mode == "○") {
                                 copySettings.SoundMatrix.Add(new SoundMatrixSetting(i, k, soundMatrixMap["Connect"]));
