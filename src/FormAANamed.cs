@@ -275,7 +275,7 @@ namespace MK9_System_Manager
 
         private void dataGridViewAANamed_CellEnter(object sender, DataGridViewCellEventArgs e)
         {
-            DataGridView dgvcrnt = (DataGridView)sender;
+            DataGridView grid = (DataGridView)sender;
             if (e.ColumnIndex == (int)Column.Name)
             {
                 // F2 starts editing at once when the name cell is entered.
@@ -324,9 +324,9 @@ namespace MK9_System_Manager
         /// <param name="rowIndex">変更のあった列のインデックス</param>
         private void ValidateChangedName(int rowIndex)
         {
-            DataGridView dgvcrnt = this.dataGridViewAANamed;
-            DataGridViewCell current = dgvcrnt.Rows[rowIndex].Cells[(int)Column.Name];
-            DataGridViewCell origin = dgvcrnt.Rows[rowIndex].Cells[(int)Column.OriginName];
+            DataGridView grid = this.dataGridViewAANamed;
+            DataGridViewCell current = grid.Rows[rowIndex].Cells[(int)Column.Name];
+            DataGridViewCell origin = grid.Rows[rowIndex].Cells[(int)Column.OriginName];
 
             // 新しい名称と元の名称が異なる場合は、文字を太く表示する
             if (current.Value != null && origin.Value != null)
@@ -336,13 +336,13 @@ namespace MK9_System_Manager
                 if (current.Value.ToString() != origin.Value.ToString())
                 {
                     var style = new DataGridViewCellStyle();
-                    style.Font = new Font(dgvcrnt.Font, dgvcrnt.Font.Style | FontStyle.Bold);
+                    style.Font = new Font(grid.Font, grid.Font.Style | FontStyle.Bold);
                     current.Style = style;
                 }
                 else
                 {
                     var style = new DataGridViewCellStyle();
-                    style.Font = new Font(dgvcrnt.Font, dgvcrnt.Font.Style | FontStyle.Regular);
+                    style.Font = new Font(grid.Font, grid.Font.Style | FontStyle.Regular);
                     current.Style = style;
                 }
             }
@@ -351,7 +351,7 @@ namespace MK9_System_Manager
             var enableWriteButton = false;
             // Every row is scanned, because editing one row back to its original must not disable
             // the button while other rows still differ.
-            foreach (DataGridViewRow row in dgvcrnt.Rows)
+            foreach (DataGridViewRow row in grid.Rows)
             {
                 if (row.Cells[(int)Column.Name].Value.ToString() != row.Cells[(int)Column.OriginName].Value.ToString())
                 {
