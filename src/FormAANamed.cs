@@ -95,7 +95,7 @@ namespace MK9_System_Manager
             this.dataGridViewAANamed.RowTemplate.Height = 32;
 
             //nullの場合に-1が挿入されてしまう(障害情報により)応急処理
-            this.dataGridViewAANamed.Columns[1].DefaultCellStyle.NullValue = null;
+            this.dataGridViewAANamed.Columns[(int)Column.MacAddress].DefaultCellStyle.NullValue = null;
 
             //AA情報
             for (int aa = 0; aa < this.AAList.Count; aa++)
