@@ -283,7 +283,7 @@ namespace MK9_System_Manager
                 // Input labels 1,2,1,2 go in column 2 of rows 3-6; the last row gets none.
                 if (i != soundMatrixRowNum - 1 && i >= soundMatrixRowHeaderHeight)
                 {
-                    dgv.Rows[i].Cells[(int)soundMatrixColumnHeaderWidth - 1].Value = InChannel++;
+                    dgv.Rows[i].Cells[soundMatrixColumnHeaderWidth - 1].Value = InChannel++;
                     InChannel = InChannel > 2 ? 1 : InChannel;
                 }
                 // Output labels 1,2,1,2 go in row 2, columns 3-6.
@@ -314,7 +314,7 @@ namespace MK9_System_Manager
                     }
                     else if (r.Index == 1)
                     {
-                        if (i <= (int)soundMatrixColumnHeaderWidth - 1)
+                        if (i <= soundMatrixColumnHeaderWidth - 1)
                         {
                             r.Cells[i].Style.BackColor = Color.DodgerBlue;
                         }
@@ -721,7 +721,7 @@ namespace MK9_System_Manager
             {
                 for (int c = 0; c < dgvMtxPortable.Columns.Count; c++)
                 {
-                    if (r >= (int)soundMatrixRowHeaderHeight && c >= (int)soundMatrixColumnHeaderWidth)
+                    if (r >= soundMatrixRowHeaderHeight && c >= soundMatrixColumnHeaderWidth)
                     {
                         string cellVal = dgvMtxPortable.Rows[r].Cells[c].Value.ToString();
                         // Cell text maps to a byte: "○" is 1, "-" is 0, anything else (including
@@ -842,8 +842,8 @@ namespace MK9_System_Manager
                 // The wire grid is rebuilt and both lines are set to 0 before parsing, so a failed
                 // import leaves them at 0.
                 dgvPortableWT_Init();
-                ((DataGridViewComboBoxCell)dgvPortableWT.Rows[0].Cells[(int)WTypeColumn.WTYPE]).Value = (int)(0);
-                ((DataGridViewComboBoxCell)dgvPortableWT.Rows[1].Cells[(int)WTypeColumn.WTYPE]).Value = (int)(0);
+                ((DataGridViewComboBoxCell)dgvPortableWT.Rows[0].Cells[(int)WTypeColumn.WTYPE]).Value = 0;
+                ((DataGridViewComboBoxCell)dgvPortableWT.Rows[1].Cells[(int)WTypeColumn.WTYPE]).Value = 0;
 
                 XmlReaderSettings readerSettings = new XmlReaderSettings();
                 // DTDs are refused and no external resources are resolved while the file is read.
@@ -855,11 +855,11 @@ namespace MK9_System_Manager
                     content = XDocument.Load(reader).Element("SaveXML");
                 }
 
-                string SaveComIndex = content.Element("ComIndex").Value.ToString();
-                string SaveRFpowIndex = content.Element("RFpowIndex").Value.ToString();
-                string SaveExtSync = content.Element("ExternalSync").Value.ToString();
-                string SaveLine1 = content.Element("Line1").Value.ToString();
-                string SaveLine2 = content.Element("Line2").Value.ToString();
+                string SaveComIndex = content.Element("ComIndex").Value;
+                string SaveRFpowIndex = content.Element("RFpowIndex").Value;
+                string SaveExtSync = content.Element("ExternalSync").Value;
+                string SaveLine1 = content.Element("Line1").Value;
+                string SaveLine2 = content.Element("Line2").Value;
                 Console.WriteLine(SaveComIndex);
                 if (SaveComIndex != "0" && SaveComIndex != "1")
                 {
@@ -895,7 +895,7 @@ namespace MK9_System_Manager
                 // The string holds one character per cell in rows 3-7 × columns 3-8, row by row,
                 // which is 30 characters in the same order Export writes. Disabled cells are
                 // overwritten with their character too.
-                string soundMtxVal = content.Element("SoundMatrixVal").Value.ToString();
+                string soundMtxVal = content.Element("SoundMatrixVal").Value;
                 foreach (DataGridViewRow r in dgvMtxPortable.Rows)
                 {
                     if (r.Index >= soundMatrixRowHeaderHeight)
@@ -915,8 +915,8 @@ namespace MK9_System_Manager
                 this.cbPortableCommSys.SelectedIndex = comIndex;
                 this.cbPortableRFPower.SelectedIndex = rfIndex;
                 this.cbPortableExtSync.SelectedIndex = extSync;
-                ((DataGridViewComboBoxCell)this.dgvPortableWT.Rows[0].Cells[(int)WTypeColumn.WTYPE]).Value = (int)(line1);
-                ((DataGridViewComboBoxCell)this.dgvPortableWT.Rows[1].Cells[(int)WTypeColumn.WTYPE]).Value = (int)(line2);
+                ((DataGridViewComboBoxCell)this.dgvPortableWT.Rows[0].Cells[(int)WTypeColumn.WTYPE]).Value = line1;
+                ((DataGridViewComboBoxCell)this.dgvPortableWT.Rows[1].Cells[(int)WTypeColumn.WTYPE]).Value = line2;
                 return;
 
             }
@@ -1185,7 +1185,7 @@ namespace MK9_System_Manager
                 int row = this.dgvMtxPortable.CurrentCell.RowIndex;
                 int col = this.dgvMtxPortable.CurrentCell.ColumnIndex;
                 // Only "○" counts as connected; any other selection is treated as disconnected.
-                bool isConnect = ((string)((DataGridViewComboBoxEditingControl)sender).SelectedItem.ToString() == this.soundMatrixMap["Connect"] ? true : false);
+                bool isConnect = (((DataGridViewComboBoxEditingControl)sender).SelectedItem.ToString() == this.soundMatrixMap["Connect"] ? true : false);
 
                 matrixChangedSetting(row, col, isConnect);
             }
@@ -1198,15 +1198,15 @@ namespace MK9_System_Manager
         private AppCommon.SoundSourcePortable GetSoundInSource(int index)
         {
             // Column 3 maps to source 0, column 4 to 1, and so on.
-            return (AppCommon.SoundSourcePortable)(index - (int)soundMatrixColumnHeaderWidth);
+            return (AppCommon.SoundSourcePortable)(index - soundMatrixColumnHeaderWidth);
         }
 
         private AppCommon.SoundSourcePortable GetSoundOutSource(int index)
         {
             // Offsets up to 3 are cast directly; every larger one maps to HS.
-            if (index - (int)soundMatrixColumnHeaderWidth <= 3)
+            if (index - soundMatrixColumnHeaderWidth <= 3)
             {
-                return (AppCommon.SoundSourcePortable)(index - (int)soundMatrixColumnHeaderWidth);
+                return (AppCommon.SoundSourcePortable)(index - soundMatrixColumnHeaderWidth);
             }
             else
             {
