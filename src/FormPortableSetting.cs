@@ -622,16 +622,14 @@ namespace MK9_System_Manager
         }
         private void buttonBankTemp_Click(object sender, EventArgs e)
         {
-            AppCommon.MemoryBankPortable bank = AppCommon.MemoryBankPortable.Temp;
-            tcpClient.Send_PortableMemoryReadRequest(bank);
+            tcpClient.Send_PortableMemoryReadRequest(AppCommon.MemoryBankPortable.Temp);
 
             this.ShowWaitDataDialog();
         }
 
         private void buttonBank1_Click(object sender, EventArgs e)
         {
-            AppCommon.MemoryBankPortable bank = AppCommon.MemoryBankPortable.Bank1;
-            tcpClient.Send_PortableMemoryReadRequest(bank);
+            tcpClient.Send_PortableMemoryReadRequest(AppCommon.MemoryBankPortable.Bank1);
 
             this.ShowWaitDataDialog();
         }
@@ -639,8 +637,7 @@ namespace MK9_System_Manager
         private void buttonBank2_Click(object sender, EventArgs e)
         {
 
-            AppCommon.MemoryBankPortable bank = AppCommon.MemoryBankPortable.Bank2;
-            tcpClient.Send_PortableMemoryReadRequest(bank);
+            tcpClient.Send_PortableMemoryReadRequest(AppCommon.MemoryBankPortable.Bank2);
 
             this.ShowWaitDataDialog();
 
@@ -649,8 +646,7 @@ namespace MK9_System_Manager
         private void buttonBank3_Click(object sender, EventArgs e)
         {
 
-            AppCommon.MemoryBankPortable bank = AppCommon.MemoryBankPortable.Bank3;
-            tcpClient.Send_PortableMemoryReadRequest(bank);
+            tcpClient.Send_PortableMemoryReadRequest(AppCommon.MemoryBankPortable.Bank3);
 
             this.ShowWaitDataDialog();
         }
@@ -752,8 +748,7 @@ namespace MK9_System_Manager
             {    
                 if (System.Windows.Forms.MessageBox.Show("書き込みを行うとポータブルコントローラがリセットします。よろしいですか？", "MK9 System Manager", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
-                    AppCommon.MemoryBankPortable bank_ = AppCommon.MemoryBankPortable.Temp;
-                    tcpClient.Send_PortableMemoryWriteRequest(bank_, memoryInfo);
+                    tcpClient.Send_PortableMemoryWriteRequest(AppCommon.MemoryBankPortable.Temp, memoryInfo);
 
 
                     tcpClient.Disconnect();
@@ -761,8 +756,7 @@ namespace MK9_System_Manager
             }
             else
             {
-                AppCommon.MemoryBankPortable bank_ = AppCommon.MemoryBankPortable.Temp;
-                tcpClient.Send_PortableMemoryWriteRequest(bank_, memoryInfo);
+                tcpClient.Send_PortableMemoryWriteRequest(AppCommon.MemoryBankPortable.Temp, memoryInfo);
             }
         }
         private void buttonWrite_Click(object sender, EventArgs e)
