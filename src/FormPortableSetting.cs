@@ -710,8 +710,8 @@ namespace MK9_System_Manager
             memoryInfo.PowerRF = (byte)(int)cbPortableRFPower.SelectedValue;
             memoryInfo.ExternalSync = (byte)(int)cbPortableExtSync.SelectedValue;
             // Wire cells hold the int ItemValue 0-2 from the list below.
-            memoryInfo.Line1 = (byte)(int)this.dgvPortableWT.Rows[0].Cells[(int)WTypeColumn.WTYPE].Value;
-            memoryInfo.Line2 = (byte)(int)this.dgvPortableWT.Rows[1].Cells[(int)WTypeColumn.WTYPE].Value;
+            memoryInfo.Line1 = (byte)(int)this.dgvPortableWT.Rows[(int)WTypeRow.Line1].Cells[(int)WTypeColumn.WTYPE].Value;
+            memoryInfo.Line2 = (byte)(int)this.dgvPortableWT.Rows[(int)WTypeRow.Line2].Cells[(int)WTypeColumn.WTYPE].Value;
 
             for (int r = 0; r < dgvMtxPortable.Rows.Count; r++)
             {
@@ -765,8 +765,8 @@ namespace MK9_System_Manager
             memoryInfo.CommunicateSystem = (byte)(int)cbPortableCommSys.SelectedValue;
             memoryInfo.PowerRF = (byte)(int)cbPortableRFPower.SelectedValue;
             memoryInfo.ExternalSync = (byte)(int)cbPortableExtSync.SelectedValue;
-            memoryInfo.Line1 = (byte)(int)dgvPortableWT.Rows[0].Cells[(int)WTypeColumn.WTYPE].Value;
-            memoryInfo.Line2 = (byte)(int)dgvPortableWT.Rows[1].Cells[(int)WTypeColumn.WTYPE].Value;
+            memoryInfo.Line1 = (byte)(int)dgvPortableWT.Rows[(int)WTypeRow.Line1].Cells[(int)WTypeColumn.WTYPE].Value;
+            memoryInfo.Line2 = (byte)(int)dgvPortableWT.Rows[(int)WTypeRow.Line2].Cells[(int)WTypeColumn.WTYPE].Value;
 
             for (int r = 0; r < dgvMtxPortable.Rows.Count; r++)
             {
@@ -836,8 +836,8 @@ namespace MK9_System_Manager
                 // The wire grid is rebuilt and both lines are set to 0 before parsing, so a failed
                 // import leaves them at 0.
                 dgvPortableWT_Init();
-                ((DataGridViewComboBoxCell)dgvPortableWT.Rows[0].Cells[(int)WTypeColumn.WTYPE]).Value = 0;
-                ((DataGridViewComboBoxCell)dgvPortableWT.Rows[1].Cells[(int)WTypeColumn.WTYPE]).Value = 0;
+                ((DataGridViewComboBoxCell)dgvPortableWT.Rows[(int)WTypeRow.Line1].Cells[(int)WTypeColumn.WTYPE]).Value = 0;
+                ((DataGridViewComboBoxCell)dgvPortableWT.Rows[(int)WTypeRow.Line2].Cells[(int)WTypeColumn.WTYPE]).Value = 0;
 
                 XmlReaderSettings readerSettings = new XmlReaderSettings();
                 // DTDs are refused and no external resources are resolved while the file is read.
@@ -909,8 +909,8 @@ namespace MK9_System_Manager
                 this.cbPortableCommSys.SelectedIndex = comIndex;
                 this.cbPortableRFPower.SelectedIndex = rfIndex;
                 this.cbPortableExtSync.SelectedIndex = extSync;
-                ((DataGridViewComboBoxCell)this.dgvPortableWT.Rows[0].Cells[(int)WTypeColumn.WTYPE]).Value = line1;
-                ((DataGridViewComboBoxCell)this.dgvPortableWT.Rows[1].Cells[(int)WTypeColumn.WTYPE]).Value = line2;
+                ((DataGridViewComboBoxCell)this.dgvPortableWT.Rows[(int)WTypeRow.Line1].Cells[(int)WTypeColumn.WTYPE]).Value = line1;
+                ((DataGridViewComboBoxCell)this.dgvPortableWT.Rows[(int)WTypeRow.Line2].Cells[(int)WTypeColumn.WTYPE]).Value = line2;
                 return;
 
             }
@@ -963,8 +963,8 @@ namespace MK9_System_Manager
                 content.ExternalSync = cbPortableExtSync.SelectedIndex.ToString();
                 // The Value is the int ItemValue (0-2) of the wire list; a null cell throws and
                 // goes to the save-failed path.
-                content.Line1 = ((DataGridViewComboBoxCell)this.dgvPortableWT.Rows[0].Cells[(int)WTypeColumn.WTYPE]).Value.ToString();
-                content.Line2 = ((DataGridViewComboBoxCell)this.dgvPortableWT.Rows[1].Cells[(int)WTypeColumn.WTYPE]).Value.ToString();
+                content.Line1 = ((DataGridViewComboBoxCell)this.dgvPortableWT.Rows[(int)WTypeRow.Line1].Cells[(int)WTypeColumn.WTYPE]).Value.ToString();
+                content.Line2 = ((DataGridViewComboBoxCell)this.dgvPortableWT.Rows[(int)WTypeRow.Line2].Cells[(int)WTypeColumn.WTYPE]).Value.ToString();
                 content.SoundMatrixVal = "";
                 foreach (DataGridViewRow r in dgvMtxPortable.Rows)
                 {
@@ -1373,8 +1373,8 @@ namespace MK9_System_Manager
             }
 
             // WI組選択初期値
-            ((DataGridViewComboBoxCell)dgvPortableWT.Rows[0].Cells[(int)WTypeColumn.WTYPE]).Value = (int)memoryInfo.Line1;
-            ((DataGridViewComboBoxCell)dgvPortableWT.Rows[1].Cells[(int)WTypeColumn.WTYPE]).Value = (int)memoryInfo.Line2;
+            ((DataGridViewComboBoxCell)dgvPortableWT.Rows[(int)WTypeRow.Line1].Cells[(int)WTypeColumn.WTYPE]).Value = (int)memoryInfo.Line1;
+            ((DataGridViewComboBoxCell)dgvPortableWT.Rows[(int)WTypeRow.Line2].Cells[(int)WTypeColumn.WTYPE]).Value = (int)memoryInfo.Line2;
 
             // 外部クロック
             cbPortableExtSync.SelectedValue = (int)memoryInfo.ExternalSync;
