@@ -1226,13 +1226,13 @@ namespace MK9_System_Manager
                 byte outSource = (byte)this.GetSoundOutSource(row);
 
                 // Source 5 is left unchanged.
-                if (inSource != 5)
+                if (inSource != (byte)AppCommon.SoundSourcePortable.PGM)
                 {
-                    if (inSource == 4)
+                    if (inSource == (byte)AppCommon.SoundSourcePortable.HS)
                     {
                         ((DataGridViewComboBoxCell)this.dgvMtxPortable.Rows[column].Cells[row]).Value = val;
                     }
-                    else if (outSource == 4)
+                    else if (outSource == (byte)AppCommon.SoundSourcePortable.HS)
                     {
                         ((DataGridViewComboBoxCell)this.dgvMtxPortable.Rows[column].Cells[row]).Value = val;
                     }
