@@ -276,23 +276,23 @@ namespace MK9_System_Manager
                 }
             }
 
-            int InChannel = 1;
             int OutChannel = 1;
+            int InChannel = 1;
             for (int i = 0; i < soundMatrixRowNum; i++)
             {
-                // Input labels 1,2,1,2 go in column 2 of rows 3-6; the last row gets none.
+                // Output labels 1,2,1,2 go in column 2 of rows 3-6; the last row gets none.
                 if (i != soundMatrixRowNum - 1 && i >= soundMatrixRowHeaderHeight)
                 {
-                    dgv.Rows[i].Cells[soundMatrixColumnHeaderWidth - 1].Value = InChannel++;
-                    InChannel = InChannel > 2 ? 1 : InChannel;
+                    dgv.Rows[i].Cells[soundMatrixColumnHeaderWidth - 1].Value = OutChannel++;
+                    OutChannel = OutChannel > 2 ? 1 : OutChannel;
                 }
-                // Output labels 1,2,1,2 go in row 2, columns 3-6.
+                // Input labels 1,2,1,2 go in row 2, columns 3-6.
                 if (i == 2)
                 {
                     for (int j = 3; j < soundMatrixColumnNum - 2; j++)
                     {
-                        dgv.Rows[i].Cells[j].Value = OutChannel++;
-                        OutChannel = OutChannel > 2 ? 1 : OutChannel;
+                        dgv.Rows[i].Cells[j].Value = InChannel++;
+                        InChannel = InChannel > 2 ? 1 : InChannel;
                     }
                 }
             }
