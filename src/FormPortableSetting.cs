@@ -703,15 +703,15 @@ namespace MK9_System_Manager
         /// <param name="e"></param>
         private void buttonLoad_Click(object sender, EventArgs e)
         {
-            MemoryInfoPortable memoryInfo = new MemoryInfoPortable();
+            MemoryInfoPortable settings = new MemoryInfoPortable();
             // SelectedValue is a boxed int ItemValue; it is unboxed to int before narrowing to
             // byte. A null selection throws here.
-            memoryInfo.CommunicateSystem = (byte)(int)cbPortableCommSys.SelectedValue;
-            memoryInfo.PowerRF = (byte)(int)cbPortableRFPower.SelectedValue;
-            memoryInfo.ExternalSync = (byte)(int)cbPortableExtSync.SelectedValue;
+            settings.CommunicateSystem = (byte)(int)cbPortableCommSys.SelectedValue;
+            settings.PowerRF = (byte)(int)cbPortableRFPower.SelectedValue;
+            settings.ExternalSync = (byte)(int)cbPortableExtSync.SelectedValue;
             // Wire cells hold the int ItemValue 0-2 from the list below.
-            memoryInfo.Line1 = (byte)(int)this.dgvPortableWT.Rows[(int)WTypeRow.Line1].Cells[(int)WTypeColumn.WTYPE].Value;
-            memoryInfo.Line2 = (byte)(int)this.dgvPortableWT.Rows[(int)WTypeRow.Line2].Cells[(int)WTypeColumn.WTYPE].Value;
+            settings.Line1 = (byte)(int)this.dgvPortableWT.Rows[(int)WTypeRow.Line1].Cells[(int)WTypeColumn.WTYPE].Value;
+            settings.Line2 = (byte)(int)this.dgvPortableWT.Rows[(int)WTypeRow.Line2].Cells[(int)WTypeColumn.WTYPE].Value;
 
             for (int r = 0; r < dgvMtxPortable.Rows.Count; r++)
             {
@@ -729,11 +729,11 @@ namespace MK9_System_Manager
                         // (connected) whatever the cell holds.
                         if (c - 3 == r - 3 && c - 3 <= 1 && r - 3 <= 1)
                         {
-                            memoryInfo.SoundMatrix[c - 3, r - 3] = 1;
+                            settings.SoundMatrix[c - 3, r - 3] = 1;
                         }
                         else
                         {
-                            memoryInfo.SoundMatrix[c - 3, r - 3] = readVal; 
+                            settings.SoundMatrix[c - 3, r - 3] = readVal; 
                         }
                                
                     }
@@ -743,12 +743,12 @@ namespace MK9_System_Manager
             // The reset prompt appears only when RF power or external sync differ from the last
             // Temp bank read. OK sends the write to Temp and then drops the connection; Cancel
             // sends nothing. Any other change is written with no prompt.
-            if (tempMemoryInfo.PowerRF != memoryInfo.PowerRF ||
-                tempMemoryInfo.ExternalSync != memoryInfo.ExternalSync)
+            if (tempMemoryInfo.PowerRF != settings.PowerRF ||
+                tempMemoryInfo.ExternalSync != settings.ExternalSync)
             {    
                 if (System.Windows.Forms.MessageBox.Show("書き込みを行うとポータブルコントローラがリセットします。よろしいですか？", "MK9 System Manager", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
-                    tcpClient.Send_PortableMemoryWriteRequest(AppCommon.MemoryBankPortable.Temp, memoryInfo);
+                    tcpClient.Send_PortableMemoryWriteRequest(AppCommon.MemoryBankPortable.Temp, settings);
 
 
                     tcpClient.Disconnect();
@@ -756,17 +756,17 @@ namespace MK9_System_Manager
             }
             else
             {
-                tcpClient.Send_PortableMemoryWriteRequest(AppCommon.MemoryBankPortable.Temp, memoryInfo);
+                tcpClient.Send_PortableMemoryWriteRequest(AppCommon.MemoryBankPortable.Temp, settings);
             }
         }
         private void buttonWrite_Click(object sender, EventArgs e)
         {
-            MemoryInfoPortable memoryInfo = new MemoryInfoPortable();
-            memoryInfo.CommunicateSystem = (byte)(int)cbPortableCommSys.SelectedValue;
-            memoryInfo.PowerRF = (byte)(int)cbPortableRFPower.SelectedValue;
-            memoryInfo.ExternalSync = (byte)(int)cbPortableExtSync.SelectedValue;
-            memoryInfo.Line1 = (byte)(int)dgvPortableWT.Rows[(int)WTypeRow.Line1].Cells[(int)WTypeColumn.WTYPE].Value;
-            memoryInfo.Line2 = (byte)(int)dgvPortableWT.Rows[(int)WTypeRow.Line2].Cells[(int)WTypeColumn.WTYPE].Value;
+            MemoryInfoPortable settings = new MemoryInfoPortable();
+            settings.CommunicateSystem = (byte)(int)cbPortableCommSys.SelectedValue;
+            settings.PowerRF = (byte)(int)cbPortableRFPower.SelectedValue;
+            settings.ExternalSync = (byte)(int)cbPortableExtSync.SelectedValue;
+            settings.Line1 = (byte)(int)dgvPortableWT.Rows[(int)WTypeRow.Line1].Cells[(int)WTypeColumn.WTYPE].Value;
+            settings.Line2 = (byte)(int)dgvPortableWT.Rows[(int)WTypeRow.Line2].Cells[(int)WTypeColumn.WTYPE].Value;
 
             for (int r = 0; r < dgvMtxPortable.Rows.Count; r++)
             {
@@ -778,11 +778,11 @@ namespace MK9_System_Manager
                         byte readVal = (byte)(cellVal == this.soundMatrixMap["Connect"] ? 1 : (cellVal == this.soundMatrixMap["Disconnect"] ? 0 : 2));
                         if (c - 3 == r - 3 && c - 3 <= 1 && r - 3 <= 1)
                         {
-                            memoryInfo.SoundMatrix[c - 3, r - 3] = 1;
+                            settings.SoundMatrix[c - 3, r - 3] = 1;
                         }
                         else
                         {
-                            memoryInfo.SoundMatrix[c - 3, r - 3] = readVal;
+                            settings.SoundMatrix[c - 3, r - 3] = readVal;
                         }
                     }
                 }
@@ -792,25 +792,25 @@ namespace MK9_System_Manager
             // memoryInfo, which holds the bank shown, which here is Temp.
             if (currentBank == AppCommon.MemoryBankPortable.Temp)
             {
-                if (this.memoryInfo.PowerRF != memoryInfo.PowerRF ||
-                    this.memoryInfo.ExternalSync != memoryInfo.ExternalSync)
+                if (this.memoryInfo.PowerRF != settings.PowerRF ||
+                    this.memoryInfo.ExternalSync != settings.ExternalSync)
                 {
                     if (System.Windows.Forms.MessageBox.Show("書き込みを行うとポータブルコントローラがリセットします。よろしいですか？", "MK9 System Manager", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                     {
-                        tcpClient.Send_PortableMemoryWriteRequest(currentBank, memoryInfo);
+                        tcpClient.Send_PortableMemoryWriteRequest(currentBank, settings);
                         tcpClient.Disconnect();
                     }
 
                 }
                 else
                 {
-                    tcpClient.Send_PortableMemoryWriteRequest(currentBank, memoryInfo);
+                    tcpClient.Send_PortableMemoryWriteRequest(currentBank, settings);
                 }
 
             }
             else
             {
-                tcpClient.Send_PortableMemoryWriteRequest(currentBank, memoryInfo);
+                tcpClient.Send_PortableMemoryWriteRequest(currentBank, settings);
             }
         }
         private void buttonImport_Click(object sender, EventArgs e)
