@@ -276,23 +276,23 @@ namespace MK9_System_Manager
                 }
             }
 
-            int InChannel = 1;
             int OutChannel = 1;
+            int InChannel = 1;
             for (int i = 0; i < soundMatrixRowNum; i++)
             {
-                // Input labels 1,2,1,2 go in column 2 of rows 3-6; the last row gets none.
+                // Output labels 1,2,1,2 go in column 2 of rows 3-6; the last row gets none.
                 if (i != soundMatrixRowNum - 1 && i >= soundMatrixRowHeaderHeight)
                 {
-                    dgv.Rows[i].Cells[(int)soundMatrixColumnHeaderWidth - 1].Value = InChannel++;
-                    InChannel = InChannel > 2 ? 1 : InChannel;
+                    dgv.Rows[i].Cells[soundMatrixColumnHeaderWidth - 1].Value = OutChannel++;
+                    OutChannel = OutChannel > 2 ? 1 : OutChannel;
                 }
-                // Output labels 1,2,1,2 go in row 2, columns 3-6.
+                // Input labels 1,2,1,2 go in row 2, columns 3-6.
                 if (i == 2)
                 {
                     for (int j = 3; j < soundMatrixColumnNum - 2; j++)
                     {
-                        dgv.Rows[i].Cells[j].Value = OutChannel++;
-                        OutChannel = OutChannel > 2 ? 1 : OutChannel;
+                        dgv.Rows[i].Cells[j].Value = InChannel++;
+                        InChannel = InChannel > 2 ? 1 : InChannel;
                     }
                 }
             }
@@ -314,7 +314,7 @@ namespace MK9_System_Manager
                     }
                     else if (r.Index == 1)
                     {
-                        if (i <= (int)soundMatrixColumnHeaderWidth - 1)
+                        if (i <= soundMatrixColumnHeaderWidth - 1)
                         {
                             r.Cells[i].Style.BackColor = Color.DodgerBlue;
                         }
@@ -622,16 +622,14 @@ namespace MK9_System_Manager
         }
         private void buttonBankTemp_Click(object sender, EventArgs e)
         {
-            AppCommon.MemoryBankPortable bank = AppCommon.MemoryBankPortable.Temp;
-            tcpClient.Send_PortableMemoryReadRequest(bank);
+            tcpClient.Send_PortableMemoryReadRequest(AppCommon.MemoryBankPortable.Temp);
 
             this.ShowWaitDataDialog();
         }
 
         private void buttonBank1_Click(object sender, EventArgs e)
         {
-            AppCommon.MemoryBankPortable bank = AppCommon.MemoryBankPortable.Bank1;
-            tcpClient.Send_PortableMemoryReadRequest(bank);
+            tcpClient.Send_PortableMemoryReadRequest(AppCommon.MemoryBankPortable.Bank1);
 
             this.ShowWaitDataDialog();
         }
@@ -639,8 +637,7 @@ namespace MK9_System_Manager
         private void buttonBank2_Click(object sender, EventArgs e)
         {
 
-            AppCommon.MemoryBankPortable bank = AppCommon.MemoryBankPortable.Bank2;
-            tcpClient.Send_PortableMemoryReadRequest(bank);
+            tcpClient.Send_PortableMemoryReadRequest(AppCommon.MemoryBankPortable.Bank2);
 
             this.ShowWaitDataDialog();
 
@@ -649,8 +646,7 @@ namespace MK9_System_Manager
         private void buttonBank3_Click(object sender, EventArgs e)
         {
 
-            AppCommon.MemoryBankPortable bank = AppCommon.MemoryBankPortable.Bank3;
-            tcpClient.Send_PortableMemoryReadRequest(bank);
+            tcpClient.Send_PortableMemoryReadRequest(AppCommon.MemoryBankPortable.Bank3);
 
             this.ShowWaitDataDialog();
         }
@@ -707,21 +703,21 @@ namespace MK9_System_Manager
         /// <param name="e"></param>
         private void buttonLoad_Click(object sender, EventArgs e)
         {
-            MemoryInfoPortable memoryInfo = new MemoryInfoPortable();
+            MemoryInfoPortable settings = new MemoryInfoPortable();
             // SelectedValue is a boxed int ItemValue; it is unboxed to int before narrowing to
             // byte. A null selection throws here.
-            memoryInfo.CommunicateSystem = (byte)(int)cbPortableCommSys.SelectedValue;
-            memoryInfo.PowerRF = (byte)(int)cbPortableRFPower.SelectedValue;
-            memoryInfo.ExternalSync = (byte)(int)cbPortableExtSync.SelectedValue;
+            settings.CommunicateSystem = (byte)(int)cbPortableCommSys.SelectedValue;
+            settings.PowerRF = (byte)(int)cbPortableRFPower.SelectedValue;
+            settings.ExternalSync = (byte)(int)cbPortableExtSync.SelectedValue;
             // Wire cells hold the int ItemValue 0-2 from the list below.
-            memoryInfo.Line1 = (byte)(int)this.dgvPortableWT.Rows[0].Cells[(int)WTypeColumn.WTYPE].Value;
-            memoryInfo.Line2 = (byte)(int)this.dgvPortableWT.Rows[1].Cells[(int)WTypeColumn.WTYPE].Value;
+            settings.Line1 = (byte)(int)this.dgvPortableWT.Rows[(int)WTypeRow.Line1].Cells[(int)WTypeColumn.WTYPE].Value;
+            settings.Line2 = (byte)(int)this.dgvPortableWT.Rows[(int)WTypeRow.Line2].Cells[(int)WTypeColumn.WTYPE].Value;
 
             for (int r = 0; r < dgvMtxPortable.Rows.Count; r++)
             {
                 for (int c = 0; c < dgvMtxPortable.Columns.Count; c++)
                 {
-                    if (r >= (int)soundMatrixRowHeaderHeight && c >= (int)soundMatrixColumnHeaderWidth)
+                    if (r >= soundMatrixRowHeaderHeight && c >= soundMatrixColumnHeaderWidth)
                     {
                         string cellVal = dgvMtxPortable.Rows[r].Cells[c].Value.ToString();
                         // Cell text maps to a byte: "○" is 1, "-" is 0, anything else (including
@@ -733,11 +729,11 @@ namespace MK9_System_Manager
                         // (connected) whatever the cell holds.
                         if (c - 3 == r - 3 && c - 3 <= 1 && r - 3 <= 1)
                         {
-                            memoryInfo.SoundMatrix[c - 3, r - 3] = 1;
+                            settings.SoundMatrix[c - 3, r - 3] = 1;
                         }
                         else
                         {
-                            memoryInfo.SoundMatrix[c - 3, r - 3] = readVal; 
+                            settings.SoundMatrix[c - 3, r - 3] = readVal; 
                         }
                                
                     }
@@ -747,13 +743,12 @@ namespace MK9_System_Manager
             // The reset prompt appears only when RF power or external sync differ from the last
             // Temp bank read. OK sends the write to Temp and then drops the connection; Cancel
             // sends nothing. Any other change is written with no prompt.
-            if (tempMemoryInfo.PowerRF != memoryInfo.PowerRF ||
-                tempMemoryInfo.ExternalSync != memoryInfo.ExternalSync)
+            if (tempMemoryInfo.PowerRF != settings.PowerRF ||
+                tempMemoryInfo.ExternalSync != settings.ExternalSync)
             {    
                 if (System.Windows.Forms.MessageBox.Show("書き込みを行うとポータブルコントローラがリセットします。よろしいですか？", "MK9 System Manager", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
-                    AppCommon.MemoryBankPortable bank_ = AppCommon.MemoryBankPortable.Temp;
-                    tcpClient.Send_PortableMemoryWriteRequest(bank_, memoryInfo);
+                    tcpClient.Send_PortableMemoryWriteRequest(AppCommon.MemoryBankPortable.Temp, settings);
 
 
                     tcpClient.Disconnect();
@@ -761,18 +756,17 @@ namespace MK9_System_Manager
             }
             else
             {
-                AppCommon.MemoryBankPortable bank_ = AppCommon.MemoryBankPortable.Temp;
-                tcpClient.Send_PortableMemoryWriteRequest(bank_, memoryInfo);
+                tcpClient.Send_PortableMemoryWriteRequest(AppCommon.MemoryBankPortable.Temp, settings);
             }
         }
         private void buttonWrite_Click(object sender, EventArgs e)
         {
-            MemoryInfoPortable memoryInfo = new MemoryInfoPortable();
-            memoryInfo.CommunicateSystem = (byte)(int)cbPortableCommSys.SelectedValue;
-            memoryInfo.PowerRF = (byte)(int)cbPortableRFPower.SelectedValue;
-            memoryInfo.ExternalSync = (byte)(int)cbPortableExtSync.SelectedValue;
-            memoryInfo.Line1 = (byte)(int)dgvPortableWT.Rows[0].Cells[(int)WTypeColumn.WTYPE].Value;
-            memoryInfo.Line2 = (byte)(int)dgvPortableWT.Rows[1].Cells[(int)WTypeColumn.WTYPE].Value;
+            MemoryInfoPortable settings = new MemoryInfoPortable();
+            settings.CommunicateSystem = (byte)(int)cbPortableCommSys.SelectedValue;
+            settings.PowerRF = (byte)(int)cbPortableRFPower.SelectedValue;
+            settings.ExternalSync = (byte)(int)cbPortableExtSync.SelectedValue;
+            settings.Line1 = (byte)(int)dgvPortableWT.Rows[(int)WTypeRow.Line1].Cells[(int)WTypeColumn.WTYPE].Value;
+            settings.Line2 = (byte)(int)dgvPortableWT.Rows[(int)WTypeRow.Line2].Cells[(int)WTypeColumn.WTYPE].Value;
 
             for (int r = 0; r < dgvMtxPortable.Rows.Count; r++)
             {
@@ -784,11 +778,11 @@ namespace MK9_System_Manager
                         byte readVal = (byte)(cellVal == this.soundMatrixMap["Connect"] ? 1 : (cellVal == this.soundMatrixMap["Disconnect"] ? 0 : 2));
                         if (c - 3 == r - 3 && c - 3 <= 1 && r - 3 <= 1)
                         {
-                            memoryInfo.SoundMatrix[c - 3, r - 3] = 1;
+                            settings.SoundMatrix[c - 3, r - 3] = 1;
                         }
                         else
                         {
-                            memoryInfo.SoundMatrix[c - 3, r - 3] = readVal;
+                            settings.SoundMatrix[c - 3, r - 3] = readVal;
                         }
                     }
                 }
@@ -798,25 +792,25 @@ namespace MK9_System_Manager
             // memoryInfo, which holds the bank shown, which here is Temp.
             if (currentBank == AppCommon.MemoryBankPortable.Temp)
             {
-                if (this.memoryInfo.PowerRF != memoryInfo.PowerRF ||
-                    this.memoryInfo.ExternalSync != memoryInfo.ExternalSync)
+                if (this.memoryInfo.PowerRF != settings.PowerRF ||
+                    this.memoryInfo.ExternalSync != settings.ExternalSync)
                 {
                     if (System.Windows.Forms.MessageBox.Show("書き込みを行うとポータブルコントローラがリセットします。よろしいですか？", "MK9 System Manager", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                     {
-                        tcpClient.Send_PortableMemoryWriteRequest(currentBank, memoryInfo);
+                        tcpClient.Send_PortableMemoryWriteRequest(currentBank, settings);
                         tcpClient.Disconnect();
                     }
 
                 }
                 else
                 {
-                    tcpClient.Send_PortableMemoryWriteRequest(currentBank, memoryInfo);
+                    tcpClient.Send_PortableMemoryWriteRequest(currentBank, settings);
                 }
 
             }
             else
             {
-                tcpClient.Send_PortableMemoryWriteRequest(currentBank, memoryInfo);
+                tcpClient.Send_PortableMemoryWriteRequest(currentBank, settings);
             }
         }
         private void buttonImport_Click(object sender, EventArgs e)
@@ -842,8 +836,8 @@ namespace MK9_System_Manager
                 // The wire grid is rebuilt and both lines are set to 0 before parsing, so a failed
                 // import leaves them at 0.
                 dgvPortableWT_Init();
-                ((DataGridViewComboBoxCell)dgvPortableWT.Rows[0].Cells[(int)WTypeColumn.WTYPE]).Value = (int)(0);
-                ((DataGridViewComboBoxCell)dgvPortableWT.Rows[1].Cells[(int)WTypeColumn.WTYPE]).Value = (int)(0);
+                ((DataGridViewComboBoxCell)dgvPortableWT.Rows[(int)WTypeRow.Line1].Cells[(int)WTypeColumn.WTYPE]).Value = 0;
+                ((DataGridViewComboBoxCell)dgvPortableWT.Rows[(int)WTypeRow.Line2].Cells[(int)WTypeColumn.WTYPE]).Value = 0;
 
                 XmlReaderSettings readerSettings = new XmlReaderSettings();
                 // DTDs are refused and no external resources are resolved while the file is read.
@@ -855,11 +849,11 @@ namespace MK9_System_Manager
                     content = XDocument.Load(reader).Element("SaveXML");
                 }
 
-                string SaveComIndex = content.Element("ComIndex").Value.ToString();
-                string SaveRFpowIndex = content.Element("RFpowIndex").Value.ToString();
-                string SaveExtSync = content.Element("ExternalSync").Value.ToString();
-                string SaveLine1 = content.Element("Line1").Value.ToString();
-                string SaveLine2 = content.Element("Line2").Value.ToString();
+                string SaveComIndex = content.Element("ComIndex").Value;
+                string SaveRFpowIndex = content.Element("RFpowIndex").Value;
+                string SaveExtSync = content.Element("ExternalSync").Value;
+                string SaveLine1 = content.Element("Line1").Value;
+                string SaveLine2 = content.Element("Line2").Value;
                 Console.WriteLine(SaveComIndex);
                 if (SaveComIndex != "0" && SaveComIndex != "1")
                 {
@@ -895,7 +889,7 @@ namespace MK9_System_Manager
                 // The string holds one character per cell in rows 3-7 × columns 3-8, row by row,
                 // which is 30 characters in the same order Export writes. Disabled cells are
                 // overwritten with their character too.
-                string soundMtxVal = content.Element("SoundMatrixVal").Value.ToString();
+                string soundMtxVal = content.Element("SoundMatrixVal").Value;
                 foreach (DataGridViewRow r in dgvMtxPortable.Rows)
                 {
                     if (r.Index >= soundMatrixRowHeaderHeight)
@@ -915,8 +909,8 @@ namespace MK9_System_Manager
                 this.cbPortableCommSys.SelectedIndex = comIndex;
                 this.cbPortableRFPower.SelectedIndex = rfIndex;
                 this.cbPortableExtSync.SelectedIndex = extSync;
-                ((DataGridViewComboBoxCell)this.dgvPortableWT.Rows[0].Cells[(int)WTypeColumn.WTYPE]).Value = (int)(line1);
-                ((DataGridViewComboBoxCell)this.dgvPortableWT.Rows[1].Cells[(int)WTypeColumn.WTYPE]).Value = (int)(line2);
+                ((DataGridViewComboBoxCell)this.dgvPortableWT.Rows[(int)WTypeRow.Line1].Cells[(int)WTypeColumn.WTYPE]).Value = line1;
+                ((DataGridViewComboBoxCell)this.dgvPortableWT.Rows[(int)WTypeRow.Line2].Cells[(int)WTypeColumn.WTYPE]).Value = line2;
                 return;
 
             }
@@ -969,8 +963,8 @@ namespace MK9_System_Manager
                 content.ExternalSync = cbPortableExtSync.SelectedIndex.ToString();
                 // The Value is the int ItemValue (0-2) of the wire list; a null cell throws and
                 // goes to the save-failed path.
-                content.Line1 = ((DataGridViewComboBoxCell)this.dgvPortableWT.Rows[0].Cells[(int)WTypeColumn.WTYPE]).Value.ToString();
-                content.Line2 = ((DataGridViewComboBoxCell)this.dgvPortableWT.Rows[1].Cells[(int)WTypeColumn.WTYPE]).Value.ToString();
+                content.Line1 = ((DataGridViewComboBoxCell)this.dgvPortableWT.Rows[(int)WTypeRow.Line1].Cells[(int)WTypeColumn.WTYPE]).Value.ToString();
+                content.Line2 = ((DataGridViewComboBoxCell)this.dgvPortableWT.Rows[(int)WTypeRow.Line2].Cells[(int)WTypeColumn.WTYPE]).Value.ToString();
                 content.SoundMatrixVal = "";
                 foreach (DataGridViewRow r in dgvMtxPortable.Rows)
                 {
@@ -1185,7 +1179,7 @@ namespace MK9_System_Manager
                 int row = this.dgvMtxPortable.CurrentCell.RowIndex;
                 int col = this.dgvMtxPortable.CurrentCell.ColumnIndex;
                 // Only "○" counts as connected; any other selection is treated as disconnected.
-                bool isConnect = ((string)((DataGridViewComboBoxEditingControl)sender).SelectedItem.ToString() == this.soundMatrixMap["Connect"] ? true : false);
+                bool isConnect = (((DataGridViewComboBoxEditingControl)sender).SelectedItem.ToString() == this.soundMatrixMap["Connect"] ? true : false);
 
                 matrixChangedSetting(row, col, isConnect);
             }
@@ -1198,15 +1192,15 @@ namespace MK9_System_Manager
         private AppCommon.SoundSourcePortable GetSoundInSource(int index)
         {
             // Column 3 maps to source 0, column 4 to 1, and so on.
-            return (AppCommon.SoundSourcePortable)(index - (int)soundMatrixColumnHeaderWidth);
+            return (AppCommon.SoundSourcePortable)(index - soundMatrixColumnHeaderWidth);
         }
 
         private AppCommon.SoundSourcePortable GetSoundOutSource(int index)
         {
             // Offsets up to 3 are cast directly; every larger one maps to HS.
-            if (index - (int)soundMatrixColumnHeaderWidth <= 3)
+            if (index - soundMatrixColumnHeaderWidth <= 3)
             {
-                return (AppCommon.SoundSourcePortable)(index - (int)soundMatrixColumnHeaderWidth);
+                return (AppCommon.SoundSourcePortable)(index - soundMatrixColumnHeaderWidth);
             }
             else
             {
@@ -1232,13 +1226,13 @@ namespace MK9_System_Manager
                 byte outSource = (byte)this.GetSoundOutSource(row);
 
                 // Source 5 is left unchanged.
-                if (inSource != 5)
+                if (inSource != (byte)AppCommon.SoundSourcePortable.PGM)
                 {
-                    if (inSource == 4)
+                    if (inSource == (byte)AppCommon.SoundSourcePortable.HS)
                     {
                         ((DataGridViewComboBoxCell)this.dgvMtxPortable.Rows[column].Cells[row]).Value = val;
                     }
-                    else if (outSource == 4)
+                    else if (outSource == (byte)AppCommon.SoundSourcePortable.HS)
                     {
                         ((DataGridViewComboBoxCell)this.dgvMtxPortable.Rows[column].Cells[row]).Value = val;
                     }
@@ -1379,8 +1373,8 @@ namespace MK9_System_Manager
             }
 
             // WI組選択初期値
-            ((DataGridViewComboBoxCell)dgvPortableWT.Rows[0].Cells[(int)WTypeColumn.WTYPE]).Value = (int)memoryInfo.Line1;
-            ((DataGridViewComboBoxCell)dgvPortableWT.Rows[1].Cells[(int)WTypeColumn.WTYPE]).Value = (int)memoryInfo.Line2;
+            ((DataGridViewComboBoxCell)dgvPortableWT.Rows[(int)WTypeRow.Line1].Cells[(int)WTypeColumn.WTYPE]).Value = (int)memoryInfo.Line1;
+            ((DataGridViewComboBoxCell)dgvPortableWT.Rows[(int)WTypeRow.Line2].Cells[(int)WTypeColumn.WTYPE]).Value = (int)memoryInfo.Line2;
 
             // 外部クロック
             cbPortableExtSync.SelectedValue = (int)memoryInfo.ExternalSync;
