@@ -139,20 +139,20 @@ namespace MK9_System_Manager
         /// </summary>
         private List<ManagementObject> GetSerialDevices() // デバイス取得
         {
-            List<ManagementObject> _temp = new List<ManagementObject>();
+            List<ManagementObject> devices = new List<ManagementObject>();
 
             var ComPortDevices = new ManagementClass("Win32_PnPEntity");
             var serialDevices = ComPortDevices.GetInstances();
-            var portName = new Regex(@"(COM[1-9][0-9]?[0-9]?)");
+            var portNameRegex = new Regex(@"(COM[1-9][0-9]?[0-9]?)");
             foreach (ManagementObject device in serialDevices)
             {
                 var name = device.GetPropertyValue("Name");
-                if (name != null && portName.IsMatch(name.ToString()))
+                if (name != null && portNameRegex.IsMatch(name.ToString()))
                 {
-                    _temp.Add(device);
+                    devices.Add(device);
                 }
             }
-            return _temp;
+            return devices;
         }
         /// <summary>
         /// Sets portName to the COM name in brackets in Name. For example, "USB Serial Device
@@ -186,11 +186,11 @@ namespace MK9_System_Manager
             {
                 return false;
             }
-            var VIDPIDRegex = device.GetPropertyValue("DeviceID").ToString();
-            if (!string.IsNullOrEmpty(VIDPIDRegex))
+            var deviceID = device.GetPropertyValue("DeviceID").ToString();
+            if (!string.IsNullOrEmpty(deviceID))
             {
                 var pattern = @"(VID_)(?<vid>.+?)(\+)";
-                var vid = Regex.Match(VIDPIDRegex, pattern).Groups["vid"].Value;
+                var vid = Regex.Match(deviceID, pattern).Groups["vid"].Value;
                 Console.WriteLine(vid);
                 if (vid == "TBD")
                 {
@@ -751,9 +751,9 @@ namespace MK9_System_Manager
                 try
                 {
                     //Combobox Item
-                    String Burst = "rftxcont " + comboBoxChannel.SelectedIndex.ToString() + " " + comboBoxANT.SelectedIndex.ToString() + "\n";
+                    String serialString = "rftxcont " + comboBoxChannel.SelectedIndex.ToString() + " " + comboBoxANT.SelectedIndex.ToString() + "\n";
                     Error_str = MK9_System_Manager.Properties.Resources.SendError;
-                    serialPort1.Write(Burst);
+                    serialPort1.Write(serialString);
 
                     Error_str = MK9_System_Manager.Properties.Resources.RecvError;
                     String ack = serialPort1.ReadLine();
