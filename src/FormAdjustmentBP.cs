@@ -70,8 +70,7 @@ namespace MK9_System_Manager
         {
             if (m.Msg == (int)Windows_Message.WM_DEVICECHANGE)
             {
-                int num = m.WParam.ToInt32();
-                switch (num)
+                switch (m.WParam.ToInt32())
                 {
                     case (int)DBT.DBT_DEVICEARRIVAL:
                         // AppプロセスからCheckComPort()メソッドを開始する。
