@@ -170,7 +170,7 @@ namespace MK9_System_Manager
             resources.ApplyResources(this.buttonSendBurst5, "buttonSendBurst5");
             this.buttonSendBurst5.Name = "buttonSendBurst5";
             this.buttonSendBurst5.UseVisualStyleBackColor = true;
-            this.buttonSendBurst5.Click += new System.EventHandler(this.buttonSendBurst_Click);
+            this.buttonSendBurst5.Click += new System.EventHandler(this.buttonSendRf_Click);
             // 
             // textBoxTxAdjust5
             // 
@@ -187,7 +187,7 @@ namespace MK9_System_Manager
             resources.ApplyResources(this.buttonSendBurst4, "buttonSendBurst4");
             this.buttonSendBurst4.Name = "buttonSendBurst4";
             this.buttonSendBurst4.UseVisualStyleBackColor = true;
-            this.buttonSendBurst4.Click += new System.EventHandler(this.buttonSendBurst_Click);
+            this.buttonSendBurst4.Click += new System.EventHandler(this.buttonSendRf_Click);
             // 
             // textBoxTxAdjust4
             // 
@@ -199,7 +199,7 @@ namespace MK9_System_Manager
             resources.ApplyResources(this.btRfSend3, "btRfSend3");
             this.btRfSend3.Name = "btRfSend3";
             this.btRfSend3.UseVisualStyleBackColor = true;
-            this.btRfSend3.Click += new System.EventHandler(this.buttonSendBurst_Click);
+            this.btRfSend3.Click += new System.EventHandler(this.buttonSendRf_Click);
             // 
             // label6
             // 
@@ -211,7 +211,7 @@ namespace MK9_System_Manager
             resources.ApplyResources(this.btRfSend2, "btRfSend2");
             this.btRfSend2.Name = "btRfSend2";
             this.btRfSend2.UseVisualStyleBackColor = true;
-            this.btRfSend2.Click += new System.EventHandler(this.buttonSendBurst_Click);
+            this.btRfSend2.Click += new System.EventHandler(this.buttonSendRf_Click);
             // 
             // label5
             // 
@@ -223,7 +223,7 @@ namespace MK9_System_Manager
             resources.ApplyResources(this.btRfSend1, "btRfSend1");
             this.btRfSend1.Name = "btRfSend1";
             this.btRfSend1.UseVisualStyleBackColor = true;
-            this.btRfSend1.Click += new System.EventHandler(this.buttonSendBurst_Click);
+            this.btRfSend1.Click += new System.EventHandler(this.buttonSendRf_Click);
             // 
             // label4
             // 
@@ -321,7 +321,7 @@ namespace MK9_System_Manager
             resources.ApplyResources(this.btSendCont, "btSendCont");
             this.btSendCont.Name = "btSendCont";
             this.btSendCont.UseVisualStyleBackColor = true;
-            this.btSendCont.Click += new System.EventHandler(this.buttonReceiveContinuity_Click);
+            this.btSendCont.Click += new System.EventHandler(this.buttonSendContinuity_Click);
             // 
             // textBoxRSSI
             // 

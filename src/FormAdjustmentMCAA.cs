@@ -223,7 +223,7 @@ namespace MK9_System_Manager
         {
         }
 
-        private void buttonSendBurst_Click(object sender, EventArgs e)
+        private void buttonSendRf_Click(object sender, EventArgs e)
         {
             try
             {
@@ -247,7 +247,7 @@ namespace MK9_System_Manager
             }
         }
 
-        private void buttonReceiveContinuity_Click(object sender, EventArgs e)
+        private void buttonSendContinuity_Click(object sender, EventArgs e)
         {
             DialogResult warnResult = System.Windows.Forms.MessageBox.Show(Properties.Resources.StartNVSDefault,
                 "MK9 System Manager", System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Question);
