@@ -229,15 +229,15 @@ namespace MK9_System_Manager
             {
                 string senderName = ((Button)sender).Name;
                 Button button = (Button)sender;
-                int num = 0;
+                int buttonNumber = 0;
                 
                 // The command kind comes from the last character of the button name. btRfSend1
                 // sends 0 and btRfSend3 sends 2, and buttonSendBurst4/5 send 3/4. A name that
                 // doesn't end in a digit sends nothing and shows no error.
-                if (int.TryParse(senderName.Substring(senderName.Length - 1), out num) == true)
+                if (int.TryParse(senderName.Substring(senderName.Length - 1), out buttonNumber) == true)
                 {
-                    byte KINDOF = (byte)(num - 1);
-                    tcpClient.Send_RfLevelOutputReq(GetSelectMacAddrData(), KINDOF);
+                    byte level = (byte)(buttonNumber - 1);
+                    tcpClient.Send_RfLevelOutputReq(GetSelectMacAddrData(), level);
                 }
             }
             catch
