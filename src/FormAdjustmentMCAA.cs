@@ -228,7 +228,6 @@ namespace MK9_System_Manager
             try
             {
                 string senderName = ((Button)sender).Name;
-                Button button = (Button)sender;
                 int buttonNumber = 0;
                 
                 // The command kind comes from the last character of the button name. btRfSend1
@@ -258,10 +257,9 @@ namespace MK9_System_Manager
                 {
                     // The channel is sent zero-based, so "1ch" is 0 and "6ch" is 5.
                     byte ch = (byte)cbChannel.SelectedIndex;
-                    List<ItemSet> dataSource = null;
                     // Sends the antenna's ItemValue (0 for A, 1 for B), which here equals its
                     // index.
-                    byte antenna = (byte)((dataSource = (List<ItemSet>)cbAntenna.DataSource)[cbAntenna.SelectedIndex].ItemValue);
+                    byte antenna = (byte)((List<ItemSet>)cbAntenna.DataSource)[cbAntenna.SelectedIndex].ItemValue;
 
                     tcpClient.Send_RfContOutputReq(GetSelectMacAddrData(), ch, antenna);
                     // 送信実行を無効にしておく
@@ -508,8 +506,7 @@ namespace MK9_System_Manager
                 // on, with the separator never checked. The last pair is read at offsets 15–16, so
                 // a shorter string throws. A null SelectedItem also throws, and each caller's
                 // catch reports it as a send failure.
-                int intAddr = int.Parse(selectAAMac.Substring(i * 3, 2), System.Globalization.NumberStyles.HexNumber);
-                macAddress[i] = (byte)intAddr;
+                macAddress[i] = (byte)int.Parse(selectAAMac.Substring(i * 3, 2), System.Globalization.NumberStyles.HexNumber);
             }
 
             return macAddress;
@@ -626,7 +623,7 @@ System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResu
                             Console.WriteLine(ex);
                         }
                     }
-                    using (Renci.SshNet.ScpClient client = new Renci.SshNet.ScpClient(System.Configuration.ConfigurationManager.AppSettings["IPAddress"], Convert.ToInt32("22"), "root", "<ssh-password>"))
+                    using (Renci.SshNet.ScpClient client = new Renci.SshNet.ScpClient(System.Configuration.ConfigurationManager.AppSettings["IPAddress"], 22, "root", "<ssh-password>"))
                     {
                         // ShellQuote quotes the remote path, so file names with spaces reach the
                         // device intact.
