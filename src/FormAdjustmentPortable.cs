@@ -215,8 +215,8 @@ namespace MK9_System_Manager
                 {
                     slot = 12;
                 }
-                byte[] temp = new byte[6] { 0, 0, 0, 0, 0, 0 };
-                tcpClient.Send_RfBurstOutputReq(temp, channel, ant, slot);
+                byte[] macAddress = new byte[6] { 0, 0, 0, 0, 0, 0 };
+                tcpClient.Send_RfBurstOutputReq(macAddress, channel, ant, slot);
             }
             catch
             {
@@ -236,8 +236,8 @@ namespace MK9_System_Manager
             {
                 byte channel = (byte)cbChannel.SelectedIndex;
                 byte ant = (byte)((List<Common.ItemSet>)(cbAntenna.DataSource))[cbAntenna.SelectedIndex].ItemValue;
-                byte[] temp = new byte[6] { 0, 0, 0, 0, 0, 0 };
-                tcpClient.Send_RfBurstInputReq(temp, channel, ant);
+                byte[] macAddress = new byte[6] { 0, 0, 0, 0, 0, 0 };
+                tcpClient.Send_RfBurstInputReq(macAddress, channel, ant);
             }
             catch
             {
@@ -433,7 +433,7 @@ namespace MK9_System_Manager
             ofd.RestoreDirectory = true;
 
             // ファイルパスを取得
-            string result = null;
+            string serverFile = null;
             if (ofd.ShowDialog() == DialogResult.OK)
             {
                 try
@@ -469,8 +469,8 @@ namespace MK9_System_Manager
                         FileInfo fi = new FileInfo(filePath); 
                         client.Upload(fi, "/home/root/" + fi.Name); 
                         // Set only after Upload has returned without throwing; the finally block
-                        // uses a non-null result as the signal that the file is on the device.
-                        result = "/home/root/" + fi.Name; 
+                        // uses a non-null serverFile as the signal that the file is on the device.
+                        serverFile = "/home/root/" + fi.Name; 
                     }
 
                 }
@@ -483,10 +483,10 @@ namespace MK9_System_Manager
                 }
                 finally
                 {
-                    if (result != null)
+                    if (serverFile != null)
                     {
-                        byte[] temp = new byte[6] { 0, 0, 0, 0, 0, 0 };
-                        tcpClient.Send_FirmUpdateReq(kind, temp, result);
+                        byte[] macAddress = new byte[6] { 0, 0, 0, 0, 0, 0 };
+                        tcpClient.Send_FirmUpdateReq(kind, macAddress, serverFile);
                     }
                 }
             }
@@ -581,8 +581,8 @@ namespace MK9_System_Manager
                 {
                     byte channel = (byte)cbChannel.SelectedIndex;
                     byte ant = (byte)((List<Common.ItemSet>)(cbAntenna.DataSource))[cbAntenna.SelectedIndex].ItemValue;
-                    byte[] temp = new byte[6] { 0, 0, 0, 0, 0, 0 };
-                    tcpClient.Send_RfContOutputReq(temp, channel, ant);
+                    byte[] macAddress = new byte[6] { 0, 0, 0, 0, 0, 0 };
+                    tcpClient.Send_RfContOutputReq(macAddress, channel, ant);
                     // Continuous output is allowed once per status cycle; the button stays
                     // disabled until the next status reply with the update flag enables it again.
                     btSendCont.Enabled = false;
@@ -603,16 +603,16 @@ namespace MK9_System_Manager
             {
                 string btname = ((Button)sender).Name;
 
-                int result;
+                int buttonNumber;
                 // The level comes from the last character of the clicked button's name, so
                 // btRfSend1..3 send levels 0..2. Renaming a button so it no longer ends in a digit
                 // makes the click do nothing.
-                if (int.TryParse(btname.Substring(btname.Length - 1), out result))
+                if (int.TryParse(btname.Substring(btname.Length - 1), out buttonNumber))
                 {
                     // Example: btRfSend3 parses to 3 and sends level 2.
-                    byte level = (byte)(result-1);
-                    byte[] temp = new byte[6] { 0, 0, 0, 0, 0, 0 };
-                    tcpClient.Send_RfLevelOutputReq(temp, level);
+                    byte level = (byte)(buttonNumber-1);
+                    byte[] macAddress = new byte[6] { 0, 0, 0, 0, 0, 0 };
+                    tcpClient.Send_RfLevelOutputReq(macAddress, level);
                 }
             }
             catch
