@@ -122,14 +122,14 @@ namespace MK9_System_Manager
             this.cbChannel.DisplayMember = "ItemDisp";
             this.cbChannel.ValueMember = "ItemValue";
 
-            antenna.Add(new Common.ItemSet((byte)1, "ANT A"));
-            antenna.Add(new Common.ItemSet((byte)0, "ANT B"));
+            antenna.Add(new Common.ItemSet(1, "ANT A"));
+            antenna.Add(new Common.ItemSet(0, "ANT B"));
             this.cbAntenna.DataSource = antenna;
             this.cbAntenna.DisplayMember = "ItemDisp";
             this.cbAntenna.ValueMember = "ItemValue";
 
-            slot.Add(new Common.ItemSet((byte)1, "1"));
-            slot.Add(new Common.ItemSet((byte)12, "12"));
+            slot.Add(new Common.ItemSet(1, "1"));
+            slot.Add(new Common.ItemSet(12, "12"));
             this.cbSlot.DataSource = slot;
             this.cbSlot.DisplayMember = "ItemDisp";
             this.cbSlot.ValueMember = "ItemValue";
@@ -460,7 +460,7 @@ namespace MK9_System_Manager
                     }
 
                     // MC FTP転送
-                    using ( ScpClient client = new ScpClient(ConfigurationManager.AppSettings["IPAddress"], Convert.ToInt32("22"), "root", "PASSWORD_PLACEHOLDER")) 
+                    using ( ScpClient client = new ScpClient(ConfigurationManager.AppSettings["IPAddress"], 22, "root", "PASSWORD_PLACEHOLDER")) 
                     {
                         // ShellQuote quotes the remote path for the device shell, so a local file
                         // name with spaces or shell characters still lands as /home/root/<name>.
