@@ -165,11 +165,11 @@ namespace MK9_System_Manager
             var portNameRegex = new Regex(@"(COM[1-9][0-9]?[0-9]?)");
             var name = device.GetPropertyValue("Name");
             if (name == null) return;
-            string temp = name.ToString();
-            if (portNameRegex.IsMatch(temp))
+            string deviceName = name.ToString();
+            if (portNameRegex.IsMatch(deviceName))
             {
                 var pattern = @"(\()(?<portName>COM[1-9][0-9]?[0-9]?)(\))";
-                portName = Regex.Match(temp, pattern).Groups["portName"].Value;
+                portName = Regex.Match(deviceName, pattern).Groups["portName"].Value;
                 Console.WriteLine(portName);
             }
         }
