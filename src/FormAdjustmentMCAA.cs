@@ -223,21 +223,20 @@ namespace MK9_System_Manager
         {
         }
 
-        private void buttonSendBurst_Click(object sender, EventArgs e)
+        private void buttonSendRf_Click(object sender, EventArgs e)
         {
             try
             {
                 string senderName = ((Button)sender).Name;
-                Button button = (Button)sender;
-                int num = 0;
+                int buttonNumber = 0;
                 
                 // The command kind comes from the last character of the button name. btRfSend1
                 // sends 0 and btRfSend3 sends 2, and buttonSendBurst4/5 send 3/4. A name that
                 // doesn't end in a digit sends nothing and shows no error.
-                if (int.TryParse(senderName.Substring(senderName.Length - 1), out num) == true)
+                if (int.TryParse(senderName.Substring(senderName.Length - 1), out buttonNumber) == true)
                 {
-                    byte KINDOF = (byte)(num - 1);
-                    tcpClient.Send_RfLevelOutputReq(GetSelectMacAddrData(), KINDOF);
+                    byte level = (byte)(buttonNumber - 1);
+                    tcpClient.Send_RfLevelOutputReq(GetSelectMacAddrData(), level);
                 }
             }
             catch
@@ -247,7 +246,7 @@ namespace MK9_System_Manager
             }
         }
 
-        private void buttonReceiveContinuity_Click(object sender, EventArgs e)
+        private void buttonSendContinuity_Click(object sender, EventArgs e)
         {
             DialogResult warnResult = System.Windows.Forms.MessageBox.Show(Properties.Resources.StartNVSDefault,
                 "MK9 System Manager", System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Question);
@@ -258,10 +257,9 @@ namespace MK9_System_Manager
                 {
                     // The channel is sent zero-based, so "1ch" is 0 and "6ch" is 5.
                     byte ch = (byte)cbChannel.SelectedIndex;
-                    List<ItemSet> dataSource = null;
                     // Sends the antenna's ItemValue (0 for A, 1 for B), which here equals its
                     // index.
-                    byte antenna = (byte)((dataSource = (List<ItemSet>)cbAntenna.DataSource)[cbAntenna.SelectedIndex].ItemValue);
+                    byte antenna = (byte)((List<ItemSet>)cbAntenna.DataSource)[cbAntenna.SelectedIndex].ItemValue;
 
                     tcpClient.Send_RfContOutputReq(GetSelectMacAddrData(), ch, antenna);
                     // 送信実行を無効にしておく
@@ -508,8 +506,7 @@ namespace MK9_System_Manager
                 // on, with the separator never checked. The last pair is read at offsets 15–16, so
                 // a shorter string throws. A null SelectedItem also throws, and each caller's
                 // catch reports it as a send failure.
-                int intAddr = int.Parse(selectAAMac.Substring(i * 3, 2), System.Globalization.NumberStyles.HexNumber);
-                macAddress[i] = (byte)intAddr;
+                macAddress[i] = (byte)int.Parse(selectAAMac.Substring(i * 3, 2), System.Globalization.NumberStyles.HexNumber);
             }
 
             return macAddress;
@@ -626,7 +623,7 @@ System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResu
                             Console.WriteLine(ex);
                         }
                     }
-                    using (Renci.SshNet.ScpClient client = new Renci.SshNet.ScpClient(System.Configuration.ConfigurationManager.AppSettings["IPAddress"], Convert.ToInt32("22"), "root", "<ssh-password>"))
+                    using (Renci.SshNet.ScpClient client = new Renci.SshNet.ScpClient(System.Configuration.ConfigurationManager.AppSettings["IPAddress"], 22, "root", "<ssh-password>"))
                     {
                         // ShellQuote quotes the remote path, so file names with spaces reach the
                         // device intact.
