@@ -267,14 +267,14 @@ namespace MK9_System_Manager
         }
 
         /// <summary>
-        /// Reopens the screen recorded in AppCommon.PreviewPage. The main menu is a single kept
+        /// Reopens the screen recorded in AppCommon.PreviousPage. The main menu is a single kept
         /// instance that is shown again, while every other page is created anew; an unlisted page
         /// value opens nothing.
         /// </summary>
-        protected void ShowPreviewPage()
+        protected void ShowPreviousPage()
         {
             //ページ判別
-            switch (AppCommon.PreviewPage)
+            switch (AppCommon.PreviousPage)
             {
                 case AppCommon.Page.Main:
                     AppCommon.MainMenu.Show();

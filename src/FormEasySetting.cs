@@ -411,7 +411,7 @@ namespace MK9_System_Manager
 			this.backbutton = true;
 			FormIPAddressSetting formIPAddressSetting = new FormIPAddressSetting();
 			formIPAddressSetting.Show();
-			AppCommon.PreviewPage = AppCommon.Page.Easy;
+			AppCommon.PreviousPage = AppCommon.Page.Easy;
 			base.Close();
 		}
 

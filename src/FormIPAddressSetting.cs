@@ -100,7 +100,7 @@ namespace MK9_System_Manager
             Close();
             if (!modal)
             {
-                ShowPreviewPage();
+                ShowPreviousPage();
             }
         }
 

@@ -1484,7 +1484,7 @@ namespace MK9_System_Manager {
 
             FormIPAddressSetting formIPAddressSetting = new FormIPAddressSetting();
             formIPAddressSetting.Show();
-            AppCommon.PreviewPage = Page.MCAASetting;
+            AppCommon.PreviousPage = Page.MCAASetting;
             Close();
         }
 

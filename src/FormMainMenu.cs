@@ -437,7 +437,7 @@ namespace MK9_System_Manager
         {
             new FormIPAddressSetting().Show();
             // This records that the IP setting screen was opened from the main menu.
-            AppCommon.PreviewPage = AppCommon.Page.Main;
+            AppCommon.PreviousPage = AppCommon.Page.Main;
             this.Hide();
         }
 

@@ -1100,7 +1100,7 @@ namespace MK9_System_Manager
             FormIPAddressSetting form = new FormIPAddressSetting();
             form.Show();
             // This records this page as the previous page before the IP address form takes over.
-            AppCommon.PreviewPage = AppCommon.Page.PortableSetting;
+            AppCommon.PreviousPage = AppCommon.Page.PortableSetting;
             this.Close();
         }
         #endregion

@@ -71,8 +71,8 @@ namespace MK9_System_Manager
         private List<bool> aaledBlink = new List<bool>();
         private int soundMatrixColumnNum = 9;
         private int soundMatrixRowNum = 8;
-        private string previewSoundRootingStateMC = "";
-        private string previewSoundRootingStatePortable = "";
+        private string previousSoundRootingStateMC = "";
+        private string previousSoundRootingStatePortable = "";
 
         public FormSystemMonitor()
         {
@@ -858,7 +858,7 @@ namespace MK9_System_Manager
             new FormIPAddressSetting().Show();
             // The current page is recorded, presumably so the IP address screen can come back to
             // the monitor.
-            AppCommon.PreviewPage = AppCommon.Page.Monitor;
+            AppCommon.PreviousPage = AppCommon.Page.Monitor;
             this.Close();
         }
 
@@ -1868,7 +1868,7 @@ namespace MK9_System_Manager
                 int columnIndex = dataGridViewMC.CurrentCell.ColumnIndex;
                 // The current value is saved before editing, so SelectedIndexChanged can tell a
                 // real change from the initial selection.
-                previewSoundRootingStateMC = dataGridViewMC.Rows[rowIndex].Cells[columnIndex].Value.ToString();
+                previousSoundRootingStateMC = dataGridViewMC.Rows[rowIndex].Cells[columnIndex].Value.ToString();
                 // キャストを行い、ハンドラを追加
                 dataGridViewComboBox = (DataGridViewComboBoxEditingControl)e.Control;
                 // The grid reuses its editing control, so the handler is attached per edit and
@@ -1884,7 +1884,7 @@ namespace MK9_System_Manager
             {
                 int rowIndex = dataGridViewPortable.CurrentCell.RowIndex;
                 int columnIndex = dataGridViewPortable.CurrentCell.ColumnIndex;
-                previewSoundRootingStatePortable = dataGridViewPortable.Rows[rowIndex].Cells[columnIndex].Value.ToString();
+                previousSoundRootingStatePortable = dataGridViewPortable.Rows[rowIndex].Cells[columnIndex].Value.ToString();
                 // キャストを行い、ハンドラを追加
                 dataGridViewComboBox = (DataGridViewComboBoxEditingControl)e.Control;
                 dataGridViewComboBox.SelectedIndexChanged += new EventHandler(this.dataGridViewPortableComboBox_SelectedIndexChanged);
@@ -1929,7 +1929,7 @@ namespace MK9_System_Manager
                     (DataGridViewComboBoxEditingControl)sender;
                 // The value seen when the editor opened is compared with the new one, so picking
                 // the same item again sends nothing.
-                if (selectedCell.SelectedItem.ToString() != previewSoundRootingStateMC)
+                if (selectedCell.SelectedItem.ToString() != previousSoundRootingStateMC)
                 {
                     // While this flag is set, MC and AA monitor responses leave the grid
                     // untouched. The polled data therefore cannot overwrite the user's choice
@@ -1937,7 +1937,7 @@ namespace MK9_System_Manager
                     this.isDataSetting = true;
                     // The remembered value is cleared, so any further change inside the same edit
                     // session always counts as different and is sent.
-                    previewSoundRootingStateMC = "";
+                    previousSoundRootingStateMC = "";
                     var isConnected = selectedCell.SelectedItem.ToString() == this.soundMatrixMap["Connect"];
                     var soundIn = (byte)this.GetSoundInSource(columnIndex);
                     var soundOut = (byte)this.GetSoundOutSource(rowIndex);
@@ -2028,10 +2028,10 @@ namespace MK9_System_Manager
                 int columnIndex = dataGridViewPortable.CurrentCell.ColumnIndex;
                 DataGridViewComboBoxEditingControl selectedCell =
                     (DataGridViewComboBoxEditingControl)sender;
-                if (selectedCell.SelectedItem.ToString() != previewSoundRootingStatePortable)
+                if (selectedCell.SelectedItem.ToString() != previousSoundRootingStatePortable)
                 {
                     this.isDataSetting = true;
-                    previewSoundRootingStatePortable = "";
+                    previousSoundRootingStatePortable = "";
                     var isConnected = selectedCell.SelectedItem.ToString() == this.soundMatrixMap["Connect"];
                     var soundIn = (byte)this.GetSoundInSource(columnIndex);
                     var soundOut = (byte)this.GetSoundOutSource(rowIndex);

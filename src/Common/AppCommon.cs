@@ -24,7 +24,7 @@ namespace MK9_System_Manager.Common
         /// </summary>
         public static bool IsEnableAdjustMode { get; set; }
         public static bool IsApplicationExit { get; set; }
-        public static Page PreviewPage { get; set; }
+        public static Page PreviousPage { get; set; }
 
         /// <summary>
         /// 画面ID
